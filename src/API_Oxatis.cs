@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using Ox.Sys.OxLib.Tools;
 using System.Windows.Forms;
-using FendatraLib;
-using FendatraSQL;
+using SoltiLib;
 using Ox.CommonApplicationServices.Contracts;
 using GsmLib;
 using Ox.Sys.OxServices.Entity;
@@ -11,9 +10,6 @@ using Ox.ProxyApplicationServices;
 using Ox.Sys.OxServices.Contracts;
 using Ox.Sys.OxSecurity;
 using Ox.CommonApplicationServices.EntityFactories;
-using Ox.TransportApplicationServices.Contracts;
-using QUAROVIA.WS_RelaisColisWS;
-using QUAROVIA.WS_DPDWebServices;
 
 namespace QUAROVIA
 {
@@ -151,7 +147,7 @@ namespace QUAROVIA
       {
         using (var orderIdWrapper = OrderFactory.NewOrderEntity())
         {
-          orderIdWrapper.OxId = FendatraLib.Tools.ConvToInt(orderId);
+          orderIdWrapper.OxId = SoltiLib.Tools.ConvToInt(orderId);
 
           IDataResult<IOrderEntity> orderResult = ox.OrderGetDetails(identity.Data, orderIdWrapper);
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using SoltiLib;
-using SoltiSQL;
 
 namespace QUAROVIA
 {

@@ -1,6 +1,5 @@
 using GsmLib;
 using SoltiLib;
-using SoltiSQL;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -31,7 +30,7 @@ namespace QUAROVIA
             m_GSM.Close();
             DGV.DataSource = dt;
             if( DGV.ColumnCount > 0 )
-                DGV.Columns[0].Width = 1;
+                { DGV.Columns[0].MinimumWidth = 2; DGV.Columns[0].Width = 2; }
         }
 
         public static void LoadDataSAV( LibGSM m_GSM, DataGridView DGV, string req )
@@ -289,7 +288,7 @@ namespace QUAROVIA
             }
 
             string refCmd = EscapeSql( textBoxRefCmdSav.Text );
-            string req = "SELECT ID FROM t_commandes_belnolia WHERE ref_commande = '" + refCmd + "'";
+            string req = "SELECT ID FROM t_commandes_aurelia WHERE ref_commande = '" + refCmd + "'";
 
             m_GSM.Open();
             Object o = m_GSM.GetValue( req, true );

@@ -1,10 +1,8 @@
 using System.Windows.Forms;
 using RestSharp;
 using SoltiLib;
-using SoltiDoc;
 using System.Data.SqlClient;
 using System.Drawing.Printing;
-using BarcodeLib;
 
 namespace QUAROVIA
 {

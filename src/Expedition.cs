@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using SoltiLib;
-using SoltiSQL;
 using GsmLib;
 using System.IO;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using GsmLib;
-using OWSSDK;
 using SoltiLib;
 using System.Threading;
 using RestSharp;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using GsmLib;
 using SoltiLib;
-using SoltiSQL;
 
 namespace QUAROVIA
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using SoltiSQL;
 using SoltiLib;
 using GsmLib;
 
@@ -47,7 +46,8 @@ namespace QUAROVIA
       m_GSM.Close();
 
       dataGridView1.DataSource = dt;
-      dataGridView1.Columns[0].Width = 1;
+      dataGridView1.Columns[0].MinimumWidth = 2;
+      dataGridView1.Columns[0].Width = 2;
     }
 
     private static string EscapeSql(string value)

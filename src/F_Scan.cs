@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using SoltiLib;
-using SoltiSQL;
 using GsmLib;
 
 namespace QUAROVIA

@@ -1,11 +1,6 @@
 using GsmLib;
-using Oxatis;
-using OWSSDK;
-using OWSSDK.Models;
 using Renci.SshNet;
-using SoltiCnx;
 using SoltiLib;
-using SoltiSQL;
 using System;
 using System.Collections.Generic;
 using System.Data;

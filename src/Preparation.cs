@@ -1,5 +1,4 @@
 using GsmLib;
-using SoltiSQL;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

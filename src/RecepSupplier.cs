@@ -1,7 +1,5 @@
 using GsmLib;
-using SoltiCnx;
 using SoltiLib;
-using SoltiSQL;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -36,7 +34,7 @@ namespace QUAROVIA
             m_GSM.Close();
 
             DGV.DataSource = dt;
-            if (DGV.ColumnCount > 0) DGV.Columns[0].Width = 1;
+            if (DGV.ColumnCount > 0) { DGV.Columns[0].MinimumWidth = 2; DGV.Columns[0].Width = 2; }
         }
 
         public static void RefreshDGVRecepSupplier(LibGSM m_GSM, DataGridView DGV, String sqlDateOfDay, Label label)

@@ -1,6 +1,5 @@
 using GsmLib;
 using SoltiLib;
-using SoltiSQL;
 using System.Windows.Forms;
 
 namespace QUAROVIA

@@ -21,8 +21,6 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Runtime.InteropServices.ComTypes;
 using RestSharp;
-using HtmlAgilityPack;
-using SoltiSQL;
 using WinSCP;
 
 namespace QUAROVIA

@@ -2,7 +2,6 @@ using GsmLib;
 using Newtonsoft.Json;
 using RestSharp;
 using SoltiLib;
-using SoltiSQL;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -95,11 +94,11 @@ namespace QUAROVIA
                 m_GSM.Open();
                 foreach (DataGridViewRow dr in DGV_Archive.SelectedRows)
                 {
-                    CBelnoliaOrder co = m_GSM.GetBelnoliaOrder(Tools.ConvToInt(dr.Cells[0].Value), true);
+                    CAureliaOrder co = m_GSM.GetAureliaOrder(Tools.ConvToInt(dr.Cells[0].Value), true);
                     if (co != null)
                     {
                         // co2 refers to the same object as co.
-                        CBelnoliaOrder co2 = co;
+                        CAureliaOrder co2 = co;
                         int i = m_GSM.InsertOrderDordaLio(co2, false);
                         if (i != 0)
                             m_GSM.Error();
@@ -133,7 +132,7 @@ namespace QUAROVIA
             foreach (DataGridViewRow dr in dataGridView1.SelectedRows)
             {
                 int idCmd = Tools.ConvToInt(dr.Cells[0].Value);
-                CBelnoliaOrder belnoliaOrder = m_GSM.GetBelnoliaOrder(idCmd, false);
+                CAureliaOrder belnoliaOrder = m_GSM.GetAureliaOrder(idCmd, false);
                 if (belnoliaOrder != null)
                 {
                     // Only orders whose status marks them sent, manually confirmed or cancelled
@@ -145,7 +144,7 @@ namespace QUAROVIA
             }
             m_GSM.Close();
             // Reloads the full order list, so any search filter is dropped.
-            LoadData("SELECT * FROM t_commandes_belnolia");
+            LoadData("SELECT * FROM t_commandes_aurelia");
         }
 
         private void DGV_Archive_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -189,11 +188,11 @@ namespace QUAROVIA
                     REF_COMMANDE = REF_COMMANDE.Replace("#1", "#2");
                 else
                     REF_COMMANDE += "#1";
-                string sq = "UPDATE t_commandes_belnolia SET ref_commande = '" + SqlText(REF_COMMANDE) + "' WHERE ID = " + id;
+                string sq = "UPDATE t_commandes_aurelia SET ref_commande = '" + SqlText(REF_COMMANDE) + "' WHERE ID = " + id;
                 m_GSM.NonQuery(sq);
             }
             m_GSM.Close();
-            LoadData("SELECT * FROM t_commandes_belnolia WHERE ref_commande LIKE '%" + SqlText(textBoxSearchRefCommande.Text) + "%'");
+            LoadData("SELECT * FROM t_commandes_aurelia WHERE ref_commande LIKE '%" + SqlText(textBoxSearchRefCommande.Text) + "%'");
         }
 
         private void button2ExpeArchive_Click(object sender, EventArgs e)
@@ -220,10 +219,10 @@ namespace QUAROVIA
                 m_GSM.NonQuery(sq);
                 // Reads the row just updated above. The archive row is deleted only when this read
                 // returns an order.
-                CBelnoliaOrder co = m_GSM.GetBelnoliaOrder(Tools.ConvToInt(id), true);
+                CAureliaOrder co = m_GSM.GetAureliaOrder(Tools.ConvToInt(id), true);
                 if (co != null)
                 {
-                    CBelnoliaOrder co2 = co;
+                    CAureliaOrder co2 = co;
                     int i = m_GSM.InsertOrderDordaLio(co2, false);
                     if (i != 0)
                         m_GSM.Error();
@@ -267,7 +266,7 @@ namespace QUAROVIA
             if (ref_dest[ref_dest.Length - 1] == '_')
                 ref_dest = ref_dest.Remove(ref_dest.Length - 1);
 
-            CBelnoliaOrder belnoliaOrder = new CBelnoliaOrder();
+            CAureliaOrder belnoliaOrder = new CAureliaOrder();
             belnoliaOrder.ref_commande = ref_dest;
             belnoliaOrder.statut = "Prêt le " + DateTime.Now.ToShortDateString();
             belnoliaOrder.date_commande = DateTime.Now;
@@ -284,14 +283,14 @@ namespace QUAROVIA
                 {
                     // Every row carrying exactly this reference is marked, not just the selected
                     // one.
-                    string sq = "SELECT ID FROM t_commandes_belnolia WHERE ref_commande = '" + SqlText(s) + "'";
+                    string sq = "SELECT ID FROM t_commandes_aurelia WHERE ref_commande = '" + SqlText(s) + "'";
                     List<object> lstTemp = m_GSM.ExecuteReader(sq);
                     if(lstTemp != null && lstTemp.Count > 0)
                     {
                         foreach(object o in lstTemp)
                         {
                             // The status records today's date in the machine's short date format.
-                            string sq2 = "UPDATE t_commandes_belnolia SET statut = 'Regroupé le " + DateTime.Now.ToShortDateString() + "' WHERE ID = " + (o != null ? o.ToString() : null);
+                            string sq2 = "UPDATE t_commandes_aurelia SET statut = 'Regroupé le " + DateTime.Now.ToShortDateString() + "' WHERE ID = " + (o != null ? o.ToString() : null);
                             ret = m_GSM.NonQuery(sq2);
                             if (ret != 0)
                                 m_GSM.Error();
@@ -318,7 +317,7 @@ namespace QUAROVIA
             {
                 string id = dr.Cells[0].Value.ToString();
                 // Blocking overwrites both the status and the existing comment.
-                string sq = "UPDATE t_commandes_belnolia SET statut = 'Bloqué le " + DateTime.Now.ToShortDateString() + "', commentaire = '" + SqlText(comment) + "' WHERE ID = " + id;
+                string sq = "UPDATE t_commandes_aurelia SET statut = 'Bloqué le " + DateTime.Now.ToShortDateString() + "', commentaire = '" + SqlText(comment) + "' WHERE ID = " + id;
                 m_GSM.NonQuery(sq);
             }
             m_GSM.Close();
@@ -336,7 +335,7 @@ namespace QUAROVIA
             // Errors from any earlier run are cleared before this one starts.
             Commande.lstErrorOrderAuto.Clear();
             // The fixed lower date bound keeps older ready orders out of the run.
-            LoadData("SELECT * FROM t_commandes_belnolia WHERE statut LIKE 'Prêt le%' AND date_commande >= '2024-01-04'");
+            LoadData("SELECT * FROM t_commandes_aurelia WHERE statut LIKE 'Prêt le%' AND date_commande >= '2024-01-04'");
             // Every loaded row is selected because ORDER_ITEMS works on the grid.
             dataGridView1.SelectAll();
             Commande.ORDER_ITEMS(dataGridView1, this);
@@ -348,7 +347,7 @@ namespace QUAROVIA
             int nbErrors = 0;
             // Candidates are rows whose comment contains STOCK and that still hold a reserved
             // quantity above zero.
-            string sq = "SELECT ID FROM t_commandes_belnolia WHERE commentaire LIKE '%STOCK%' AND quantite_reservee > 0";
+            string sq = "SELECT ID FROM t_commandes_aurelia WHERE commentaire LIKE '%STOCK%' AND quantite_reservee > 0";
             m_GSM.Open();
             List<object> lstTemp = m_GSM.ExecuteReader(sq);
             m_GSM.Close();
@@ -358,10 +357,10 @@ namespace QUAROVIA
                 m_GSM.Open();
                 foreach (int o in lstTemp)
                 {
-                    CBelnoliaOrder co = m_GSM.GetBelnoliaOrder(o, false);
+                    CAureliaOrder co = m_GSM.GetAureliaOrder(o, false);
                     if (co != null)
                     {
-                        string sq2 = "SELECT COUNT(ID) FROM t_commandes_belnolia WHERE ref_commande = '" + SqlText(co.ref_commande) + "'";
+                        string sq2 = "SELECT COUNT(ID) FROM t_commandes_aurelia WHERE ref_commande = '" + SqlText(co.ref_commande) + "'";
                         object ty = m_GSM.GetValue(sq2);
                         // A reference with only one row is skipped. Only references spread over
                         // several rows are loaded into the picking list.
@@ -412,5 +411,102 @@ namespace QUAROVIA
             }
             base.Dispose(disposing);
         }
+
+        #region Boutons de lancement (outils, transporteurs)
+        private void buttonDeleteSendOrder1Month_Click(object sender, EventArgs e)
+        {
+            if (!Local.MyQuestion(this, "Supprimer les commandes envoyées depuis plus d'un mois ?", false))
+                return;
+            Other.DeleteSendOrder1Month(m_GSM);
+            LoadData("SELECT * FROM t_commandes_aurelia");
+        }
+
+        private void buttonPurgeHistorique_Click(object sender, EventArgs e)
+        {
+            // PurgeHistorique keeps only the history of orders still in t_commandes_aurelia, so
+            // the history of archived orders is deleted too.
+            if (!Local.MyQuestion(this, "Purger l'historique des commandes qui ne sont plus en cours (archives comprises) ?", false))
+                return;
+            Other.PurgeHistorique(m_GSM);
+        }
+
+        private void buttonResetData_Click(object sender, EventArgs e)
+        {
+            // ResetData asks for the password and the confirmation itself.
+            Other.ResetData(m_GSM, dateTimePickerReset, this);
+            LoadData("SELECT * FROM t_commandes_aurelia");
+        }
+
+        private void buttonOpenScan_Click(object sender, EventArgs e)
+        {
+            F_Scan frm = new F_Scan();
+            frm.Set(m_GSM);
+            frm.ShowDialog();
+        }
+
+        private void buttonOpenEDT_Click(object sender, EventArgs e)
+        {
+            F_EDT frm = new F_EDT();
+            frm.Set(m_GSM);
+            frm.ShowDialog();
+        }
+
+        private void buttonOpenRecepSupplier_Click(object sender, EventArgs e)
+        {
+            // F_RecepSupplier_Load rewrites the connection string of the LibGSM it is given, so it
+            // gets its own instance and the main form's m_GSM is left alone.
+            F_RecepSupplier frm = new F_RecepSupplier();
+            frm.Set(new LibGSM());
+            frm.ShowDialog();
+        }
+
+        private void buttonBordereauDPD_Click(object sender, EventArgs e)
+        {
+            // The shipment list accumulates across calls, so it is emptied before each slip.
+            API_DPD.m_LstBordereauDPD.Clear();
+            try
+            {
+                API_DPD.GenerateBordereauEnvoieDPD(dateTimePickerTransporteur.Value);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void buttonBordereauColissimo_Click(object sender, EventArgs e)
+        {
+            DateTime date = dateTimePickerTransporteur.Value;
+            string sq = "SELECT trackingNumber FROM t_bordereau WHERE transporteur = 'COLISSIMO' AND dates = '" + date.ToString("yyyy-MM-dd") + "'";
+            m_GSM.Open();
+            List<object> lstTemp = m_GSM.ExecuteReader(sq);
+            m_GSM.Close();
+            List<string> lstNumColis = new List<string>();
+            if (lstTemp != null)
+            {
+                foreach (object o in lstTemp)
+                {
+                    string num = o != null ? o.ToString() : "";
+                    if (num != "" && !lstNumColis.Contains(num))
+                        lstNumColis.Add(num);
+                }
+            }
+            if (lstNumColis.Count == 0)
+            {
+                MessageBox.Show("Aucun colis COLISSIMO le " + date.ToShortDateString());
+                return;
+            }
+            try
+            {
+                // The slip is saved under DOC\, and the date goes into its file name.
+                System.IO.Directory.CreateDirectory(Environment.CurrentDirectory + "\\DOC");
+                API_COLISSIMO.GenerateBordereau(lstNumColis, date.ToString("yyyy_MM_dd"));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+        #endregion
     }
 }

@@ -2,7 +2,6 @@ using GsmLib;
 using Newtonsoft.Json;
 using RestSharp;
 using SoltiLib;
-using SoltiSQL;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -13,7 +12,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Windows.Forms;
-using Response = QUAROVIA.ApiStructures.Response;
 
 namespace QUAROVIA
 {
