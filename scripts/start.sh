@@ -5,6 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/setup.sh
 bash scripts/db.sh
+bash scripts/servers.sh
 dotnet build src/QUAROVIA.csproj
 cd src/bin/Debug/net48
 mkdir -p DPD_LABEL COLISSIMO_LABEL DOC Temp

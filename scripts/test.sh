@@ -3,6 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/db.sh
+bash scripts/servers.sh
 export LANG=fr_FR.UTF-8 MONO_IOMAP=all DOTNET_CLI_UI_LANGUAGE=en
 log=$(mktemp)
 status=0
