@@ -3,6 +3,14 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 
+# Printers: CUPS with a cups-pdf queue "PDF" as the default printer; pages land in $HOME/PDF.
+pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
+for i in $(seq 1 20); do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
+if ! lpstat -p PDF >/dev/null 2>&1; then
+  lpadmin -p PDF -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd -E 2>/dev/null
+  lpadmin -d PDF
+fi
+
 # Carriers' label services and the ALKAR order service: stubs/ServiceStandIn on 127.0.0.1:8085.
 if ! (exec 3<>/dev/tcp/127.0.0.1/8085) 2>/dev/null; then
   dotnet build -nologo -v q stubs/ServiceStandIn/ServiceStandIn.csproj >/dev/null

@@ -25,6 +25,7 @@ namespace ServiceStandIn
         /// <summary>Every service of the stand-in; each adds its line here.</summary>
         static readonly List<IService> Services = new List<IService>
         {
+            new AlkarService(),
         };
 
         public static int Main(string[] args)
