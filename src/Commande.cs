@@ -32,7 +32,14 @@ namespace QUAROVIA
         public static void UpdateOrderQty(DataGridView dgv) { throw new NotImplementedException(); }
         public static void PrintOrderComplete() { throw new NotImplementedException(); }
         public static void PrintFromAPI(string ref_commande, bool lastCopy) { throw new NotImplementedException(); }
-        public static void ShowError() { throw new NotImplementedException(); }
+        /// <summary>Shows the errors gathered while ordering, then forgets them.</summary>
+        public static void ShowError()
+        {
+            if (lstErrorOrderAuto.Count == 0)
+                return;
+            MessageBox.Show(string.Join("\r\n", lstErrorOrderAuto), "Erreurs de commande");
+            lstErrorOrderAuto.Clear();
+        }
         public static void ReserveOrCommandeItem(string item, string qty, string ref_commande, Form f) { throw new NotImplementedException(); }
     }
 }
