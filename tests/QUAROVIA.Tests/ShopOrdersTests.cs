@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using GsmLib;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace QUAROVIA.Tests
+{
+    /// <summary>The shop order imports (tools tab and import window) and the label address.</summary>
+    public class ShopOrdersTests
+    {
+        static string StorePath => SoltiLib.CConfig.GetValue("OXATIS", "STORE", "OXATIS_ORDERS.json");
+
+        static JObject Order(int oxId, int payment, DateTime date, params object[] skuQty)
+        {
+            JArray details = new JArray();
+            for (int i = 0; i < skuQty.Length; i += 2)
+                details.Add(new JObject { ["ItemSKU"] = (string)skuQty[i], ["Quantity"] = (int)skuQty[i + 1] });
+            return new JObject
+            {
+                ["OxId"] = oxId, ["PaymentStatusCode"] = payment, ["ProgressStateID"] = 0, ["Date"] = date,
+                ["UserEmail"] = "client" + oxId + "@example.org", ["UserOxID"] = 900 + oxId,
+                ["BillingFirstName"] = "Anne", ["BillingLastName"] = "Martin", ["BillingAddress"] = "1 rue Haute",
+                ["BillingCity"] = "Lyon", ["BillingZipCode"] = "69001", ["BillingCellPhone"] = "0600000000",
+                ["ShippingFirstName"] = "", ["ShippingLastName"] = "", ["ShippingPhone"] = "", ["ShippingCity"] = "Lyon",
+                ["ShippingZipCode"] = "69001", ["ShippingAddressL1"] = "1 rue Haute", ["ShippingCountryISOCode"] = "FR",
+                ["OrderDetails"] = details,
+            };
+        }
+
+        static void WriteStore(params JObject[] orders)
+        {
+            File.WriteAllText(StorePath, new JArray(orders).ToString());
+        }
+
+        static JObject StoredOrder(int oxId)
+        {
+            foreach (JObject o in JArray.Parse(File.ReadAllText(StorePath)))
+                if ((int)o["OxId"] == oxId) return o;
+            return null;
+        }
+
+        [Fact]
+        public void DateRangeImportBringsPaidOrdersMergedByArticleCodeAndSkipsTheOthers()
+        {
+            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique", "t_clients");
+            DateTime day = new DateTime(2026, 11, 20, 10, 0, 0);
+            WriteStore(Order(7101, 40, day, "PA 12 rouge", 2, "PA 12 bleu", 3, " FL 300 x", 1),
+                       Order(7102, 10, day, "GO 5 z", 1),
+                       Order(7103, 40, day, "CS 1 a", 1));
+            TestDb.AddOrderLine(gsm, "7103", "CS 1", 1, "Envoyé le 20/11/2026");
+
+            _MAIN_FORM form = new _MAIN_FORM();
+            form.m_GSM = gsm;
+            Ui.Control<DateTimePicker>(form, "dateTimePickerOxatisStart").Value = day.Date;
+            Ui.Control<DateTimePicker>(form, "dateTimePickerOxatisEnd").Value = day.Date;
+            Ui.Control<DateTimePicker>(form, "dateTimePickerOxatisTimeStart").Value = day.Date;
+            Ui.Control<DateTimePicker>(form, "dateTimePickerOxatisTimeEnd").Value = day.Date.AddHours(23);
+            Ui.Run(() => Ui.Click(form, "buttontestImportOxatis_Click"));
+
+            gsm.Open();
+            List<object> lines = gsm.ExecuteReader("SELECT commande_items, quantite_livrable, statut FROM t_commandes_aurelia WHERE ref_commande = '7101' ORDER BY commande_items");
+            Assert.Equal(new List<object> { "FL 300", 1, "Importé le " + DateTime.Now.ToShortDateString(), "PA 12", 5, "Importé le " + DateTime.Now.ToShortDateString() }, lines);
+            Assert.Equal(2L, gsm.GetValue("SELECT COUNT(*) FROM t_historique WHERE ref_commande = '7101'"));
+            Assert.Equal("Martin", gsm.GetValue("SELECT Nom FROM t_clients WHERE Mail = 'client7101@example.org'"));
+            Assert.Null(gsm.GetValue("SELECT ID FROM t_commandes_aurelia WHERE ref_commande = '7102'"));
+            Assert.Equal(1L, gsm.GetValue("SELECT COUNT(*) FROM t_commandes_aurelia WHERE ref_commande = '7103'"));
+            gsm.Close();
+            Assert.Equal(API_Oxatis.m_ProgressStateCommandeValide, (int)StoredOrder(7101)["ProgressStateID"]);
+            Assert.Equal(0, (int)StoredOrder(7102)["ProgressStateID"]);
+        }
+
+        [Fact]
+        public void ImportWindowImportsTheLastFourteenDaysAndAnEmptyRangeSaysSo()
+        {
+            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique", "t_clients");
+            WriteStore(Order(7201, 40, DateTime.Now.AddDays(-2), "SR 4 a", 1), Order(7202, 40, DateTime.Now.AddDays(-20), "SR 4 a", 1));
+
+            Ui.Run(() => { F_API_Oxatis f = new F_API_Oxatis(); f.Set(gsm); f.Show(); f.Close(); });
+
+            gsm.Open();
+            Assert.Equal(new List<object> { "7201" }, gsm.ExecuteReader("SELECT ref_commande FROM t_commandes_aurelia"));
+            gsm.Close();
+
+            List<string> shown = Ui.Run(() => API_Oxatis.ImportOrderFromOxatis(DateTime.Now.AddYears(-5), DateTime.Now.AddYears(-4), null));
+            Assert.Contains(shown, s => s.Contains("Aucune commande"));
+        }
+
+        [Fact]
+        public void LabelAddressFallsBackToBillingNamesAndMobilePhone()
+        {
+            JObject order = Order(7301, 40, DateTime.Now, "PA 1 a", 1);
+            JObject withShipping = Order(7302, 40, DateTime.Now, "PA 1 a", 1);
+            withShipping["ShippingFirstName"] = "Paul";
+            withShipping["ShippingLastName"] = "Durand";
+            withShipping["ShippingPhone"] = "0400000000";
+            WriteStore(order, withShipping);
+
+            CInfoLabel billing = API_Oxatis.GetInfoForLabel("7301");
+            Assert.Equal("Martin Anne", billing.receiverAdressName);
+            Assert.Equal("0600000000", billing.receiverAdressPhoneNumber);
+            CInfoLabel shipping = API_Oxatis.GetInfoForLabel("7302");
+            Assert.Equal("Durand Paul", shipping.receiverAdressName);
+            Assert.Equal("0400000000", shipping.receiverAdressPhoneNumber);
+        }
+    }
+}
