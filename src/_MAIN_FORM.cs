@@ -591,7 +591,7 @@ namespace QUAROVIA
 			m_GSM.Open();
 			int err = 0;
 			//Reference	Quantite
-			string sql = @"CREATE TABLE t_article_aurelia ( ID AUTOINCREMENT PRIMARY KEY, Dates DATE, Reference VARCHAR(100), Quantite INT);";
+			string sql = @"CREATE TABLE t_article_aurelia ( ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY, Dates DATE, Reference VARCHAR(100), Quantite INT, price DECIMAL(12,2)) DEFAULT CHARSET=utf8mb4;";
 			err = m_GSM.NonQuery(sql);
 			if (err > 0)
 			{
