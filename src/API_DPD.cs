@@ -25,8 +25,7 @@ namespace QUAROVIA
         public static int m_CustomerNumberRelais = 16622;
         public static string m_ServiceUrl = "https://e-station.cargonet.software/dpd-eprintwebservice/eprintwebservice.asmx";
         /// <summary>
-        /// Shipments are accumulated across calls and never cleared here. A second slip in the same
-        /// session therefore repeats the earlier rows.
+        /// The shipments of the slip being made, filled again for each slip.
         /// </summary>
         public static List<CInfoBordereauDPD> m_LstBordereauDPD = new List<CInfoBordereauDPD>();
 
@@ -160,6 +159,7 @@ namespace QUAROVIA
         /// </summary>
         public static void GenerateBordereauEnvoieDPD(DateTime dt)
         {
+            m_LstBordereauDPD.Clear();
             GetShippingForDpd(dt, m_CustomerNumberBtoB);
             GetShippingForDpd(dt, m_CustomerNumberRelais);
             GenerateExcelBordereauDPD();

@@ -415,24 +415,17 @@ namespace QUAROVIA
         #region Boutons de lancement (outils, transporteurs)
         private void buttonDeleteSendOrder1Month_Click(object sender, EventArgs e)
         {
-            if (!Local.MyQuestion(this, "Supprimer les commandes envoyées depuis plus d'un mois ?", false))
-                return;
             Other.DeleteSendOrder1Month(m_GSM);
             LoadData("SELECT * FROM t_commandes_aurelia");
         }
 
         private void buttonPurgeHistorique_Click(object sender, EventArgs e)
         {
-            // PurgeHistorique keeps only the history of orders still in t_commandes_aurelia, so
-            // the history of archived orders is deleted too.
-            if (!Local.MyQuestion(this, "Purger l'historique des commandes qui ne sont plus en cours (archives comprises) ?", false))
-                return;
             Other.PurgeHistorique(m_GSM);
         }
 
         private void buttonResetData_Click(object sender, EventArgs e)
         {
-            // ResetData asks for the password and the confirmation itself.
             Other.ResetData(m_GSM, dateTimePickerReset, this);
             LoadData("SELECT * FROM t_commandes_aurelia");
         }
@@ -462,50 +455,20 @@ namespace QUAROVIA
 
         private void buttonBordereauDPD_Click(object sender, EventArgs e)
         {
-            // The shipment list accumulates across calls, so it is emptied before each slip.
-            API_DPD.m_LstBordereauDPD.Clear();
-            try
-            {
-                API_DPD.GenerateBordereauEnvoieDPD(dateTimePickerTransporteur.Value);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
+            API_DPD.GenerateBordereauEnvoieDPD(dateTimePickerTransporteur.Value);
         }
 
         private void buttonBordereauColissimo_Click(object sender, EventArgs e)
         {
+            // The day's COLISSIMO parcel numbers; the date goes into the slip's file name.
             DateTime date = dateTimePickerTransporteur.Value;
-            string sq = "SELECT trackingNumber FROM t_bordereau WHERE transporteur = 'COLISSIMO' AND dates = '" + date.ToString("yyyy-MM-dd") + "'";
             m_GSM.Open();
-            List<object> lstTemp = m_GSM.ExecuteReader(sq);
+            List<object> lstTemp = m_GSM.ExecuteReader("SELECT trackingNumber FROM t_bordereau WHERE transporteur = 'COLISSIMO' AND dates = @p0", date.Date);
             m_GSM.Close();
             List<string> lstNumColis = new List<string>();
-            if (lstTemp != null)
-            {
-                foreach (object o in lstTemp)
-                {
-                    string num = o != null ? o.ToString() : "";
-                    if (num != "" && !lstNumColis.Contains(num))
-                        lstNumColis.Add(num);
-                }
-            }
-            if (lstNumColis.Count == 0)
-            {
-                MessageBox.Show("Aucun colis COLISSIMO le " + date.ToShortDateString());
-                return;
-            }
-            try
-            {
-                // The slip is saved under DOC\, and the date goes into its file name.
-                System.IO.Directory.CreateDirectory(Environment.CurrentDirectory + "\\DOC");
-                API_COLISSIMO.GenerateBordereau(lstNumColis, date.ToString("yyyy_MM_dd"));
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
+            foreach (object o in lstTemp)
+                lstNumColis.Add(o.ToString());
+            API_COLISSIMO.GenerateBordereau(lstNumColis, date.ToString("yyyy_MM_dd"));
         }
         #endregion
     }
