@@ -591,11 +591,10 @@ namespace QUAROVIA {
             request += "(dates <= '" + annee2 + "-" + mois2 + "-" + day2 + "')";
             request += " GROUP BY fournisseur ORDER BY SUM(montant) DESC";
             // The same-day case is decided on the short date text, so any time of day on the
-            // pickers is ignored. The date parts used below are the ones already built from the
-            // shifted start.
+            // pickers is ignored.
             if (dateDebutTemp.ToShortDateString() == dateFinTemp.ToShortDateString()) {
                 request = "SELECT fournisseur, SUM(montant), COUNT(ID) FROM t_power_bi_3 WHERE ";
-                request += "(dates = '" + annee1 + "-" + mois1 + "-" + day1 + "')";
+                request += "(dates = '" + dateDebutTemp.ToString("yyyy-MM-dd") + "')";
                 request += " GROUP BY fournisseur ORDER BY SUM(montant) DESC";
             }
             List<object> obj = m_GSM.ExecuteReader(request);
@@ -815,7 +814,7 @@ namespace QUAROVIA {
 
             // The GROUP BY already yields one row per reference, so the list holds one
             // "reference;count" per article.
-            string request = "SELECT DISTINCT Reference, COUNT(ID) FROM t_article_belnolia ";
+            string request = "SELECT DISTINCT Reference, COUNT(ID) FROM t_article_aurelia ";
             
             string annee1 = dateDebut.Year.ToString();
             string mois1 = dateDebut.Month.ToString();
@@ -862,13 +861,11 @@ namespace QUAROVIA {
 
             //On rajoute le prix total pour cette article
             List<string> list2 = new List<string>();
-            // This is a second pass that queries SUM(price) for each displayed reference. Its
-            // dates come from ToShortDateString, which follows the current culture, unlike the
-            // padded yyyy-mm-dd strings used in the first query.
+            // This is a second pass that queries SUM(price) for each displayed reference.
             foreach (DataGridViewRow valuess in dataGridViewArticle.Rows) {
-                string request2 = "SELECT SUM(price) as total FROM t_article_belnolia ";
-                request2 += "WHERE(Dates > FORMAT('" + dateDebut.ToShortDateString() + "', 'dd/mm/yyyy')) AND ";
-                request2 += "(Dates <= FORMAT('" + dateFin.ToShortDateString() + "','dd/mm/yyyy')) AND ";
+                string request2 = "SELECT SUM(price) as total FROM t_article_aurelia ";
+                request2 += "WHERE(Dates > '" + dateDebut.ToString("yyyy-MM-dd") + "') AND ";
+                request2 += "(Dates <= '" + dateFin.ToString("yyyy-MM-dd") + "') AND ";
                 request2 += "Reference = '" + EscapeSql(valuess.Cells[0].Value) + "'";
                 object price = m_GSM.GetValue(request2, true);
                 // The three values are joined with ';' and split again below. A reference or price
@@ -911,7 +908,7 @@ namespace QUAROVIA {
                 if (nbr == "")
                     nbr = "100";
 
-                string request = "SELECT Reference, COUNT(ID) FROM t_article_belnolia ";
+                string request = "SELECT Reference, COUNT(ID) FROM t_article_aurelia ";
                 
                 string annee1 = dateDebut.Year.ToString();
                 string mois1 = dateDebut.Month.ToString();
@@ -963,9 +960,9 @@ namespace QUAROVIA {
                 //On rajoute le prix total pour cette article
                 List<string> list2 = new List<string>();
                 foreach (DataGridViewRow valuess in dataGridViewArticle.Rows) {
-                    string request2 = "SELECT SUM(price) as total FROM t_article_belnolia ";
-                    request2 += "WHERE(Dates > FORMAT('" + dateDebut.ToShortDateString() + "', 'dd/mm/yyyy')) AND ";
-                    request2 += "(Dates <= FORMAT('" + dateFin.ToShortDateString() + "','dd/mm/yyyy')) AND ";
+                    string request2 = "SELECT SUM(price) as total FROM t_article_aurelia ";
+                    request2 += "WHERE(Dates > '" + dateDebut.ToString("yyyy-MM-dd") + "') AND ";
+                    request2 += "(Dates <= '" + dateFin.ToString("yyyy-MM-dd") + "') AND ";
                     request2 += "Reference = '" + EscapeSql(valuess.Cells[0].Value) + "'";
                     object price = m_GSM.GetValue(request2, true);
                     string total = valuess.Cells[0].Value + ";" + valuess.Cells[1].Value + ";" + price;
@@ -1005,7 +1002,7 @@ namespace QUAROVIA {
             if (nbr == "")
                 nbr = "100";
 
-            string request = "SELECT Reference, COUNT(ID) FROM t_article_belnolia ";
+            string request = "SELECT Reference, COUNT(ID) FROM t_article_aurelia ";
             
             string annee1 = dateDebut.Year.ToString();
             string mois1 = dateDebut.Month.ToString();
@@ -1055,9 +1052,9 @@ namespace QUAROVIA {
             //On rajoute le prix total pour cette article
             List<string> list2 = new List<string>();
             foreach (DataGridViewRow valuess in dataGridViewArticle.Rows) {
-                string request2 = "SELECT SUM(price) as total FROM t_article_belnolia ";
-                request2 += "WHERE(Dates > FORMAT('" + dateDebut.ToShortDateString() + "', 'dd/mm/yyyy')) AND ";
-                request2 += "(Dates <= FORMAT('" + dateFin.ToShortDateString() + "','dd/mm/yyyy')) AND ";
+                string request2 = "SELECT SUM(price) as total FROM t_article_aurelia ";
+                request2 += "WHERE(Dates > '" + dateDebut.ToString("yyyy-MM-dd") + "') AND ";
+                request2 += "(Dates <= '" + dateFin.ToString("yyyy-MM-dd") + "') AND ";
                 request2 += "Reference = '" + EscapeSql(valuess.Cells[0].Value) + "'";
                 object price = m_GSM.GetValue(request2, true);
                 string total = valuess.Cells[0].Value + ";" + valuess.Cells[1].Value + ";" + price;
@@ -1092,7 +1089,7 @@ namespace QUAROVIA {
         private void InitComboBoxTransporteur() {
             // Clearing first keeps the list to these four entries, even if the method runs again.
             comboBoxTransporteur.Items.Clear();
-            comboBoxTransporteur.Items.Add("FRANCE EXPRESS");
+            comboBoxTransporteur.Items.Add("FRANCE_EXPRESS");
             comboBoxTransporteur.Items.Add("DPD");
             comboBoxTransporteur.Items.Add("GEODIS");
             comboBoxTransporteur.Items.Add("COLISSIMO");

@@ -207,11 +207,11 @@ namespace QUAROVIA
 
         public static String GetFirstDate(LibGSM m_GSM, String tableName)
         {
-            String sql = $"SELECT Dates FROM t_power_bi_1 LIMIT 1";
+            String sql = $"SELECT Dates FROM {tableName} LIMIT 1";
             m_GSM.Open();
             object res = m_GSM.GetValue(sql);
             m_GSM.Close();
-            return res.ToString();
+            return res?.ToString();
         }
     }
 }
