@@ -304,7 +304,7 @@ namespace QUAROVIA
             req = "SELECT statut FROM t_avis_site WHERE ref_commande = '" + refCmd + "'";
             Object otest = m_GSM.GetValue( req, true );
 
-            if( (bool)otest == true )
+            if( otest is true )
             {
                 MessageBox.Show( "Ce numéro de commande a déjà été traité" );
                 textBoxRefCmdSav.Text = "";

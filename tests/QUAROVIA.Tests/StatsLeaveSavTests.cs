@@ -1,0 +1,186 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GsmLib;
+using Xunit;
+
+namespace QUAROVIA.Tests
+{
+    /// <summary>Statistics window, leave planning, reviews and after-sales calls.</summary>
+    public class StatsLeaveSavTests
+    {
+        static T F<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        static void Click(object o, string handler) =>
+            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+        static string Cell(DataGridView g, int row, int col) => g.Rows[row].Cells[col].Value?.ToString();
+
+        /// <summary>Runs the action, closing (and counting) every message box it opens.</summary>
+        static int ClosingBoxes(Action action)
+        {
+            int boxes = 0;
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) { boxes++; f.Close(); }
+            };
+            t.Start();
+            try { action(); } finally { t.Stop(); t.Dispose(); }
+            return boxes;
+        }
+
+        static void Sql(LibGSM gsm, string sql)
+        {
+            gsm.Open();
+            Assert.Equal(0, gsm.NonQuery(sql));
+            gsm.Close();
+        }
+
+        [Fact]
+        public void StatsViewsShowTheFiguresOfTheDatabase()
+        {
+            LibGSM gsm = TestDb.Open("t_power_bi_1", "t_power_bi_2", "t_power_bi_3", "t_article_aurelia", "t_expediteur", "t_clients", "t_produits");
+            Sql(gsm, "INSERT INTO t_power_bi_1 (Dates, CA) VALUES ('2024-02-29', 100.5), ('2024-02-01', 10), ('2024-03-01', 7)");
+            Sql(gsm, "INSERT INTO t_power_bi_2 (client, montant, dates) VALUES ('b@x.fr', 20, '2024-05-02'), ('a@x.fr', 50, '2024-05-03'), ('b@x.fr', 5.5, '2024-05-04')");
+            Sql(gsm, "INSERT INTO t_power_bi_3 (fournisseur, ref_oxatis, montant, dates) VALUES ('PRASCO', 'A1', 100, '2024-06-10'), ('PRASCO', 'A1', 50, '2024-06-11'), ('ISAM', 'B1', 35, '2024-06-11')");
+            Sql(gsm, "INSERT INTO t_article_aurelia (Dates, Reference, Quantite, price) VALUES ('2024-06-10', 'A1', 1, 19.9), ('2024-06-11', 'A1', 1, 19.9), ('2024-06-20', 'A1', 1, 19.9)");
+            Sql(gsm, "INSERT INTO t_expediteur (dates, nbr, transporteur) VALUES ('2024-06-10', 12, 'FRANCE_EXPRESS'), ('2024-06-11', 7, 'FRANCE_EXPRESS'), ('2024-06-11', 4, 'DPD')");
+            Sql(gsm, "INSERT INTO t_produits (Reference, Fournisseur) VALUES ('A1', 'PRASCO')");
+            F_Stats frm = new F_Stats();
+            frm.Set(gsm);
+            frm.Show();
+            try
+            {
+                Assert.Equal("1er enregistrement : 01/02/2024", F<Label>(frm, "labelFirstDateCA").Text);
+                Assert.Equal("1er enregistrement : 02/05/2024", F<Label>(frm, "labelFirstDateClients").Text);
+
+                F<ComboBox>(frm, "comboBoxYearCA").Text = "2024";
+                Click(frm, "buttonDisplayCA_Click");
+                DataGridView ca = F<DataGridView>(frm, "dataGridViewCA");
+                Assert.Equal(new[] { "0", "110.50", "7.00" }, new[] { Cell(ca, 0, 0), Cell(ca, 0, 1), Cell(ca, 0, 2) });
+                Assert.Equal(110.5, F<System.Windows.Forms.DataVisualization.Charting.Chart>(frm, "chart1").Series[0].Points[1].YValue);
+
+                F<DateTimePicker>(frm, "dateTimePickerClientDebut").Value = new DateTime(2024, 5, 1);
+                F<DateTimePicker>(frm, "dateTimePickerClientFin").Value = new DateTime(2024, 5, 31);
+                Click(frm, "buttonClientBiggerCommande_Click");
+                DataGridView cl = F<DataGridView>(frm, "dataGridViewClient");
+                Assert.Equal(new[] { "a@x.fr", "50.00", "b@x.fr", "25.50" }, new[] { Cell(cl, 0, 0), Cell(cl, 0, 1), Cell(cl, 1, 0), Cell(cl, 1, 1) });
+
+                // One day: that day's suppliers, not the day before.
+                F<DateTimePicker>(frm, "dateTimePickerDebutFournisseur").Value = new DateTime(2024, 6, 11);
+                F<DateTimePicker>(frm, "dateTimePickerFinFournisseur").Value = new DateTime(2024, 6, 11);
+                Click(frm, "buttonDisplayFournisseur_Click");
+                DataGridView su = F<DataGridView>(frm, "dataGridViewSupplier");
+                Assert.Equal(new[] { "PRASCO", "50.00", "ISAM", "35.00", "TOTAL", "85" }, new[] { Cell(su, 0, 0), Cell(su, 0, 1), Cell(su, 1, 0), Cell(su, 1, 1), Cell(su, 2, 0), Cell(su, 2, 1) });
+
+                F<DateTimePicker>(frm, "dateTimePickerArticleDebut").Value = new DateTime(2024, 6, 10);
+                F<DateTimePicker>(frm, "dateTimePickerArticleFin").Value = new DateTime(2024, 6, 11);
+                Click(frm, "buttonDisplayArticle_Click");
+                DataGridView ar = F<DataGridView>(frm, "dataGridViewArticle");
+                Assert.Equal(new[] { "A1", "2", "39,80" }, new[] { Cell(ar, 0, 0), Cell(ar, 0, 1), Cell(ar, 0, 2) });
+
+                F<ComboBox>(frm, "comboBoxTransporteur").Text = "FRANCE_EXPRESS";
+                F<DateTimePicker>(frm, "dateTimePickerDebutTransporteur").Value = new DateTime(2024, 6, 10);
+                F<DateTimePicker>(frm, "dateTimePickerFinTransporteur").Value = new DateTime(2024, 6, 11);
+                Click(frm, "buttonDisplayTransporteur_Click");
+                Assert.Equal("19", Cell(F<DataGridView>(frm, "dataGridViewTransporteur"), 0, 1));
+            }
+            finally { frm.Close(); }
+        }
+
+        [Fact]
+        public void LeaveRequestAcrossAMonthEndColoursItsDays()
+        {
+            LibGSM gsm = TestDb.Open("t_salaries", "t_demandes");
+            TextBox name = new TextBox { Text = "Alice" };
+            ListBox staff = new ListBox();
+            EDT.AddSalarieClick(gsm, name, staff);
+            name.Text = "Alice";
+            Assert.Equal(1, ClosingBoxes(() => EDT.AddSalarieClick(gsm, name, staff)));
+            Assert.Single(staff.Items);
+
+            Sql(gsm, "INSERT INTO t_demandes (NOM, DESCRIPTION, DEBUT, FIN, STATUT) VALUES ('Alice', 'Vacances', '2025-01-30', '2025-02-03', 1)");
+            DataGridView cal = new DataGridView { AllowUserToAddRows = false }, dem = new DataGridView { AllowUserToAddRows = false };
+            ComboBox year = new ComboBox();
+            EDT.FillComboYear(year);
+            year.SelectedItem = "2025";
+            EDT.ComboYearIndexChanged(year, cal);
+            EDT.InitDGV2(dem);
+            EDT.LoadDemandeValidInDGV2(dem, EDT.GetDemandeValid(gsm));
+            EDT.DgvDemandeCellClick(cal, dem, new DataGridViewCellEventArgs(0, 0));
+
+            Color c = dem.Rows[0].DefaultCellStyle.BackColor;
+            Func<string, Color> colour = day => { CPoint p = EDT.FindDayInDGV(cal, int.Parse(day.Substring(0, 2)), int.Parse(day.Substring(3))); return cal.Rows[p.indexRow].Cells[p.indexCol].Style.BackColor; };
+            Assert.All(new[] { "30/01", "31/01", "01/02", "02/02", "03/02" }, d => Assert.Equal(c, colour(d)));
+            Assert.NotEqual(c, colour("29/01"));
+            Assert.NotEqual(c, colour("04/02"));
+        }
+
+        [Fact]
+        public void ReviewsAreCountedAndDeleted()
+        {
+            LibGSM gsm = TestDb.Open("t_avis_site");
+            Sql(gsm, "INSERT INTO t_avis_site (type, remarque, ref_commande, dates, statut) VALUES ('Positif', 'ok', 'C1', NOW(), 0), ('Négatif', 'ko', 'C2', NOW(), 0), ('Négatif', 'ko', 'C3', NOW(), 0), ('Négatif', 'vu', 'C4', NOW(), 1)");
+            Label pos = new Label { Text = "x" }, neg = new Label();
+            AvisSuiviCmd.CountAvis(gsm, neg, pos, false);
+            Assert.Equal(("Avis négatif : 2", ""), (neg.Text, pos.Text));
+            AvisSuiviCmd.CountAvis(gsm, pos, neg, true);
+            Assert.Equal(("Avis positif : 1", ""), (pos.Text, neg.Text));
+
+            Form host = new Form();
+            DataGridView grid = new DataGridView { SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowUserToAddRows = false };
+            host.Controls.Add(grid);
+            host.Show();
+            AvisSuiviCmd.LoadDataSuiviCmd(gsm, grid, "SELECT * FROM t_avis_site ORDER BY ID DESC");
+            Assert.Equal(4, grid.Rows.Count);
+            grid.CurrentCell = grid.Rows[0].Cells[1];
+            AvisSuiviCmd.DeleteAvis(gsm, grid);
+            gsm.Open();
+            Assert.Null(gsm.GetValue("SELECT ID FROM t_avis_site WHERE ref_commande = 'C4'"));
+            gsm.Close();
+            host.Close();
+        }
+
+        [Fact]
+        public void AfterSalesCallIsRecordedOnlyForAnOrderNotHandled()
+        {
+            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_avis_site", "t_sav", "t_choice_sav", "t_historique");
+            TestDb.AddOrderLine(gsm, "C1", "A1", 1, "Réservée");
+            TestDb.AddOrderLine(gsm, "C2", "A1", 1, "Envoyé le 01/01/2025");
+            Sql(gsm, "INSERT INTO t_avis_site (type, remarque, ref_commande, dates, statut) VALUES ('Négatif', 'vu', 'C2', NOW(), 1)");
+            ComboBox question = new ComboBox(), person = new ComboBox { Text = "Marc" };
+            TextBox refCmd = new TextBox(), note = new TextBox(), answer = new TextBox { Text = "Oui" };
+            Panel choices = new Panel();
+            Button add = new Button(), end = new Button();
+            DataGridView sav = new DataGridView(), histo = new DataGridView();
+            Label calls = new Label();
+
+            question.Text = "Satisfait ?";
+            ShippingBo.AddSavToBdd(gsm, question, answer);
+            ShippingBo.LoadQuestionInCombo(gsm, question);
+            Assert.Equal(new object[] { "Satisfait ?" }, question.Items.Cast<object>().ToArray());
+
+            AvisSuiviCmd.ActiveControl(question, choices, add, false, end);
+            foreach (string handled in new[] { "C2", "C9" })
+            {
+                refCmd.Text = handled;
+                Assert.Equal(1, ClosingBoxes(() => AvisSuiviCmd.ValidRefCmd(gsm, refCmd, question, choices, add, sav, histo, end)));
+                Assert.Equal(("", false), (refCmd.Text, add.Enabled));
+            }
+            refCmd.Text = "C1";
+            AvisSuiviCmd.ValidRefCmd(gsm, refCmd, question, choices, add, sav, histo, end);
+            Assert.True(add.Enabled);
+
+            question.Text = "Satisfait ?";
+            AvisSuiviCmd.IndexChangedComboSAV(gsm, question.Text, choices);
+            ((RadioButton)choices.Controls[0]).Checked = true;
+            string today = SoltiLib.Tools.DateTimeSharpToSQLMy(DateTime.Now).Split(' ')[0];
+            AvisSuiviCmd.AddSav(gsm, refCmd.Text, question, refCmd, choices, add, sav, histo, person, today, calls, note);
+            gsm.Open();
+            Assert.Equal("C1|Satisfait ?|Oui|Marc", string.Join("|", gsm.ExecuteReader("SELECT ref_commande, question, contenu, interlocuteur FROM t_sav")));
+            gsm.Close();
+            Assert.Equal("Nombre d'appel aujourd'hui : 1", calls.Text);
+        }
+    }
+}
