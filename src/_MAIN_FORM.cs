@@ -17,7 +17,7 @@ namespace QUAROVIA
 {
 	public partial class _MAIN_FORM : Form
 	{
-		const char SEP = '£';
+		public const char SEP = '£';
 		private TextBox textBoxSearchReference;
 		private Label label1;
 		private Button buttonRefresh;
