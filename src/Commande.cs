@@ -264,20 +264,24 @@ namespace QUAROVIA
             m_GSM.Close();
             if (lst.Count == 0)
                 return;
-            StringBuilder text = new StringBuilder("Commande " + ref_commande + " du " + (lst[1] is DateTime d ? d.ToShortDateString() : "") + "\n\n");
+            string head = "Commande " + ref_commande + " du " + (lst[1] is DateTime d ? d.ToShortDateString() : "") + "\n\n";
             if (c != null)
-                text.Append(c.Nom + " " + c.Prenom + "\n" + c.Adresse + "\n" + c.Code + " " + c.Ville + "\n" + c.Mail + "   " + c.Tel1 + "\n");
-            text.Append("\nArticle\tQté\tRéservée\tCommandée\tStatut\tCommentaire\tNotes\n");
+                head += c.Nom + " " + c.Prenom + "\n" + c.Adresse + "\n" + c.Code + " " + c.Ville + "\n" + c.Mail + "   " + c.Tel1 + "\n";
+            List<object> rows = new List<object> { "Article", "Qté", "Réservée", "Commandée", "Statut", "Commentaire", "Notes" };
             for (int i = 0; i < lst.Count; i += 9)
-                text.Append(string.Join("\t", lst.GetRange(i + 2, 7)) + "\n");
+                rows.AddRange(lst.GetRange(i + 2, 7));
+            int[] cols = { 0, 70, 100, 150, 215, 340, 410 };
             PrintDocument pd = new PrintDocument();
             pd.DocumentName = "Commande " + ref_commande;
             pd.PrintPage += delegate (object sender, PrintPageEventArgs e)
             {
-                StringFormat sf = new StringFormat();
-                sf.SetTabStops(0, new float[] { 150, 50, 70, 80, 180, 120 });
-                using (Font font = new Font("Arial", 10))
-                    e.Graphics.DrawString(text.ToString(), font, Brushes.Black, e.MarginBounds, sf);
+                using (Font font = new Font("Arial", 9))
+                {
+                    e.Graphics.DrawString(head, font, Brushes.Black, e.MarginBounds.Left, e.MarginBounds.Top);
+                    float y = e.MarginBounds.Top + e.Graphics.MeasureString(head, font).Height + 10;
+                    for (int i = 0; i < rows.Count; i++)
+                        e.Graphics.DrawString(Convert.ToString(rows[i]), font, Brushes.Black, e.MarginBounds.Left + cols[i % 7], y + (i / 7) * font.GetHeight(e.Graphics));
+                }
             };
             try
             {

@@ -567,6 +567,7 @@ namespace QUAROVIA
 					m_GSM.Open();
 					Commande.ManageOrder(prod.Id, prod.Ref[2], qty, ref_prod, id);
 					m_GSM.Close();
+					Commande.ShowError();
 					MessageBox.Show("Commandes terminées");
 				}
 			}

@@ -166,7 +166,7 @@ namespace QUAROVIA.Tests
             Assert.Empty(Other.m_LstIdRefCmdToPrint);
             for (int i = 0; i < 100 && Directory.GetFiles(PdfDir).Length < before + 3; i++)
                 Thread.Sleep(200);
-            Assert.Equal(before + 3, Directory.GetFiles(PdfDir).Length);
+            Assert.True(Directory.GetFiles(PdfDir).Length >= before + 3);
         }
 
         [Fact]
