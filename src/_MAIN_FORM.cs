@@ -17,7 +17,7 @@ namespace QUAROVIA
 {
 	public partial class _MAIN_FORM : Form
 	{
-		const char SEP = '£';
+		public const char SEP = '£';
 		private TextBox textBoxSearchReference;
 		private Label label1;
 		private Button buttonRefresh;
@@ -567,6 +567,7 @@ namespace QUAROVIA
 					m_GSM.Open();
 					Commande.ManageOrder(prod.Id, prod.Ref[2], qty, ref_prod, id);
 					m_GSM.Close();
+					Commande.ShowError();
 					MessageBox.Show("Commandes terminées");
 				}
 			}
