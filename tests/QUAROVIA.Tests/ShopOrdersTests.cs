@@ -73,6 +73,28 @@ namespace QUAROVIA.Tests
         }
 
         [Fact]
+        public void InAutomaticModeEachImportedLineIsReservedFromStock()
+        {
+            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique", "t_clients", "t_produits");
+            TestDb.AddProduct(gsm, "3700000000017", "SUP-1", "FP 9", "PRASCO", 10);
+            WriteStore(Order(7401, 40, DateTime.Now.AddHours(-1), "FP 9 vert", 2));
+            File.WriteAllText("GSM_AUTO.ini", File.ReadAllText("GSM.ini").Replace("AUTO=0", "AUTO=1"));
+            SoltiLib.CConfig.Open("GSM_AUTO.ini");
+            Commande.m_GSM = gsm;
+            try
+            {
+                Ui.Run(() => { API_Oxatis.Set(gsm); API_Oxatis.ImportOrderFromOxatis(DateTime.Now.AddDays(-1), DateTime.Now, null); });
+            }
+            finally
+            {
+                SoltiLib.CConfig.Open("GSM.ini");
+            }
+            gsm.Open();
+            Assert.Equal(new List<object> { 2, "STOCK" }, gsm.ExecuteReader("SELECT quantite_reservee, commentaire FROM t_commandes_aurelia WHERE ref_commande = '7401'"));
+            gsm.Close();
+        }
+
+        [Fact]
         public void ImportWindowImportsTheLastFourteenDaysAndAnEmptyRangeSaysSo()
         {
             LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique", "t_clients");
