@@ -1,8 +1,16 @@
 // Replacement for the generated client of DPD's e-print SOAP service (QUAROVIA.DPD_LABEL),
-// which can't be reached here: the request and reply types API_DPD.cs uses. The client's work
-// (creating shipments, drawing labels, keeping shipments by date) is still to be written.
+// which can't be reached here: the request and reply types API_DPD.cs uses, and a client that
+// does the service's work in process: CreateShipmentWithLabelsBc gives the shipment a barcode id
+// (centre number and a running number), draws its 10x15 label as a PNG image from the request
+// and appends it to DPD_SHIPMENTS.txt (working directory, one tab-separated
+// line per shipment: day, customer number, barcode id, weight, receiver name, street, zip code,
+// city, country); GetShipping returns the
+// shipments of a day ("d/M/yyyy") and customer number.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 
 namespace QUAROVIA.DPD_LABEL
 {
@@ -35,7 +43,57 @@ namespace QUAROVIA.DPD_LABEL
 
     public class EPrintWebserviceSoapClient
     {
-        public ShipmentsWithLabelsBc CreateShipmentWithLabelsBc(UserCredentials credentials, StdShipmentLabelRequest request) { throw new NotImplementedException(); }
-        public GetShippingResponse GetShipping(UserCredentials credentials, GetShippingRequest request) { throw new NotImplementedException(); }
+        private static string StoreFile => Path.Combine(Environment.CurrentDirectory, "DPD_SHIPMENTS.txt");
+
+        private static string[][] Load()
+        {
+            return File.Exists(StoreFile) ? Array.ConvertAll(File.ReadAllLines(StoreFile), l => l.Split('\t')) : new string[0][];
+        }
+
+        public ShipmentsWithLabelsBc CreateShipmentWithLabelsBc(UserCredentials credentials, StdShipmentLabelRequest request)
+        {
+            string barcodeId = request.customer_centernumber.ToString("D3") + (Load().Length + 1).ToString("D11");
+            Address r = request.receiveraddress ?? new Address();
+            string[] fields = { DateTime.Now.ToString("d/M/yyyy"), request.customer_number.ToString(), barcodeId, request.weight, r.name, r.street, r.zipCode, r.city, r.countryPrefix };
+            File.AppendAllText(StoreFile, string.Join("\t", Array.ConvertAll(fields, f => (f ?? "").Replace('\t', ' ').Replace('\n', ' '))) + "\n");
+
+            // 10x15 cm at 200 dpi, drawn in hundredths of an inch as SoltiLabel draws.
+            using (Bitmap bmp = new Bitmap(800, 1200))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                bmp.SetResolution(200, 200);
+                using (Graphics g = Graphics.FromImage(bmp))
+                using (Font font = new Font(FontFamily.GenericSansSerif, 11f))
+                {
+                    g.Clear(Color.White);
+                    g.PageUnit = GraphicsUnit.Inch;
+                    g.PageScale = 0.01f;
+                    Address s = request.shipperaddress ?? new Address();
+                    string text = "DPD " + (request.services?.parcelshop != null ? "Relais " + request.services.parcelshop.shopaddress?.shopid : "Predict") + "\n\n"
+                        + "Expéditeur : " + s.name + "\n" + s.street + "\n" + s.zipCode + " " + s.city + " (" + s.countryPrefix + ")\n\n"
+                        + "Destinataire : " + r.name + "\n" + request.receiverinfo?.name2 + " " + request.receiverinfo?.name3 + "\n" + r.street + "\n"
+                        + r.zipCode + " " + r.city + " (" + r.countryPrefix + ")\nTél. " + r.phoneNumber + "\n\n"
+                        + "Réf. " + request.referencenumber + "   Poids " + request.weight + " kg   Client " + request.customer_number;
+                    g.DrawString(text, font, Brushes.Black, 15, 15);
+                    SoltiLabel.LabelManager.DrawLabel(g, new SoltiLabel.CLabel4("", "", barcodeId, "", "", ""), new PointF(15, 400));
+                }
+                bmp.Save(ms, ImageFormat.Png);
+                return new ShipmentsWithLabelsBc
+                {
+                    shipments = new[] { new ShipmentBc { Shipment = new Shipment { BarcodeId = barcodeId } } },
+                    labels = new[] { new Label { label = ms.ToArray() } }
+                };
+            }
+        }
+
+        public GetShippingResponse GetShipping(UserCredentials credentials, GetShippingRequest request)
+        {
+            List<Shipping> list = new List<Shipping>();
+            foreach (string[] f in Load())
+                if (f[0] == request.date && f[1] == request.customer.number.ToString())
+                    list.Add(new Shipping { barcodeId = f[2], weight = double.Parse(f[3], System.Globalization.CultureInfo.InvariantCulture),
+                        receiverAddress = new Address { name = f[4], street = f[5], zipCode = f[6], city = f[7], countryPrefix = f[8] } });
+            return new GetShippingResponse { shippings = list.ToArray() };
+        }
     }
 }
