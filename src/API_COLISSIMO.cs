@@ -208,7 +208,7 @@ namespace QUAROVIA
         public static string GenerateLabel(string ref_commande)
         {
             string colis_num = "";
-            string apiUrl = "https://ws.colissimo.fr/sls-ws/SlsServiceWSRest/2.0/generateLabel";
+            string apiUrl = CConfig.GetValue("COLISSIMO", "URL_LABEL", "https://ws.colissimo.fr/sls-ws/SlsServiceWSRest/2.0/generateLabel");
             string json = GetRequestJson(ref_commande);
             string pdfFilePath = Environment.CurrentDirectory + "\\COLISSIMO_LABEL\\" + ref_commande + ".pdf";
 
@@ -246,9 +246,8 @@ namespace QUAROVIA
                             }
 
                             byte[] multipartResponse = memoryStream.ToArray();
-                            // The whole multipart body, JSON part included, is written unchanged
-                            // to the .pdf file.
-                            File.WriteAllBytes(pdfFilePath, multipartResponse);
+                            // Only the PDF part of the multipart body goes to the .pdf file.
+                            File.WriteAllBytes(pdfFilePath, multipartResponse.Skip(Encoding.ASCII.GetString(multipartResponse).IndexOf("%PDF")).ToArray());
 
                             // Convertir la réponse en chaîne de caractères (si nécessaire)
                             string responseString = Encoding.UTF8.GetString(multipartResponse);
@@ -294,7 +293,7 @@ namespace QUAROVIA
         /// </summary>
         public static void GenerateBordereau(List<string> lstNumColis, string date)
         {
-            string apiUrl = "https://ws.colissimo.fr/sls-ws/SlsServiceWSRest/2.0/generateBordereauByParcelsNumbers";
+            string apiUrl = CConfig.GetValue("COLISSIMO", "URL_BORDEREAU", "https://ws.colissimo.fr/sls-ws/SlsServiceWSRest/2.0/generateBordereauByParcelsNumbers");
             string json = GetRequestJsonBordereau(lstNumColis);
 
             string pdfFilePath = Environment.CurrentDirectory + "\\DOC\\BORDEREAU_COLISSIMO_" + date + ".pdf";
@@ -328,7 +327,7 @@ namespace QUAROVIA
                             }
 
                             byte[] multipartResponse = memoryStream.ToArray();
-                            File.WriteAllBytes(pdfFilePath, multipartResponse);
+                            File.WriteAllBytes(pdfFilePath, multipartResponse.Skip(Encoding.ASCII.GetString(multipartResponse).IndexOf("%PDF")).ToArray());
                             Tools.Launcher(pdfFilePath, true);
                         }
                     }

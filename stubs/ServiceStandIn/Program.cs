@@ -26,6 +26,9 @@ namespace ServiceStandIn
         static readonly List<IService> Services = new List<IService>
         {
             new AlkarService(),
+            new ColissimoService(),
+            new GeodisService(),
+            new FranceExpressService(),
         };
 
         public static int Main(string[] args)
