@@ -277,8 +277,8 @@ namespace QUAROVIA
                         }
                     };
                     // The "print" verb hands the file to whichever application is registered to
-                    // print PDFs on this machine.
-                    p.Start();
+                    // print PDFs on this machine; Mono has no print verb, so there it goes to lp.
+                    if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("lp", "\"" + pdfFilePath.Replace('\\', '/') + "\""); else p.Start();
                 }
             }
             // Stays empty when the status is not OK.

@@ -122,6 +122,7 @@ namespace QUAROVIA
                         // labels each one overwrites the previous file. The DPD_LABEL folder must
                         // exist.
                         string FilePath = Environment.CurrentDirectory + "\\DPD_LABEL\\" + ref_commande + ".png";
+                        FilePath = FilePath.Replace('\\', Path.DirectorySeparatorChar);
                         image.Save(FilePath, ImageFormat.Png);
 
                         // Lancer l'impression du fichier .png

@@ -70,7 +70,7 @@ namespace QUAROVIA
 
                 // impression automatique
                 Process p = new Process { StartInfo = new ProcessStartInfo() { CreateNoWindow = true, Verb = "print", FileName = pdfFilePath } };
-                p.Start();
+                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("lp", "\"" + pdfFilePath.Replace('\\', '/') + "\""); else p.Start();
                 return (string)result["noRecepisse"] ?? "";
             }
             catch (Exception ex)

@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GsmLib;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace QUAROVIA.Tests
+{
+    /// <summary>The packing station (F_Expedition), the four carriers' labels and the dispatch slips.</summary>
+    public class PackingTests
+    {
+        static readonly string[] Tables = { "t_produits", "t_commandes_aurelia", "t_archive", "t_historique", "t_expediteur", "t_bordereau" };
+        static string StorePath => SoltiLib.CConfig.GetValue("OXATIS", "STORE", "OXATIS_ORDERS.json");
+
+        static LibGSM Open()
+        {
+            foreach (string d in new[] { "DPD_LABEL", "COLISSIMO_LABEL", "DOC" }) Directory.CreateDirectory(d);
+            Expedition.Reset(new ListBox(), new ListBox(), new TextBox(), new Label(), new Label());
+            return TestDb.Open(Tables);
+        }
+
+        static void WriteStore(params int[] oxIds)
+        {
+            File.WriteAllText(StorePath, new JArray(oxIds.Select(id => new JObject
+            {
+                ["OxId"] = id, ["PaymentStatusCode"] = 40, ["ProgressStateID"] = 0, ["Date"] = DateTime.Now, ["UserEmail"] = "c" + id + "@example.org",
+                ["BillingFirstName"] = "Anne", ["BillingLastName"] = "Martin", ["BillingCellPhone"] = "0611223344", ["BillingCompany"] = "",
+                ["ShippingFirstName"] = "Anne", ["ShippingLastName"] = "Martin", ["ShippingCompany"] = "", ["ShippingPhone"] = "+33 6 11 22 33 44",
+                ["ShippingAddressL1"] = "12 rue des Lilas", ["ShippingAddressL2"] = "", ["ShippingCity"] = "Lyon", ["ShippingZipCode"] = "69003",
+                ["ShippingCountryISOCode"] = "FR", ["ShippingParam2"] = "", ["OrderDetails"] = new JArray(),
+            })).ToString());
+        }
+
+        static F_Expedition Station(LibGSM gsm)
+        {
+            F_Expedition f = new F_Expedition();
+            f.Set(gsm);
+            return f;
+        }
+
+        static T C<T>(F_Expedition f, string name) => Ui.Control<T>(f, name);
+
+        /// <summary>Types text into a box of the station and presses Enter.</summary>
+        static List<string> Enter(F_Expedition f, string box, string text)
+        {
+            C<TextBox>(f, box).Text = text;
+            return Ui.Run(() => f.GetType().GetMethod(box + "_KeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(f, new object[] { f, new KeyPressEventArgs('\r') }));
+        }
+
+        static List<string> Items(F_Expedition f, string list) => C<ListBox>(f, list).Items.Cast<string>().ToList();
+
+        [Theory]
+        [InlineData("radioButtonDPD", "DPD", "DPD_LABEL", ".png", 8101)]
+        [InlineData("radioButtonColissimo", "COLISSIMO", "COLISSIMO_LABEL", ".pdf", 8102)]
+        [InlineData("radioButtonFranceExpress", "FRANCE_EXPRESS", "FRANCE_EXPRESS_LABEL", ".pdf", 8103)]
+        [InlineData("radioButtonGeodis", "GEODIS", "GEODIS_LABEL", ".pdf", 8104)]
+        public void AnOrderIsPackedByScanAndShippedWithTheCarriersLabel(string radio, string carrier, string folder, string ext, int oxId)
+        {
+            LibGSM gsm = Open();
+            WriteStore(oxId);
+            int product = TestDb.AddProduct(gsm, "3760000000011", "S1", "PA 12", "PRASCO", 5);
+            TestDb.AddOrderLine(gsm, oxId.ToString(), "PA 12", 2, "Colis en préparation le 01/12/2026");
+            string label = Path.Combine(folder, oxId + ext);
+            File.Delete(label);
+            F_Expedition f = Station(gsm);
+            C<RadioButton>(f, radio).Checked = true;
+            C<CheckBox>(f, "checkBoxPalette").Checked = true;
+            Ui.Click(f, "buttonPlus_Click");
+
+            Enter(f, "textBoxRefCommande", oxId.ToString());
+            Assert.Equal(new List<string> { "PA 12-2" }, Items(f, "listBoxContent"));
+            Enter(f, "textBoxBarcode", "3760000000011");
+            Assert.Equal(new List<string> { "PA 12-1" }, Items(f, "listBoxContent"));
+            Enter(f, "textBoxBarcode", "3760000000011 x");
+            Assert.Empty(Items(f, "listBoxContent"));
+            Assert.Equal(new List<string> { "PA 12-1", "PA 12-1" }, Items(f, "listBox1"));
+            Assert.Empty(Enter(f, "textBoxRefCommande", oxId.ToString()));
+
+            Assert.Equal("Commande " + oxId + " préparée", C<Label>(f, "labelSucess").Text);
+            Assert.Equal("1", C<Label>(f, "labelNbEtiquette").Text);
+            Assert.True(File.Exists(label));
+            gsm.Open();
+            Assert.Equal(3m, gsm.GetProductById(product).Quantite);
+            Assert.Null(gsm.GetValue("SELECT ID FROM t_commandes_aurelia"));
+            string suivi = (string)gsm.ExecuteReader("SELECT suivi FROM t_archive WHERE ref_commande = @p0", oxId.ToString())[0];
+            Assert.StartsWith(carrier + " : ", suivi);
+            string tracking = suivi.Substring(carrier.Length + 3);
+            Assert.NotEqual("", tracking);
+            Assert.StartsWith("Envoyé le", (string)gsm.GetValue("SELECT statut FROM t_archive"));
+            Assert.Equal(2L, gsm.GetValue("SELECT COUNT(*) FROM t_historique WHERE content LIKE 'Colis embalé%' OR content LIKE 'Envoyé le%'"));
+            Assert.Equal(carrier, gsm.GetValue("SELECT transporteur FROM t_expediteur WHERE dates = CURDATE() AND nbr = 1"));
+            Assert.Equal(new List<object> { tracking }, gsm.ExecuteReader("SELECT trackingNumber FROM t_bordereau WHERE transporteur = @p0 AND dates = (SELECT dateEnlevement FROM t_bordereau_feg WHERE transporteur = @p0)", carrier));
+            gsm.Close();
+            JObject stored = (JObject)JArray.Parse(File.ReadAllText(StorePath))[0];
+            Assert.NotEqual(0, (int)stored["ProgressStateID"]);
+            Assert.Contains(tracking, stored.ToString());
+            if (carrier == "GEODIS" || carrier == "FRANCE_EXPRESS")
+                Assert.Equal(2, File.ReadAllText(label, System.Text.Encoding.GetEncoding(1252)).Split(new[] { "/Type /Page " }, StringSplitOptions.None).Length - 1);
+        }
+
+        [Fact]
+        public void ManualPackOfAPartialQuantityPutsTheRestBackAndTakesOnlyTheFoundPiecesOffStock()
+        {
+            LibGSM gsm = Open();
+            int product = TestDb.AddProduct(gsm, "3760000000028", "S2", "FL 300", "PRASCO", 10);
+            TestDb.AddOrderLine(gsm, "8201", "FL 300", 5, "Colis en préparation le 01/12/2026");
+            TestDb.AddOrderLine(gsm, "8201", "SR 4", 1, "Colis en préparation le 01/12/2026");
+            F_Expedition f = Station(gsm);
+            Enter(f, "textBoxRefCommande", "8201");
+            C<ListBox>(f, "listBoxContent").SelectedIndex = 0;
+
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(m => m.Modal);
+                if (modal is F_SelectQuantite) Ui.Click(modal, "buttonOther_Click");
+                if (modal is F_SelectQty)
+                {
+                    Ui.Control<NumericUpDown>(modal, "numericUpDownQty").Value = 3;
+                    Ui.Click(modal, "buttonOk_Click");
+                }
+            };
+            answer.Start();
+            Ui.Click(f, "buttonManual_Click");
+            answer.Stop();
+
+            Assert.Equal(new List<string> { "SR 4-1", "FL 300-2" }, Items(f, "listBoxContent"));
+            Assert.Equal(new List<string> { "FL 300-3" }, Items(f, "listBox1"));
+            gsm.Open();
+            Assert.Equal(7m, gsm.GetProductById(product).Quantite);
+            gsm.Close();
+
+            C<ListBox>(f, "listBoxContent").SelectedIndex = -1;
+            Ui.Click(f, "buttonManual_Click");
+            Assert.Equal("Vous devez sélectionner une ligne", C<Label>(f, "labelError").Text);
+        }
+
+        [Fact]
+        public void AnArticleOutsideTheOrderIsRefusedAndAnUnknownBarcodeIsKeptInBarcodeTxt()
+        {
+            LibGSM gsm = Open();
+            TestDb.AddProduct(gsm, "3760000000035", "S3", "PA 12", "PRASCO", 5);
+            TestDb.AddProduct(gsm, "3760000000042", "S4", "ZZ 9", "PRASCO", 5);
+            TestDb.AddOrderLine(gsm, "8301", "PA 12", 1, "Colis en préparation le 01/12/2026");
+            F_Expedition f = Station(gsm);
+
+            Enter(f, "textBoxRefCommande", "9999");
+            Assert.Equal("9999 n'existe pas dans les commandes", C<Label>(f, "labelError").Text);
+            Enter(f, "textBoxRefCommande", "8301");
+            Assert.Equal(new List<string> { "Questo articolo non e presente in questo ordine" }, Enter(f, "textBoxBarcode", "3760000000042"));
+            Assert.Equal(new List<string> { "Codice inesistente, da controllare" }, Enter(f, "textBoxBarcode", "0000000000000"));
+            Assert.Equal("0000000000000", File.ReadAllLines("BARCODE.txt").Last());
+            Assert.Equal(new List<string> { "PA 12-1" }, Items(f, "listBoxContent"));
+            gsm.Open();
+            Assert.Equal(10m, (decimal)gsm.GetValue("SELECT SUM(Quantite) FROM t_produits"));
+            gsm.Close();
+        }
+
+        [Fact]
+        public void TheCarriersTabMakesTheDpdAndColissimoSlipsOfTheDay()
+        {
+            LibGSM gsm = Open();
+            WriteStore(8401, 8402);
+            string dpd = API_DPD.GenerateLabel("8401");
+            string colissimo = API_COLISSIMO.GenerateLabel("8402");
+            gsm.Open();
+            Assert.Equal(0, gsm.NonQuery("INSERT INTO t_bordereau (dates, trackingNumber, transporteur, ref_commande) VALUES (CURDATE(), @p0, 'COLISSIMO', '8402')", colissimo));
+            gsm.Close();
+            _MAIN_FORM main = new _MAIN_FORM();
+            main.m_GSM = gsm;
+            Ui.Control<DateTimePicker>(main, "dateTimePickerTransporteur").Value = DateTime.Today;
+
+            Ui.Run(() => Ui.Click(main, "buttonBordereauDPD_Click"));
+            Ui.Run(() => Ui.Click(main, "buttonBordereauColissimo_Click"));
+
+            DateTime d = DateTime.Now;
+            string xls = Path.Combine("DOC", "BORDEREAU_DPD" + d.Year + "_" + d.Month + "_" + d.Day + ".xls");
+            List<string> rows = File.ReadAllLines(SoltiLib.CExcelDoc.ConvertExcelToCSV(xls, ';') == 0 ? SoltiLib.CExcelDoc.m_CSV_FILE : "").ToList();
+            Assert.Contains(rows, r => r.Contains(d.ToShortDateString()));
+            Assert.Contains(rows.Skip(7), r => r.Contains("Martin Anne;" + dpd + ";1;1"));
+            string slip = File.ReadAllText(Path.Combine("DOC", "BORDEREAU_COLISSIMO_" + d.ToString("yyyy_MM_dd") + ".pdf"));
+            Assert.StartsWith("%PDF", slip);
+            Assert.Contains(colissimo, slip);
+        }
+    }
+}
