@@ -313,7 +313,7 @@ namespace QUAROVIA
             // 
             this.labelError.Font = new System.Drawing.Font( "Microsoft Sans Serif", 14F );
             this.labelError.ForeColor = System.Drawing.Color.Red;
-            this.labelError.Location = new System.Drawing.Point( 12, 450 );
+            this.labelError.Location = new System.Drawing.Point( 12, 530 );
             this.labelError.Size = new System.Drawing.Size( 868, 30 );
             this.labelError.Name = "labelError";
             this.labelError.TabIndex = 24;
@@ -322,7 +322,7 @@ namespace QUAROVIA
             // 
             this.labelSucess.Font = new System.Drawing.Font( "Microsoft Sans Serif", 14F );
             this.labelSucess.ForeColor = System.Drawing.Color.Green;
-            this.labelSucess.Location = new System.Drawing.Point( 12, 485 );
+            this.labelSucess.Location = new System.Drawing.Point( 12, 565 );
             this.labelSucess.Size = new System.Drawing.Size( 868, 30 );
             this.labelSucess.Name = "labelSucess";
             this.labelSucess.TabIndex = 25;
@@ -336,7 +336,7 @@ namespace QUAROVIA
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF( 8F, 16F );
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size( 892, 525 );
+            this.ClientSize = new System.Drawing.Size( 892, 605 );
             this.Controls.Add( this.labelSucess );
             this.Controls.Add( this.labelError );
             this.Controls.Add( this.buttonUnknowBarcode );

@@ -61,13 +61,12 @@ namespace QUAROVIA.DPD_LABEL
             using (Bitmap bmp = new Bitmap(800, 1200))
             using (MemoryStream ms = new MemoryStream())
             {
-                bmp.SetResolution(200, 200);
+                bmp.SetResolution(100, 100);
                 using (Graphics g = Graphics.FromImage(bmp))
                 using (Font font = new Font(FontFamily.GenericSansSerif, 11f))
                 {
                     g.Clear(Color.White);
-                    g.PageUnit = GraphicsUnit.Inch;
-                    g.PageScale = 0.01f;
+                    g.ScaleTransform(2, 2);
                     Address s = request.shipperaddress ?? new Address();
                     string text = "DPD " + (request.services?.parcelshop != null ? "Relais " + request.services.parcelshop.shopaddress?.shopid : "Predict") + "\n\n"
                         + "Expéditeur : " + s.name + "\n" + s.street + "\n" + s.zipCode + " " + s.city + " (" + s.countryPrefix + ")\n\n"
