@@ -470,6 +470,12 @@ namespace QUAROVIA
                 lstNumColis.Add(o.ToString());
             API_COLISSIMO.GenerateBordereau(lstNumColis, date.ToString("yyyy_MM_dd"));
         }
+        private void buttonExpedition_Click(object sender, EventArgs e)
+        {
+            F_Expedition frm = new F_Expedition();
+            frm.Set(m_GSM);
+            frm.ShowDialog();
+        }
         #endregion
     }
 }

@@ -201,6 +201,7 @@ namespace QUAROVIA
             this.buttonOrderStatutPret = new System.Windows.Forms.Button();
             this.buttonLoadPicking = new System.Windows.Forms.Button();
             this.buttonImportFile = new System.Windows.Forms.Button();
+            this.buttonExpedition = new System.Windows.Forms.Button();
             this.buttonOpenScan = new System.Windows.Forms.Button();
             this.buttonOpenEDT = new System.Windows.Forms.Button();
             this.buttonOpenRecepSupplier = new System.Windows.Forms.Button();
@@ -745,6 +746,7 @@ namespace QUAROVIA
             this.tabPagePrepare.Controls.Add(this.label5);
             this.tabPagePrepare.Controls.Add(this.textBoxPrepare);
             this.tabPagePrepare.Controls.Add(this.labelResult);
+            this.tabPagePrepare.Controls.Add(this.buttonExpedition);
             this.tabPagePrepare.Location = new System.Drawing.Point(4, 22);
             this.tabPagePrepare.Name = "tabPagePrepare";
             this.tabPagePrepare.Padding = new System.Windows.Forms.Padding(3);
@@ -779,6 +781,17 @@ namespace QUAROVIA
             this.labelResult.Name = "labelResult";
             this.labelResult.TabIndex = 2;
             this.labelResult.Text = "";
+            // 
+            // buttonExpedition
+            // 
+            this.buttonExpedition.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.buttonExpedition.Location = new System.Drawing.Point(46, 320);
+            this.buttonExpedition.Name = "buttonExpedition";
+            this.buttonExpedition.Size = new System.Drawing.Size(300, 50);
+            this.buttonExpedition.TabIndex = 3;
+            this.buttonExpedition.Text = "Poste d'emballage";
+            this.buttonExpedition.UseVisualStyleBackColor = true;
+            this.buttonExpedition.Click += new System.EventHandler(this.buttonExpedition_Click);
             // 
             // tabPageScan
             // 
@@ -2473,6 +2486,7 @@ namespace QUAROVIA
         #endregion
 
         private System.Windows.Forms.Button buttonImportFile;
+        private System.Windows.Forms.Button buttonExpedition;
         private System.Windows.Forms.Button buttonOpenScan;
         private System.Windows.Forms.Button buttonOpenEDT;
         private System.Windows.Forms.Button buttonOpenRecepSupplier;
