@@ -236,7 +236,7 @@ namespace QUAROVIA
       
       // Only the date part before the space is compared, so the count covers rows imported today,
       // as every import stamps the current day.
-      string req = "SELECT SUM(quantite) FROM t_recep_supplier WHERE Dates = '" + split[0] + "'";
+      string req = "SELECT SUM(quantite) FROM t_recep_supplier WHERE Dates = " + split[0] + "'";
       object obj = m_GSM.GetValue(req, true);
 
       m_GSM.Close();

@@ -35,7 +35,7 @@ namespace QUAROVIA
 
         public static void MajPRASCO()
         {
-            SftpClient sftpClient = new SftpClient("sftp.supplier.example", 2222, "sftp_user", "<SFTP_PASSWORD>");
+            SftpClient sftpClient = new SftpClient(CConfig.GetValue("SFTP_SUPPLIER", "HOST", "sftp.supplier.example"), Tools.ConvToInt(CConfig.GetValue("SFTP_SUPPLIER", "PORT", "2222")), CConfig.GetValue("SFTP_SUPPLIER", "USER", "sftp_user"), CConfig.GetValue("SFTP_SUPPLIER", "PASSWORD", "<SFTP_PASSWORD>"));
             sftpClient.Connect();
 
             // Download File
@@ -48,7 +48,7 @@ namespace QUAROVIA
 
         public static void MajPRASCO_ROME()
         {
-            SftpClient sftpClient = new SftpClient("sftp.supplier.example", 2222, "sftp_user", "<SFTP_PASSWORD>");
+            SftpClient sftpClient = new SftpClient(CConfig.GetValue("SFTP_SUPPLIER", "HOST", "sftp.supplier.example"), Tools.ConvToInt(CConfig.GetValue("SFTP_SUPPLIER", "PORT", "2222")), CConfig.GetValue("SFTP_SUPPLIER", "USER", "sftp_user"), CConfig.GetValue("SFTP_SUPPLIER", "PASSWORD", "<SFTP_PASSWORD>"));
             sftpClient.Connect();
 
             // Download File
@@ -61,7 +61,7 @@ namespace QUAROVIA
 
         public static void MajISAM()
         {
-            SftpClient sftpClient = new SftpClient("203.0.113.10", 2222, "ftp_user", "<SFTP_PASSWORD_ISAM>");
+            SftpClient sftpClient = new SftpClient(CConfig.GetValue("SFTP_ISAM", "HOST", "203.0.113.10"), Tools.ConvToInt(CConfig.GetValue("SFTP_ISAM", "PORT", "2222")), CConfig.GetValue("SFTP_ISAM", "USER", "ftp_user"), CConfig.GetValue("SFTP_ISAM", "PASSWORD", "<SFTP_PASSWORD_ISAM>"));
             sftpClient.Connect();
 
             // Download File

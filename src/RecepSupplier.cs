@@ -87,7 +87,7 @@ namespace QUAROVIA
 
             LoadDataRecep(m_GSM, DGV, $"SELECT * FROM t_recep_supplier WHERE Dates = {sqlDateOfDay2}' ORDER BY quantite DESC");
             ColorData(DGV);
-            GetCount(m_GSM, sqlDateOfDay, l);
+            GetCount(m_GSM, sqlDateOfDay2, l);
 
         }
 

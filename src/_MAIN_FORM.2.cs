@@ -245,11 +245,11 @@ namespace QUAROVIA
         {
             SessionOptions options = new SessionOptions();
             options.Protocol = Protocol.Ftp;
-            options.HostName = "ftp.autopartscat.com";
-            options.UserName = "ftp.autopartscat.com|YOUR_USERNAME";
-            options.Password = "YOUR_PASSWORD";
+            options.HostName = CConfig.GetValue("FTPS_VANWEZEL", "HOST", "ftp.autopartscat.com");
+            options.UserName = CConfig.GetValue("FTPS_VANWEZEL", "USER", "ftp.autopartscat.com|YOUR_USERNAME");
+            options.Password = CConfig.GetValue("FTPS_VANWEZEL", "PASSWORD", "YOUR_PASSWORD");
             options.FtpSecure = FtpSecure.Implicit;
-            options.PortNumber = 990;
+            options.PortNumber = Tools.ConvToInt(CConfig.GetValue("FTPS_VANWEZEL", "PORT", "990"));
 
             using (WinSCP.Session session = new WinSCP.Session())
             {

@@ -460,7 +460,7 @@ namespace QUAROVIA
 
 		public void GetLastApiPrascoFile()
 		{
-			using (var client = new Renci.SshNet.SftpClient("sftp.prasco.net", 2222, "YOUR_SFTP_USER", "YOUR_SFTP_PASSWORD"))
+			using (var client = new Renci.SshNet.SftpClient(CConfig.GetValue("SFTP_PRASCO", "HOST", "sftp.prasco.net"), Tools.ConvToInt(CConfig.GetValue("SFTP_PRASCO", "PORT", "2222")), CConfig.GetValue("SFTP_PRASCO", "USER", "YOUR_SFTP_USER"), CConfig.GetValue("SFTP_PRASCO", "PASSWORD", "YOUR_SFTP_PASSWORD")))
 			{
 				try
 				{
@@ -481,7 +481,7 @@ namespace QUAROVIA
 
 		public void GetLastApiPrascoFileRome()
 		{
-			using (var client = new Renci.SshNet.SftpClient("sftp.prasco.net", 2222, "YOUR_SFTP_USER", "YOUR_SFTP_PASSWORD"))
+			using (var client = new Renci.SshNet.SftpClient(CConfig.GetValue("SFTP_PRASCO", "HOST", "sftp.prasco.net"), Tools.ConvToInt(CConfig.GetValue("SFTP_PRASCO", "PORT", "2222")), CConfig.GetValue("SFTP_PRASCO", "USER", "YOUR_SFTP_USER"), CConfig.GetValue("SFTP_PRASCO", "PASSWORD", "YOUR_SFTP_PASSWORD")))
 			{
 				try
 				{
@@ -619,7 +619,7 @@ namespace QUAROVIA
 			foreach (string path in PathTab)
 			{
 				if (path.Contains("FRANCEEXPRESSEXPORT"))
-					transporteur = "FRANCE EXPRESS";
+					transporteur = "FRANCE_EXPRESS";
 				if (path.Contains("EXPE"))
 					transporteur = "DPD";
 				if (path.Contains("EXPORTGEODIS"))
@@ -640,7 +640,7 @@ namespace QUAROVIA
 						break;
 					}
 					index++;
-					string[] tab = line.Split('\t');
+					string[] tab = line.Split(SEP);
 					string rerfCmd = tab[0];
 					string numero = tab[1];
 
@@ -680,7 +680,7 @@ namespace QUAROVIA
 				}
 			}
 
-			string reqExp = "INSERT INTO t_expediteur (dates, nbr, transporteur) VALUES ('" + DateTime.Now.ToShortDateString() +
+			string reqExp = "INSERT INTO t_expediteur (dates, nbr, transporteur) VALUES ('" + DateTime.Now.ToString("yyyy-MM-dd") +
 				"', " + index + ", '" + transporteur + "')";
 			m_GSM.NonQuery(reqExp);
 
