@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using GsmLib;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using SoltiLib;
+using Xunit;
+
+namespace QUAROVIA.Tests
+{
+    /// <summary>Supplier files: downloads from the servers of scripts/servers.sh, delivery notes, reception scans, carrier exports.</summary>
+    public class SupplierFilesTests
+    {
+        [Fact]
+        public void EachDownloadLandsItsFile()
+        {
+            CConfig.Open("GSM.ini");
+            string[] files = { "ARTICLE_PRASCO.csv", "ARTICLE_PRASCO_ROME.csv", "ARTICLE_ISAM.csv", "VAN_WEZEL.txt" };
+            foreach (string f in files) File.Delete(f);
+            _MAIN_FORM form = new _MAIN_FORM();
+
+            form.GetLastApiPrascoFile();
+            Assert.StartsWith("Codice;Descrizione", File.ReadAllText(files[0]));
+            form.GetLastApiPrascoFileRome();
+            Assert.Contains("PR-2001", File.ReadAllText(files[1]));
+            File.Delete(files[0]); File.Delete(files[1]);
+            Other.MajPRASCO();
+            Other.MajPRASCO_ROME();
+            Other.MajISAM();
+            Assert.Contains("PR-1002", File.ReadAllText(files[0]));
+            Assert.Contains("PR-2001", File.ReadAllText(files[1]));
+            Assert.Contains("IS-502", File.ReadAllText(files[2]));
+            form.GetLastFileApiVanWezel();
+            Assert.Equal(File.ReadAllBytes("../../../../../stubs/servers/w6s10abc.txt"), File.ReadAllBytes(files[3]));
+        }
+
+        [Theory]
+        [InlineData("buttonPoliplast_Click", "Codice", 0, 1, 2, "POLIPLAST", ".xls")]
+        [InlineData("buttonPRASCO_Click", "Nome", 4, 5, 8, "PRASCO", ".xlsx")]
+        [InlineData("buttonRicam_Click", "QUANTITA", 7, 6, 1, "RICAM", ".csv")]
+        [InlineData("buttonDra_Click", "TXTNURIGA", 3, 4, 5, "DRA", ".xls")]
+        [InlineData("buttonEurostamp_Click", "Codice", 1, 2, 3, "EUROSTAMP", ".xlsx")]
+        [InlineData("buttonISAM_Click", null, 8, 10, 12, "ISAM", ".csv")]
+        [InlineData("buttonImportMelchioniRecepSupplier_Click", "DDT", 3, 2, 4, "MELCHIONI", ".xls")]
+        public void EachDeliveryNoteLayoutIsImported(string handler, string header, int code, int desi, int qty, string supplier, string ext)
+        {
+            LibGSM gsm = TestDb.Open("t_recep_supplier", "t_import");
+            string[] head = new string[13], row = new string[13], skipped = new string[13];
+            head[0] = header ?? "Descrizione";
+            row[code] = "'" + supplier + "-1"; row[desi] = "Pièce " + supplier; row[qty] = "3";
+            skipped[code] = "'."; skipped[qty] = "9";
+            string path = WriteFile(supplier + ext, header == null ? new[] { row, skipped } : new[] { head, row, new string[13], skipped });
+            _MAIN_FORM form = NewForm(gsm);
+
+            using (Answer(path)) Invoke(form, handler, EventArgs.Empty);
+
+            gsm.Open();
+            List<object> rows = gsm.ExecuteReader("SELECT code, designation, quantite, quantiteInitiale, fournisseur, Dates = CURDATE() FROM t_recep_supplier");
+            gsm.Close();
+            Assert.Equal(new List<object> { supplier + "-1", "Pièce " + supplier, 3, 3, supplier, 1 }, rows);
+            Assert.Equal("3", form.Controls.Find("labelCount", true)[0].Text);
+        }
+
+        [Fact]
+        public void AReceivedScanDecrementsItsLineAndWithAutoReservesTheOrderedLine()
+        {
+            LibGSM gsm = TestDb.Open("t_recep_supplier", "t_import", "t_produits", "t_commandes_aurelia");
+            TestDb.AddProduct(gsm, "3760000000017", "SUP-1", "PA 12", "PRASCO", 0);
+            int line = TestDb.AddOrderLine(gsm, "6001", "PA 12", 1, "Commandée le 01/01/2026");
+            gsm.Open(); gsm.NonQuery("UPDATE t_commandes_aurelia SET quantite_commandee = 1 WHERE ID = @p0", line); gsm.Close();
+            string path = WriteFile("BL.csv", new[] { new[] { "Codice", "Descrizione", "Qta" }, new[] { "SUP-1", "Pastiglie", "2" } });
+            _MAIN_FORM form = NewForm(gsm);
+            using (Answer(path, path))
+            {
+                Invoke(form, "buttonPoliplast_Click", EventArgs.Empty);
+                Invoke(form, "buttonPoliplast_Click", EventArgs.Empty);
+            }
+            string ini = Path.GetTempFileName();
+            File.WriteAllText(ini, "[AURELIA]\nAUTO=1\n");
+            CConfig.Open(ini);
+            try
+            {
+                form.Controls.Find("textBoxEAN", true)[0].Text = "3760000000017";
+                Invoke(form, "textBoxEAN_KeyPress", new KeyPressEventArgs('\r'));
+            }
+            finally { CConfig.Open("GSM.ini"); }
+
+            gsm.Open();
+            Assert.Equal(new List<object> { 1, 2 }, gsm.ExecuteReader("SELECT quantite, quantiteInitiale FROM t_recep_supplier"));
+            Assert.Equal(1, gsm.GetValue("SELECT Quantite FROM t_produits"));
+            Assert.Equal(new List<object> { 0, 1 }, gsm.ExecuteReader("SELECT quantite_commandee, quantite_reservee FROM t_commandes_aurelia"));
+            Assert.StartsWith("Complet", (string)gsm.GetValue("SELECT statut FROM t_commandes_aurelia"));
+            gsm.Close();
+            Assert.Equal("1", form.Controls.Find("labelCount", true)[0].Text);
+        }
+
+        [Fact]
+        public void ALineReportedToAnotherDayIsCountedInThatDaysArchive()
+        {
+            LibGSM gsm = TestDb.Open("t_recep_supplier");
+            gsm.Open(); gsm.NonQuery("INSERT INTO t_recep_supplier (Dates, code, designation, quantite, fournisseur, quantiteInitiale) VALUES (CURDATE(), 'SUP-2', 'Candela', 4, 'RICAM', 5)"); gsm.Close();
+            _MAIN_FORM form = NewForm(gsm);
+            DataGridView grid = (DataGridView)form.Controls.Find("dataGridViewRecep", true)[0];
+            DateTimePicker newDate = (DateTimePicker)form.Controls.Find("dateTimePickerNewDateTomorrow", true)[0];
+            DateTimePicker archive = (DateTimePicker)form.Controls.Find("dateTimePickerRecepArchive", true)[0];
+            newDate.Value = archive.Value = DateTime.Today.AddDays(2);
+            Invoke(form, "buttonRefreshDGVRecepSupplier_Click", EventArgs.Empty);
+            grid.Rows[0].Selected = true;
+
+            Invoke(form, "buttonReportTomorow_Click", EventArgs.Empty);
+            Assert.Equal(0, grid.Rows.Count);
+            Invoke(form, "buttonSeeRecepArchive_Click", EventArgs.Empty);
+
+            Assert.Equal("SUP-2", grid.Rows[0].Cells[2].Value);
+            Assert.Equal("4", form.Controls.Find("labelCount", true)[0].Text);
+        }
+
+        [Fact]
+        public void ACarrierExportMarksItsOrdersSentAndArchivesThem()
+        {
+            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique", "t_expediteur");
+            TestDb.AddOrderLine(gsm, "7001", "PA 12", 1, "Etiqueté le 01/01/2026");
+            TestDb.AddOrderLine(gsm, "7002", "FL 300", 1, "Etiqueté le 01/01/2026");
+            string path = WriteFile("FRANCEEXPRESSEXPORT.txt", new[] { new[] { "7001", "FE0001" }, new[] { "7002", "FE0002" } });
+            _MAIN_FORM form = NewForm(gsm);
+
+            using (Answer(path)) Invoke(form, "buttonImportExpediteur_Click", EventArgs.Empty);
+
+            gsm.Open();
+            Assert.Equal(0L, gsm.GetValue("SELECT COUNT(*) FROM t_commandes_aurelia"));
+            Assert.Equal(new List<object> { "7001", "FE0001", 1, "7002", "FE0002", 1 },
+                gsm.ExecuteReader("SELECT ref_commande, suivi, statut = CONCAT('Envoyé le ', DATE_FORMAT(CURDATE(), '%d/%m/%Y')) FROM t_archive ORDER BY ref_commande"));
+            Assert.Equal(2L, gsm.GetValue("SELECT COUNT(*) FROM t_historique WHERE content LIKE 'Envoyé le%'"));
+            Assert.Equal(new List<object> { 1, 1, "FRANCE_EXPRESS" }, gsm.ExecuteReader("SELECT dates = CURDATE(), nbr, transporteur FROM t_expediteur"));
+            gsm.Close();
+        }
+
+        // Answers the modal forms the code opens: a file dialog gets the next file, any other form is closed.
+        static Timer Answer(params string[] files)
+        {
+            Queue<string> queue = new Queue<string>(files);
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                if (Application.OpenForms.Count == 0) return;
+                Form f = Application.OpenForms[Application.OpenForms.Count - 1];
+                ComboBox box = Find<ComboBox>(f, b => b.DropDownStyle == ComboBoxStyle.DropDown && b.GetType() == typeof(ComboBox));
+                if (box != null && queue.Count > 0) { box.Text = queue.Dequeue(); ((Button)f.AcceptButton).PerformClick(); }
+                else f.Close();
+            };
+            t.Start();
+            return t;
+        }
+
+        static T Find<T>(Control c, Func<T, bool> match) where T : Control
+        {
+            foreach (Control child in c.Controls)
+            {
+                T found = child is T t && match(t) ? t : Find(child, match);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        static void Invoke(_MAIN_FORM form, string handler, EventArgs e)
+        {
+            typeof(_MAIN_FORM).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, e });
+        }
+
+        static _MAIN_FORM NewForm(LibGSM gsm)
+        {
+            _MAIN_FORM form = new _MAIN_FORM();
+            form.m_GSM = gsm;
+            form.sqlDateOfDay = Tools.DateTimeSharpToSQLMy(DateTime.Now).Split(' ')[0];
+            return form;
+        }
+
+        // Writes rows as a .csv (cells joined by ';'), or as an .xls/.xlsx sheet.
+        static string WriteFile(string name, string[][] rows)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N").Substring(0, 8) + name);
+            if (name.EndsWith(".csv") || name.EndsWith(".txt"))
+            {
+                File.WriteAllLines(path, Array.ConvertAll(rows, r => string.Join(name.EndsWith(".txt") ? "\t" : ";", r)));
+                return path;
+            }
+            IWorkbook wb = name.EndsWith(".xls") ? (IWorkbook)new HSSFWorkbook() : new XSSFWorkbook();
+            ISheet sheet = wb.CreateSheet("BL");
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < rows[r].Length; c++)
+                    if (rows[r][c] == null) continue;
+                    else if (int.TryParse(rows[r][c], out int n)) sheet.CreateRow0(r).CreateCell(c).SetCellValue(n);
+                    else sheet.CreateRow0(r).CreateCell(c).SetCellValue(rows[r][c]);
+            using (FileStream fs = File.Create(path)) wb.Write(fs);
+            return path;
+        }
+    }
+
+    static class SheetExtensions
+    {
+        public static IRow CreateRow0(this ISheet sheet, int r) => sheet.GetRow(r) ?? sheet.CreateRow(r);
+    }
+}
