@@ -179,7 +179,7 @@ namespace QUAROVIA.Tests
             return form;
         }
 
-        // Writes rows as a .csv (cells joined by ';'), or as an .xls/.xlsx sheet.
+        // Writes rows as a .csv (cells joined by ';'), a .txt (by tabs), or an .xls/.xlsx sheet.
         static string WriteFile(string name, string[][] rows)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N").Substring(0, 8) + name);
