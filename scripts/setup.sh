@@ -3,6 +3,8 @@
 set -euo pipefail
 packages="mono-devel libmono-system-windows-forms4.0-cil libmono-system-windows-forms-datavisualization4.0a-cil
  xvfb mariadb-server mariadb-client cups printer-driver-cups-pdf"
+# pdftotext: the label printing test reads back the printed PDF.
+packages="$packages poppler-utils"
 missing=""
 for p in $packages; do
   dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"
