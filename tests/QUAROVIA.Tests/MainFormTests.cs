@@ -52,9 +52,8 @@ namespace QUAROVIA.Tests
         private static List<object> Read(LibGSM gsm, string sql)
         {
             gsm.Open();
-            List<object> l = gsm.ExecuteReader(sql);
-            gsm.Close();
-            return l;
+            try { return gsm.ExecuteReader(sql); }
+            finally { gsm.Close(); }
         }
 
         private static List<object> Refs(Form f, string grid = "dataGridView1", int col = 1) =>
@@ -180,8 +179,8 @@ namespace QUAROVIA.Tests
             Assert.Equal(L(1, 0), Read(gsm, "SELECT quantite_reservee FROM t_commandes_aurelia ORDER BY ID"));
 
             Select(f, a, b);
-            Assert.Equal(new[] { "Pourquoi ?" }, Run(() => Click(f, "buttonBlocked_Click"), typed: "Adresse incomplète"));
-            Assert.Equal(L("Bloqué le " + Today, "Adresse incomplète", "Bloqué le " + Today, "Adresse incomplète"),
+            Assert.Equal(new[] { "Pourquoi ?" }, Run(() => Click(f, "buttonBlocked_Click"), typed: "Adresse"));
+            Assert.Equal(L("Bloqué le " + Today, "Adresse", "Bloqué le " + Today, "Adresse"),
                 Read(gsm, "SELECT statut, commentaire FROM t_commandes_aurelia ORDER BY ID"));
         }
 
@@ -216,9 +215,7 @@ namespace QUAROVIA.Tests
             Select(f, a, b);
             Click(f, "buttonGather_Click");
             List<object> rows = Read(gsm, "SELECT ref_commande, statut, commentaire FROM t_commandes_aurelia ORDER BY ID");
-            Assert.Equal(L("G1#1", "Regroupé le " + Today, "", "G2#2", "Regroupé le " + Today, ""), rows.Take(6).ToList());
-            Assert.Equal("Prêt le " + Today, rows[7]);
-            Assert.Equal("Regroupement", rows[8]);
+            Assert.Equal(L("G1#1", "Regroupé le " + Today, "", "G2#2", "Regroupé le " + Today, "", rows[6], "Prêt le " + Today, "Regroupement"), rows);
             Assert.Contains((string)rows[6], new[] { "G1#1_G2#2", "G2#2_G1#1" });
         }
 
@@ -250,12 +247,10 @@ namespace QUAROVIA.Tests
             DataGridView g = Grid(f);
 
             Assert.Equal(new[] { "Importé\r\n\r\nPrêt\r\n\r\n" }, Run(() => Click(f, "dataGridView1_CellClick_1", Cell(0, 0))));
-            g.CurrentCell = g.Rows[1].Cells[3];
-            Assert.Contains("OrderID=H2", Run(() => Click(f, "dataGridView1_CellDoubleClick", Cell(3, 1), g)).Single());
-            g.CurrentCell = g.Rows[1].Cells[4];
-            Assert.Contains("fl300.jpg", Run(() => Click(f, "dataGridView1_CellDoubleClick", Cell(4, 1), g)).Single());
-            g.CurrentCell = g.Rows[1].Cells[1];
-            Click(f, "dataGridView1_CellDoubleClick", Cell(1, 1), g);
+            Func<int, string> open = c => { g.CurrentCell = g.Rows[1].Cells[c]; return string.Join("", Run(() => Click(f, "dataGridView1_CellDoubleClick", Cell(c, 1), g))); };
+            Assert.Contains("OrderID=H2", open(3));
+            Assert.Contains("fl300.jpg", open(4));
+            Assert.Equal("", open(1));
             Assert.Equal(L("H2"), Refs(f));
         }
 
@@ -301,12 +296,12 @@ namespace QUAROVIA.Tests
         public void CarriersTabSearchRefreshAndConfirmedDelete()
         {
             LibGSM gsm = TestDb.Open("t_bordereau");
-            Sql(gsm, "INSERT INTO t_bordereau (dates, trackingNumber, transporteur, ref_commande) VALUES (CURDATE(), '250001', 'DPD', '1000126'), (CURDATE(), '8R123', 'COLISSIMO', '999001')");
+            Sql(gsm, "INSERT INTO t_bordereau (dates, trackingNumber, transporteur, ref_commande) VALUES (NULL, 'T1', 'DPD', 'X1'), (NULL, 'T2', 'DPD', 'Y2')");
             _MAIN_FORM f = Form(gsm);
 
             Click(f, "buttonRefreshTransporteur_Click");
-            Assert.Equal(L("250001", "8R123"), Refs(f, "DGV_Transporteur", 2));
-            Box(f, "textBoxSearchRefCmdTransporteur").Text = "9990";
+            Assert.Equal(L("T1", "T2"), Refs(f, "DGV_Transporteur", 2));
+            Box(f, "textBoxSearchRefCmdTransporteur").Text = "Y";
             Click(f, "textBoxSearchRefCmdTransporteur_KeyPress", Enter);
             DataGridView g = Grid(f, "DGV_Transporteur");
             Assert.Equal(1, g.Rows.Count);
@@ -317,7 +312,7 @@ namespace QUAROVIA.Tests
             Assert.Equal(2, Read(gsm, "SELECT ID FROM t_bordereau").Count);
             Select(f, "DGV_Transporteur", id);
             Run(() => Click(f, "buttonDeleteTrackingNumber_Click"), DialogResult.Yes);
-            Assert.Equal(L("250001"), Read(gsm, "SELECT trackingNumber FROM t_bordereau"));
+            Assert.Equal(L("T1"), Read(gsm, "SELECT trackingNumber FROM t_bordereau"));
             Assert.Equal(1, g.Rows.Count);
         }
 
