@@ -33,8 +33,8 @@ namespace SoltiLib
         /// are empty). Line breaks and the separator inside a cell become spaces, so splitting a
         /// line on the separator gives the cells back.
         /// A .csv or .txt file, or a plain text file with another name (such as a tab-separated
-        /// export named .xls), is read as UTF-8 text whose cells are separated by tabs, or by ';'
-        /// when it holds no tab, and written with its cells joined by <paramref name="sep"/>.
+        /// export named .xls), is read as UTF-8 text whose cells are separated by sep, else by
+        /// tabs, else by ';', and written with its cells joined by <paramref name="sep"/>.
         /// The path of the text file goes into m_CSV_FILE.
         /// Returns 0 when done, 1 when the file does not exist, 2 when it cannot be read.
         /// </summary>
@@ -54,7 +54,7 @@ namespace SoltiLib
                 if (ext == ".csv" || ext == ".txt" || IsPlainText(path))
                 {
                     string[] lines = File.ReadAllLines(path);
-                    char cellSep = Array.Exists(lines, l => l.Contains("\t")) ? '\t' : ';';
+                    char cellSep = Array.Exists(lines, l => l.IndexOf(sep) >= 0) ? sep : Array.Exists(lines, l => l.Contains("\t")) ? '\t' : ';';
                     for (int i = 0; i < lines.Length && cellSep != sep; i++)
                         lines[i] = lines[i].Replace(sep, ' ').Replace(cellSep, sep);
                     File.WriteAllLines(csv, lines, new UTF8Encoding(false));
