@@ -111,7 +111,7 @@ namespace QUAROVIA
             if (result != DialogResult.OK) return;
 
             string myFile = fichierCSV.FileName;
-            var groups = myFile.Split('\\');
+            var groups = myFile.Split('\\', '/');
             var num = groups.Length;//nbr éléments
             var fName = groups[num - 1];//DOC BL COD 200338859 DU 24-07-20.xls
 
