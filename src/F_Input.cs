@@ -5,16 +5,18 @@ using System.Windows.Forms;
 
 namespace QUAROVIA
 {
-    /// <summary>Stock entry: a scanned product and a quantity added to its stock.</summary>
+    /// <summary>Stock entry: a scanned product and a quantity added to its stock (F_Output: taken off).</summary>
     public class F_Input : Form
     {
         private LibGSM m_GSM;
-        private System.Windows.Forms.TextBox textBoxRef;
-        private System.Windows.Forms.NumericUpDown numericUpDownQte;
-        private System.Windows.Forms.Button buttonValid;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label labelResult;
+        /// <summary>1: stock entry, -1: stock exit.</summary>
+        protected int m_Sign = 1;
+        protected System.Windows.Forms.TextBox textBoxRef;
+        protected System.Windows.Forms.NumericUpDown numericUpDownQte;
+        protected System.Windows.Forms.Button buttonValid;
+        protected System.Windows.Forms.Label label1;
+        protected System.Windows.Forms.Label label2;
+        protected System.Windows.Forms.Label labelResult;
         private System.ComponentModel.IContainer components = null;
 
         public F_Input()
@@ -33,7 +35,7 @@ namespace QUAROVIA
                 buttonValid_Click(sender, e);
         }
 
-        private void buttonValid_Click(object sender, EventArgs e)
+        protected void buttonValid_Click(object sender, EventArgs e)
         {
             m_GSM.Open();
             CProduct p = m_GSM.GetProductByReference(textBoxRef.Text);
@@ -41,11 +43,11 @@ namespace QUAROVIA
                 labelResult.Text = textBoxRef.Text + " : produit inconnu";
             else
             {
-                m_GSM.Operation(p, numericUpDownQte.Value, "", null, null, null);
+                m_GSM.Operation(p, m_Sign * numericUpDownQte.Value, "", null, null, null);
                 // As at reception, ordered lines of the article move to reserved, one per unit.
-                for (int i = 0; SoltiLib.CConfig.AureliaAuto && i < numericUpDownQte.Value; i++)
+                for (int i = 0; m_Sign > 0 && SoltiLib.CConfig.AureliaAuto && i < numericUpDownQte.Value; i++)
                     RecepSupplier.UpdateCommandeSemiAuto(m_GSM, p.Ref[2]);
-                labelResult.Text = p.Ref[2] + " : +" + numericUpDownQte.Value + ", stock " + p.Quantite;
+                labelResult.Text = p.Ref[2] + " : " + (m_Sign > 0 ? "+" : "-") + numericUpDownQte.Value + ", stock " + p.Quantite;
             }
             m_GSM.Close();
             textBoxRef.Text = "";
