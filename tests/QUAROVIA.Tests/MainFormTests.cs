@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GsmLib;
 using Xunit;
+using static QUAROVIA.Tests.TestDb;
 using static QUAROVIA.Tests.Ui;
 
 namespace QUAROVIA.Tests
@@ -49,22 +50,8 @@ namespace QUAROVIA.Tests
 
         private static List<object> L(params object[] o) => o.ToList();
 
-        private static List<object> Read(LibGSM gsm, string sql)
-        {
-            gsm.Open();
-            try { return gsm.ExecuteReader(sql); }
-            finally { gsm.Close(); }
-        }
-
         private static List<object> Refs(Form f, string grid = "dataGridView1", int col = 1) =>
             Grid(f, grid).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[col].Value).ToList();
-
-        private static void Sql(LibGSM gsm, string sql, params object[] p)
-        {
-            gsm.Open();
-            Assert.Equal(0, gsm.NonQuery(sql, p));
-            gsm.Close();
-        }
 
         [Fact]
         public void OrderFiltersReloadTheGrid()

@@ -3,11 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using GsmLib;
 using Xunit;
+using static QUAROVIA.Tests.TestDb;
+using static QUAROVIA.Tests.Ui;
 
 namespace QUAROVIA.Tests
 {
@@ -25,33 +26,8 @@ namespace QUAROVIA.Tests
             return gsm;
         }
 
-        // Runs act on each modal dialog (message box, prompt, file dialog) shown until it is stopped.
-        static System.Windows.Forms.Timer OnDialog(Action<Form> act)
-        {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 300 };
-            t.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal);
-                if (f != null) act(f);
-            };
-            t.Start();
-            return t;
-        }
-
-        static void Click(Form f, string handler) =>
-            f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
-
-        static T Ctl<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true)[0];
-
-        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-
-        static object Value(LibGSM gsm, string sql)
-        {
-            gsm.Open();
-            object o = gsm.GetValue(sql);
-            gsm.Close();
-            return o;
-        }
+        // The errors the order message boxes list.
+        static List<string> Errors(Action a) => Run(a).SelectMany(m => m.Split(new[] { "\r\n" }, StringSplitOptions.None)).ToList();
 
         static DataGridView OrdersGrid(LibGSM gsm, Form host)
         {
@@ -80,14 +56,12 @@ namespace QUAROVIA.Tests
             int l4 = TestDb.AddOrderLine(gsm, "9002", "ZZ 9", 2, "Prêt le 01/01/2026");
             File.WriteAllText(AlkarStock, "{\"ALK-300\": 1}");
             Commande.m_ExcluSupplier = "EXCLU;AUTRE";
-            List<string> shown = null;
+            List<string> shown;
             using (Form host = new Form())
             {
                 DataGridView dgv = OrdersGrid(gsm, host);
                 dgv.SelectAll();
-                System.Windows.Forms.Timer t = OnDialog(f => { shown = Commande.lstErrorOrderAuto.ToList(); f.Close(); });
-                Commande.ORDER_ITEMS(dgv, host);
-                t.Stop();
+                shown = Errors(() => Commande.ORDER_ITEMS(dgv, host));
             }
 
             gsm.Open();
@@ -115,26 +89,24 @@ namespace QUAROVIA.Tests
 
             // Specific order of a line: the supplier product is chosen in F_CMdSpecific.
             F_CMdSpecific spe = new F_CMdSpecific();
-            System.Windows.Forms.Timer t = OnDialog(f =>
+            Run(() => spe.SetCmdSpe("FL 300"), act: f =>
             {
-                DataGridView g = Ctl<DataGridView>(f, "dataGridViewProd");
+                DataGridView g = Control<DataGridView>(f, "dataGridViewProd");
                 g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells[4].Value.ToString() == "RICAM").Cells[0];
                 Click(f, "buttonOrder_Click");
             });
-            spe.SetCmdSpe("FL 300");
-            t.Stop();
             Assert.Equal("RI-300", spe.m_Prod.Ref[0]);
             gsm.Open();
             Commande.ManageOrder(spe.m_Prod.Id, spe.m_Prod.Ref[2], 4, "9101", line);
             Assert.Equal(new List<object> { 4, "RICAM" }, gsm.ExecuteReader("SELECT quantite_commandee, commentaire FROM t_commandes_aurelia WHERE ID = @p0", line));
 
             // Replenishment (F_OrderAuto): ALKAR confirms; an unknown article and a missing supplier are reported.
-            List<string> shown = new List<string>();
-            t = OnDialog(f => { shown.AddRange(Commande.lstErrorOrderAuto); f.Close(); });
-            Commande.ORDER_ITEMS(new Form(), "FL 300", 2, new List<string> { "ALKAR" });
-            Commande.ORDER_ITEMS(new Form(), "FL 404", 1, new List<string> { "ALKAR" });
-            Commande.ORDER_ITEMS(new Form(), "FL 300", 1, new List<string> { "PRASCO" });
-            t.Stop();
+            List<string> shown = Errors(() =>
+            {
+                Commande.ORDER_ITEMS(new Form(), "FL 300", 2, new List<string> { "ALKAR" });
+                Commande.ORDER_ITEMS(new Form(), "FL 404", 1, new List<string> { "ALKAR" });
+                Commande.ORDER_ITEMS(new Form(), "FL 300", 1, new List<string> { "PRASCO" });
+            });
             Assert.Equal(1L, gsm.GetValue("SELECT COUNT(*) FROM t_historique WHERE id_cmd = 0 AND content LIKE 'Commandée le % ALKAR : 2 x FL 300'"));
             gsm.Close();
             Assert.Equal(2, shown.Count);
@@ -184,22 +156,7 @@ namespace QUAROVIA.Tests
             });
             _MAIN_FORM main = new _MAIN_FORM();
             main.m_GSM = gsm;
-            System.Windows.Forms.Timer t = OnDialog(f =>
-            {
-                if (f.Text == "Nouvelle quantité de PA 12 (9302)")
-                {
-                    All(f).OfType<TextBox>().First().Text = "5";
-                    f.AcceptButton.PerformClick();
-                }
-                else if (All(f).OfType<ComboBox>().Any(cb => cb.DropDownStyle == ComboBoxStyle.DropDown))
-                {
-                    foreach (ComboBox cb in All(f).OfType<ComboBox>().Where(cb => cb.DropDownStyle == ComboBoxStyle.DropDown))
-                        cb.Text = file;
-                    f.AcceptButton.PerformClick();
-                }
-                else f.Close();
-            });
-            Commande.IMPORT(main);
+            Run(() => Commande.IMPORT(main), files: file);
 
             gsm.Open();
             Assert.Equal(1L, gsm.GetValue("SELECT COUNT(*) FROM t_commandes_aurelia WHERE ref_commande = '9301'"));
@@ -216,9 +173,8 @@ namespace QUAROVIA.Tests
                 DataGridView dgv = OrdersGrid(gsm, host);
                 dgv.ClearSelection();
                 dgv.Rows[1].Selected = true;
-                Commande.UpdateOrderQty(dgv);
+                Run(() => Commande.UpdateOrderQty(dgv), typed: "5");
             }
-            t.Stop();
             Assert.Equal(5, Value(gsm, "SELECT quantite_livrable FROM t_commandes_aurelia WHERE ref_commande = '9302' AND commande_items = 'PA 12'"));
         }
 
@@ -235,19 +191,19 @@ namespace QUAROVIA.Tests
 
             F_Input input = new F_Input();
             input.Set(gsm);
-            Ctl<TextBox>(input, "textBoxRef").Text = "3760001";
-            Ctl<NumericUpDown>(input, "numericUpDownQte").Value = 3;
+            Control<TextBox>(input, "textBoxRef").Text = "3760001";
+            Control<NumericUpDown>(input, "numericUpDownQte").Value = 3;
             Click(input, "buttonValid_Click");
             F_Output output = new F_Output();
             output.Set(gsm);
-            Ctl<TextBox>(output, "textBoxRef").Text = "3760001";
+            Control<TextBox>(output, "textBoxRef").Text = "3760001";
             Click(output, "buttonValid_Click");
             Assert.Equal(7, Value(gsm, "SELECT Quantite FROM t_produits WHERE ID = " + prod));
-            Assert.Equal("PA 12 : -1, stock 7", Ctl<Label>(output, "labelResult").Text);
+            Assert.Equal("PA 12 : -1, stock 7", Control<Label>(output, "labelResult").Text);
 
             F_Notes notes = new F_Notes();
             notes.SetInfo(gsm, line, "9401", "PA 12", "");
-            Ctl<TextBox>(notes, "textBoxNotes").Text = "Client rappelé";
+            Control<TextBox>(notes, "textBoxNotes").Text = "Client rappelé";
             Click(notes, "buttonSave_Click");
             Assert.Equal("Client rappelé", Value(gsm, "SELECT notes FROM t_commandes_aurelia WHERE ID = " + line));
 
@@ -255,24 +211,16 @@ namespace QUAROVIA.Tests
             {
                 F_Moyenne moy = new F_Moyenne();
                 moy.Set(OrdersGrid(gsm, host));
-                Assert.Equal("Nombre de commandes : 2", Ctl<Label>(moy, "labelNbr").Text);
-                Assert.Equal("Moyenne : 2,0 jour(s) depuis la commande", Ctl<Label>(moy, "labelMoyenne").Text);
+                Assert.Equal("Nombre de commandes : 2", Control<Label>(moy, "labelNbr").Text);
+                Assert.Equal("Moyenne : 2,0 jour(s) depuis la commande", Control<Label>(moy, "labelMoyenne").Text);
             }
 
             F_Article art = new F_Article();
             art.Set(gsm);
-            Ctl<TextBox>(art, "textBoxReference").Text = "PA 12";
-            Ctl<NumericUpDown>(art, "numericUpDownPrice").Value = 12.5m;
+            Control<TextBox>(art, "textBoxReference").Text = "PA 12";
+            Control<NumericUpDown>(art, "numericUpDownPrice").Value = 12.5m;
             Click(art, "buttonAdd_Click");
-            Assert.Equal(new List<object> { "PA 12", 1, 12.50m }, Rows(gsm, "SELECT Reference, Quantite, price FROM t_article_aurelia"));
-        }
-
-        static List<object> Rows(LibGSM gsm, string sql)
-        {
-            gsm.Open();
-            List<object> l = gsm.ExecuteReader(sql);
-            gsm.Close();
-            return l;
+            Assert.Equal(new List<object> { "PA 12", 1, 12.50m }, Read(gsm, "SELECT Reference, Quantite, price FROM t_article_aurelia"));
         }
     }
 }

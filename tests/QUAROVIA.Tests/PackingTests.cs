@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using GsmLib;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static QUAROVIA.Tests.TestDb;
+using static QUAROVIA.Tests.Ui;
 
 namespace QUAROVIA.Tests
 {
@@ -13,25 +15,11 @@ namespace QUAROVIA.Tests
     public class PackingTests
     {
         static readonly string[] Tables = { "t_produits", "t_commandes_aurelia", "t_archive", "t_historique", "t_expediteur", "t_bordereau" };
-        static string StorePath => SoltiLib.CConfig.GetValue("OXATIS", "STORE", "OXATIS_ORDERS.json");
-
         static LibGSM Open()
         {
             foreach (string d in new[] { "DPD_LABEL", "COLISSIMO_LABEL", "DOC" }) Directory.CreateDirectory(d);
             Expedition.Reset(new ListBox(), new ListBox(), new TextBox(), new Label(), new Label());
             return TestDb.Open(Tables);
-        }
-
-        static void WriteStore(params int[] oxIds)
-        {
-            File.WriteAllText(StorePath, new JArray(oxIds.Select(id => new JObject
-            {
-                ["OxId"] = id, ["PaymentStatusCode"] = 40, ["ProgressStateID"] = 0, ["Date"] = DateTime.Now, ["UserEmail"] = "c" + id + "@example.org",
-                ["BillingFirstName"] = "Anne", ["BillingLastName"] = "Martin", ["BillingCellPhone"] = "0611223344", ["BillingCompany"] = "",
-                ["ShippingFirstName"] = "Anne", ["ShippingLastName"] = "Martin", ["ShippingCompany"] = "", ["ShippingPhone"] = "+33 6 11 22 33 44",
-                ["ShippingAddressL1"] = "12 rue des Lilas", ["ShippingAddressL2"] = "", ["ShippingCity"] = "Lyon", ["ShippingZipCode"] = "69003",
-                ["ShippingCountryISOCode"] = "FR", ["ShippingParam2"] = "", ["OrderDetails"] = new JArray(),
-            })).ToString());
         }
 
         static F_Expedition Station(LibGSM gsm)
@@ -41,17 +29,14 @@ namespace QUAROVIA.Tests
             return f;
         }
 
-        static T C<T>(F_Expedition f, string name) => Ui.Control<T>(f, name);
-
         /// <summary>Types text into a box of the station and presses Enter.</summary>
         static List<string> Enter(F_Expedition f, string box, string text)
         {
-            C<TextBox>(f, box).Text = text;
-            return Ui.Run(() => f.GetType().GetMethod(box + "_KeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(f, new object[] { f, new KeyPressEventArgs('\r') }));
+            Control<TextBox>(f, box).Text = text;
+            return Run(() => Click(f, box + "_KeyPress", new KeyPressEventArgs('\r')));
         }
 
-        static List<string> Items(F_Expedition f, string list) => C<ListBox>(f, list).Items.Cast<string>().ToList();
+        static List<string> Items(F_Expedition f, string list) => Control<ListBox>(f, list).Items.Cast<string>().ToList();
 
         [Theory]
         [InlineData("radioButtonDPD", "DPD", "DPD_LABEL", ".png", 8101)]
@@ -61,15 +46,15 @@ namespace QUAROVIA.Tests
         public void AnOrderIsPackedByScanAndShippedWithTheCarriersLabel(string radio, string carrier, string folder, string ext, int oxId)
         {
             LibGSM gsm = Open();
-            WriteStore(oxId);
+            WriteStore(Order(oxId, 40, DateTime.Now));
             int product = TestDb.AddProduct(gsm, "3760000000011", "S1", "PA 12", "PRASCO", 5);
             TestDb.AddOrderLine(gsm, oxId.ToString(), "PA 12", 2, "Colis en préparation le 01/12/2026");
             string label = Path.Combine(folder, oxId + ext);
             File.Delete(label);
             F_Expedition f = Station(gsm);
-            C<RadioButton>(f, radio).Checked = true;
-            C<CheckBox>(f, "checkBoxPalette").Checked = true;
-            Ui.Click(f, "buttonPlus_Click");
+            Control<RadioButton>(f, radio).Checked = true;
+            Control<CheckBox>(f, "checkBoxPalette").Checked = true;
+            Click(f, "buttonPlus_Click");
 
             Enter(f, "textBoxRefCommande", oxId.ToString());
             Assert.Equal(new List<string> { "PA 12-2" }, Items(f, "listBoxContent"));
@@ -80,8 +65,8 @@ namespace QUAROVIA.Tests
             Assert.Equal(new List<string> { "PA 12-1", "PA 12-1" }, Items(f, "listBox1"));
             Assert.Empty(Enter(f, "textBoxRefCommande", oxId.ToString()));
 
-            Assert.Equal("Commande " + oxId + " préparée", C<Label>(f, "labelSucess").Text);
-            Assert.Equal("1", C<Label>(f, "labelNbEtiquette").Text);
+            Assert.Equal("Commande " + oxId + " préparée", Control<Label>(f, "labelSucess").Text);
+            Assert.Equal("1", Control<Label>(f, "labelNbEtiquette").Text);
             Assert.True(File.Exists(label));
             gsm.Open();
             Assert.Equal(3m, gsm.GetProductById(product).Quantite);
@@ -111,22 +96,13 @@ namespace QUAROVIA.Tests
             TestDb.AddOrderLine(gsm, "8201", "SR 4", 1, "Colis en préparation le 01/12/2026");
             F_Expedition f = Station(gsm);
             Enter(f, "textBoxRefCommande", "8201");
-            C<ListBox>(f, "listBoxContent").SelectedIndex = 0;
+            Control<ListBox>(f, "listBoxContent").SelectedIndex = 0;
 
-            Timer answer = new Timer { Interval = 100 };
-            answer.Tick += (s, e) =>
+            Run(() => Click(f, "buttonManual_Click"), act: modal =>
             {
-                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(m => m.Modal);
-                if (modal is F_SelectQuantite) Ui.Click(modal, "buttonOther_Click");
-                if (modal is F_SelectQty)
-                {
-                    Ui.Control<NumericUpDown>(modal, "numericUpDownQty").Value = 3;
-                    Ui.Click(modal, "buttonOk_Click");
-                }
-            };
-            answer.Start();
-            Ui.Click(f, "buttonManual_Click");
-            answer.Stop();
+                if (modal is F_SelectQty) Control<NumericUpDown>(modal, "numericUpDownQty").Value = 3;
+                Click(modal, modal is F_SelectQty ? "buttonOk_Click" : "buttonOther_Click");
+            });
 
             Assert.Equal(new List<string> { "SR 4-1", "FL 300-2" }, Items(f, "listBoxContent"));
             Assert.Equal(new List<string> { "FL 300-3" }, Items(f, "listBox1"));
@@ -134,9 +110,9 @@ namespace QUAROVIA.Tests
             Assert.Equal(7m, gsm.GetProductById(product).Quantite);
             gsm.Close();
 
-            C<ListBox>(f, "listBoxContent").SelectedIndex = -1;
-            Ui.Click(f, "buttonManual_Click");
-            Assert.Equal("Vous devez sélectionner une ligne", C<Label>(f, "labelError").Text);
+            Control<ListBox>(f, "listBoxContent").SelectedIndex = -1;
+            Click(f, "buttonManual_Click");
+            Assert.Equal("Vous devez sélectionner une ligne", Control<Label>(f, "labelError").Text);
         }
 
         [Fact]
@@ -149,33 +125,29 @@ namespace QUAROVIA.Tests
             F_Expedition f = Station(gsm);
 
             Enter(f, "textBoxRefCommande", "9999");
-            Assert.Equal("9999 n'existe pas dans les commandes", C<Label>(f, "labelError").Text);
+            Assert.Equal("9999 n'existe pas dans les commandes", Control<Label>(f, "labelError").Text);
             Enter(f, "textBoxRefCommande", "8301");
             Assert.Equal(new List<string> { "Questo articolo non e presente in questo ordine" }, Enter(f, "textBoxBarcode", "3760000000042"));
             Assert.Equal(new List<string> { "Codice inesistente, da controllare" }, Enter(f, "textBoxBarcode", "0000000000000"));
             Assert.Equal("0000000000000", File.ReadAllLines("BARCODE.txt").Last());
             Assert.Equal(new List<string> { "PA 12-1" }, Items(f, "listBoxContent"));
-            gsm.Open();
-            Assert.Equal(10m, (decimal)gsm.GetValue("SELECT SUM(Quantite) FROM t_produits"));
-            gsm.Close();
+            Assert.Equal(10m, (decimal)Value(gsm, "SELECT SUM(Quantite) FROM t_produits"));
         }
 
         [Fact]
         public void TheCarriersTabMakesTheDpdAndColissimoSlipsOfTheDay()
         {
             LibGSM gsm = Open();
-            WriteStore(8401, 8402);
+            WriteStore(Order(8401, 40, DateTime.Now), Order(8402, 40, DateTime.Now));
             string dpd = API_DPD.GenerateLabel("8401");
             string colissimo = API_COLISSIMO.GenerateLabel("8402");
-            gsm.Open();
-            Assert.Equal(0, gsm.NonQuery("INSERT INTO t_bordereau (dates, trackingNumber, transporteur, ref_commande) VALUES (CURDATE(), @p0, 'COLISSIMO', '8402')", colissimo));
-            gsm.Close();
+            Sql(gsm, "INSERT INTO t_bordereau (dates, trackingNumber, transporteur, ref_commande) VALUES (CURDATE(), @p0, 'COLISSIMO', '8402')", colissimo);
             _MAIN_FORM main = new _MAIN_FORM();
             main.m_GSM = gsm;
-            Ui.Control<DateTimePicker>(main, "dateTimePickerTransporteur").Value = DateTime.Today;
+            Control<DateTimePicker>(main, "dateTimePickerTransporteur").Value = DateTime.Today;
 
-            Ui.Run(() => Ui.Click(main, "buttonBordereauDPD_Click"));
-            Ui.Run(() => Ui.Click(main, "buttonBordereauColissimo_Click"));
+            Run(() => Click(main, "buttonBordereauDPD_Click"));
+            Run(() => Click(main, "buttonBordereauColissimo_Click"));
 
             DateTime d = DateTime.Now;
             string xls = Path.Combine("DOC", "BORDEREAU_DPD" + d.Year + "_" + d.Month + "_" + d.Day + ".xls");

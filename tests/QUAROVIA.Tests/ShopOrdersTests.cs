@@ -5,36 +5,14 @@ using System.Windows.Forms;
 using GsmLib;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static QUAROVIA.Tests.TestDb;
+using static QUAROVIA.Tests.Ui;
 
 namespace QUAROVIA.Tests
 {
     /// <summary>The shop order imports (tools tab and import window) and the label address.</summary>
     public class ShopOrdersTests
     {
-        static string StorePath => SoltiLib.CConfig.GetValue("OXATIS", "STORE", "OXATIS_ORDERS.json");
-
-        static JObject Order(int oxId, int payment, DateTime date, params object[] skuQty)
-        {
-            JArray details = new JArray();
-            for (int i = 0; i < skuQty.Length; i += 2)
-                details.Add(new JObject { ["ItemSKU"] = (string)skuQty[i], ["Quantity"] = (int)skuQty[i + 1] });
-            return new JObject
-            {
-                ["OxId"] = oxId, ["PaymentStatusCode"] = payment, ["ProgressStateID"] = 0, ["Date"] = date,
-                ["UserEmail"] = "client" + oxId + "@example.org", ["UserOxID"] = 900 + oxId,
-                ["BillingFirstName"] = "Anne", ["BillingLastName"] = "Martin", ["BillingAddress"] = "1 rue Haute",
-                ["BillingCity"] = "Lyon", ["BillingZipCode"] = "69001", ["BillingCellPhone"] = "0600000000",
-                ["ShippingFirstName"] = "", ["ShippingLastName"] = "", ["ShippingPhone"] = "", ["ShippingCity"] = "Lyon",
-                ["ShippingZipCode"] = "69001", ["ShippingAddressL1"] = "1 rue Haute", ["ShippingCountryISOCode"] = "FR",
-                ["OrderDetails"] = details,
-            };
-        }
-
-        static void WriteStore(params JObject[] orders)
-        {
-            File.WriteAllText(StorePath, new JArray(orders).ToString());
-        }
-
         static JObject StoredOrder(int oxId)
         {
             foreach (JObject o in JArray.Parse(File.ReadAllText(StorePath)))
@@ -54,11 +32,11 @@ namespace QUAROVIA.Tests
 
             _MAIN_FORM form = new _MAIN_FORM();
             form.m_GSM = gsm;
-            Ui.Control<DateTimePicker>(form, "dateTimePickerOxatisStart").Value = day.Date;
-            Ui.Control<DateTimePicker>(form, "dateTimePickerOxatisEnd").Value = day.Date;
-            Ui.Control<DateTimePicker>(form, "dateTimePickerOxatisTimeStart").Value = day.Date;
-            Ui.Control<DateTimePicker>(form, "dateTimePickerOxatisTimeEnd").Value = day.Date.AddHours(23);
-            Ui.Run(() => Ui.Click(form, "buttontestImportOxatis_Click"));
+            Control<DateTimePicker>(form, "dateTimePickerOxatisStart").Value = day.Date;
+            Control<DateTimePicker>(form, "dateTimePickerOxatisEnd").Value = day.Date;
+            Control<DateTimePicker>(form, "dateTimePickerOxatisTimeStart").Value = day.Date;
+            Control<DateTimePicker>(form, "dateTimePickerOxatisTimeEnd").Value = day.Date.AddHours(23);
+            Run(() => Click(form, "buttontestImportOxatis_Click"));
 
             gsm.Open();
             List<object> lines = gsm.ExecuteReader("SELECT commande_items, quantite_livrable, statut FROM t_commandes_aurelia WHERE ref_commande = '7101' ORDER BY commande_items");
@@ -83,15 +61,13 @@ namespace QUAROVIA.Tests
             Commande.m_GSM = gsm;
             try
             {
-                Ui.Run(() => { API_Oxatis.Set(gsm); API_Oxatis.ImportOrderFromOxatis(DateTime.Now.AddDays(-1), DateTime.Now, null); });
+                Run(() => { API_Oxatis.Set(gsm); API_Oxatis.ImportOrderFromOxatis(DateTime.Now.AddDays(-1), DateTime.Now, null); });
             }
             finally
             {
                 SoltiLib.CConfig.Open("GSM.ini");
             }
-            gsm.Open();
-            Assert.Equal(new List<object> { 2, "STOCK" }, gsm.ExecuteReader("SELECT quantite_reservee, commentaire FROM t_commandes_aurelia WHERE ref_commande = '7401'"));
-            gsm.Close();
+            Assert.Equal(new List<object> { 2, "STOCK" }, Read(gsm, "SELECT quantite_reservee, commentaire FROM t_commandes_aurelia WHERE ref_commande = '7401'"));
         }
 
         [Fact]
@@ -100,13 +76,14 @@ namespace QUAROVIA.Tests
             LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique", "t_clients");
             WriteStore(Order(7201, 40, DateTime.Now.AddDays(-2), "SR 4 a", 1), Order(7202, 40, DateTime.Now.AddDays(-20), "SR 4 a", 1));
 
-            Ui.Run(() => { F_API_Oxatis f = new F_API_Oxatis(); f.Set(gsm); f.Show(); f.Close(); });
+            F_API_Oxatis f = new F_API_Oxatis();
+            f.Set(gsm);
+            try { Run(f.Show); }
+            finally { f.Close(); }
 
-            gsm.Open();
-            Assert.Equal(new List<object> { "7201" }, gsm.ExecuteReader("SELECT ref_commande FROM t_commandes_aurelia"));
-            gsm.Close();
+            Assert.Equal(new List<object> { "7201" }, Read(gsm, "SELECT ref_commande FROM t_commandes_aurelia"));
 
-            List<string> shown = Ui.Run(() => API_Oxatis.ImportOrderFromOxatis(DateTime.Now.AddYears(-5), DateTime.Now.AddYears(-4), null));
+            List<string> shown = Run(() => API_Oxatis.ImportOrderFromOxatis(DateTime.Now.AddYears(-5), DateTime.Now.AddYears(-4), null));
             Assert.Contains(shown, s => s.Contains("Aucune commande"));
         }
 

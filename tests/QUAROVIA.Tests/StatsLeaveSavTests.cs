@@ -1,41 +1,18 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using GsmLib;
 using Xunit;
+using static QUAROVIA.Tests.TestDb;
+using static QUAROVIA.Tests.Ui;
 
 namespace QUAROVIA.Tests
 {
     /// <summary>Statistics window, leave planning, reviews and after-sales calls.</summary>
     public class StatsLeaveSavTests
     {
-        static T F<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        static void Click(object o, string handler) =>
-            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
         static string Cell(DataGridView g, int row, int col) => g.Rows[row].Cells[col].Value?.ToString();
-
-        /// <summary>Runs the action, closing (and counting) every message box it opens.</summary>
-        static int ClosingBoxes(Action action)
-        {
-            int boxes = 0;
-            Timer t = new Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) { boxes++; f.Close(); }
-            };
-            t.Start();
-            try { action(); } finally { t.Stop(); t.Dispose(); }
-            return boxes;
-        }
-
-        static void Sql(LibGSM gsm, string sql)
-        {
-            gsm.Open();
-            Assert.Equal(0, gsm.NonQuery(sql));
-            gsm.Close();
-        }
 
         [Fact]
         public void StatsViewsShowTheFiguresOfTheDatabase()
@@ -52,39 +29,39 @@ namespace QUAROVIA.Tests
             frm.Show();
             try
             {
-                Assert.Equal("1er enregistrement : 01/02/2024", F<Label>(frm, "labelFirstDateCA").Text);
-                Assert.Equal("1er enregistrement : 02/05/2024", F<Label>(frm, "labelFirstDateClients").Text);
+                Assert.Equal("1er enregistrement : 01/02/2024", Control<Label>(frm, "labelFirstDateCA").Text);
+                Assert.Equal("1er enregistrement : 02/05/2024", Control<Label>(frm, "labelFirstDateClients").Text);
 
-                F<ComboBox>(frm, "comboBoxYearCA").Text = "2024";
+                Control<ComboBox>(frm, "comboBoxYearCA").Text = "2024";
                 Click(frm, "buttonDisplayCA_Click");
-                DataGridView ca = F<DataGridView>(frm, "dataGridViewCA");
+                DataGridView ca = Control<DataGridView>(frm, "dataGridViewCA");
                 Assert.Equal(new[] { "0", "110.50", "7.00" }, new[] { Cell(ca, 0, 0), Cell(ca, 0, 1), Cell(ca, 0, 2) });
-                Assert.Equal(110.5, F<System.Windows.Forms.DataVisualization.Charting.Chart>(frm, "chart1").Series[0].Points[1].YValue);
+                Assert.Equal(110.5, Control<System.Windows.Forms.DataVisualization.Charting.Chart>(frm, "chart1").Series[0].Points[1].YValue);
 
-                F<DateTimePicker>(frm, "dateTimePickerClientDebut").Value = new DateTime(2024, 5, 1);
-                F<DateTimePicker>(frm, "dateTimePickerClientFin").Value = new DateTime(2024, 5, 31);
+                Control<DateTimePicker>(frm, "dateTimePickerClientDebut").Value = new DateTime(2024, 5, 1);
+                Control<DateTimePicker>(frm, "dateTimePickerClientFin").Value = new DateTime(2024, 5, 31);
                 Click(frm, "buttonClientBiggerCommande_Click");
-                DataGridView cl = F<DataGridView>(frm, "dataGridViewClient");
+                DataGridView cl = Control<DataGridView>(frm, "dataGridViewClient");
                 Assert.Equal(new[] { "a@x.fr", "50.00", "b@x.fr", "25.50" }, new[] { Cell(cl, 0, 0), Cell(cl, 0, 1), Cell(cl, 1, 0), Cell(cl, 1, 1) });
 
                 // One day: that day's suppliers, not the day before.
-                F<DateTimePicker>(frm, "dateTimePickerDebutFournisseur").Value = new DateTime(2024, 6, 11);
-                F<DateTimePicker>(frm, "dateTimePickerFinFournisseur").Value = new DateTime(2024, 6, 11);
+                Control<DateTimePicker>(frm, "dateTimePickerDebutFournisseur").Value = new DateTime(2024, 6, 11);
+                Control<DateTimePicker>(frm, "dateTimePickerFinFournisseur").Value = new DateTime(2024, 6, 11);
                 Click(frm, "buttonDisplayFournisseur_Click");
-                DataGridView su = F<DataGridView>(frm, "dataGridViewSupplier");
+                DataGridView su = Control<DataGridView>(frm, "dataGridViewSupplier");
                 Assert.Equal(new[] { "PRASCO", "50.00", "ISAM", "35.00", "TOTAL", "85" }, new[] { Cell(su, 0, 0), Cell(su, 0, 1), Cell(su, 1, 0), Cell(su, 1, 1), Cell(su, 2, 0), Cell(su, 2, 1) });
 
-                F<DateTimePicker>(frm, "dateTimePickerArticleDebut").Value = new DateTime(2024, 6, 10);
-                F<DateTimePicker>(frm, "dateTimePickerArticleFin").Value = new DateTime(2024, 6, 11);
+                Control<DateTimePicker>(frm, "dateTimePickerArticleDebut").Value = new DateTime(2024, 6, 10);
+                Control<DateTimePicker>(frm, "dateTimePickerArticleFin").Value = new DateTime(2024, 6, 11);
                 Click(frm, "buttonDisplayArticle_Click");
-                DataGridView ar = F<DataGridView>(frm, "dataGridViewArticle");
+                DataGridView ar = Control<DataGridView>(frm, "dataGridViewArticle");
                 Assert.Equal(new[] { "A1", "2", "39,80" }, new[] { Cell(ar, 0, 0), Cell(ar, 0, 1), Cell(ar, 0, 2) });
 
-                F<ComboBox>(frm, "comboBoxTransporteur").Text = "FRANCE_EXPRESS";
-                F<DateTimePicker>(frm, "dateTimePickerDebutTransporteur").Value = new DateTime(2024, 6, 10);
-                F<DateTimePicker>(frm, "dateTimePickerFinTransporteur").Value = new DateTime(2024, 6, 11);
+                Control<ComboBox>(frm, "comboBoxTransporteur").Text = "FRANCE_EXPRESS";
+                Control<DateTimePicker>(frm, "dateTimePickerDebutTransporteur").Value = new DateTime(2024, 6, 10);
+                Control<DateTimePicker>(frm, "dateTimePickerFinTransporteur").Value = new DateTime(2024, 6, 11);
                 Click(frm, "buttonDisplayTransporteur_Click");
-                Assert.Equal("19", Cell(F<DataGridView>(frm, "dataGridViewTransporteur"), 0, 1));
+                Assert.Equal("19", Cell(Control<DataGridView>(frm, "dataGridViewTransporteur"), 0, 1));
             }
             finally { frm.Close(); }
         }
@@ -97,7 +74,7 @@ namespace QUAROVIA.Tests
             ListBox staff = new ListBox();
             EDT.AddSalarieClick(gsm, name, staff);
             name.Text = "Alice";
-            Assert.Equal(1, ClosingBoxes(() => EDT.AddSalarieClick(gsm, name, staff)));
+            Assert.Single(Run(() => EDT.AddSalarieClick(gsm, name, staff)));
             Assert.Single(staff.Items);
 
             Sql(gsm, "INSERT INTO t_demandes (NOM, DESCRIPTION, DEBUT, FIN, STATUT) VALUES ('Alice', 'Vacances', '2025-01-30', '2025-02-03', 1)");
@@ -128,18 +105,17 @@ namespace QUAROVIA.Tests
             AvisSuiviCmd.CountAvis(gsm, pos, neg, true);
             Assert.Equal(("Avis positif : 1", ""), (pos.Text, neg.Text));
 
-            Form host = new Form();
-            DataGridView grid = new DataGridView { SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowUserToAddRows = false };
-            host.Controls.Add(grid);
-            host.Show();
-            AvisSuiviCmd.LoadDataSuiviCmd(gsm, grid, "SELECT * FROM t_avis_site ORDER BY ID DESC");
-            Assert.Equal(4, grid.Rows.Count);
-            grid.CurrentCell = grid.Rows[0].Cells[1];
-            AvisSuiviCmd.DeleteAvis(gsm, grid);
-            gsm.Open();
-            Assert.Null(gsm.GetValue("SELECT ID FROM t_avis_site WHERE ref_commande = 'C4'"));
-            gsm.Close();
-            host.Close();
+            using (Form host = new Form())
+            {
+                DataGridView grid = new DataGridView { SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowUserToAddRows = false };
+                host.Controls.Add(grid);
+                host.Show();
+                AvisSuiviCmd.LoadDataSuiviCmd(gsm, grid, "SELECT * FROM t_avis_site ORDER BY ID DESC");
+                Assert.Equal(4, grid.Rows.Count);
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                AvisSuiviCmd.DeleteAvis(gsm, grid);
+            }
+            Assert.Null(Value(gsm, "SELECT ID FROM t_avis_site WHERE ref_commande = 'C4'"));
         }
 
         [Fact]
@@ -165,7 +141,7 @@ namespace QUAROVIA.Tests
             foreach (string handled in new[] { "C2", "C9" })
             {
                 refCmd.Text = handled;
-                Assert.Equal(1, ClosingBoxes(() => AvisSuiviCmd.ValidRefCmd(gsm, refCmd, question, choices, add, sav, histo, end)));
+                Assert.Single(Run(() => AvisSuiviCmd.ValidRefCmd(gsm, refCmd, question, choices, add, sav, histo, end)));
                 Assert.Equal(("", false), (refCmd.Text, add.Enabled));
             }
             refCmd.Text = "C1";
@@ -177,9 +153,7 @@ namespace QUAROVIA.Tests
             ((RadioButton)choices.Controls[0]).Checked = true;
             string today = SoltiLib.Tools.DateTimeSharpToSQLMy(DateTime.Now).Split(' ')[0];
             AvisSuiviCmd.AddSav(gsm, refCmd.Text, question, refCmd, choices, add, sav, histo, person, today, calls, note);
-            gsm.Open();
-            Assert.Equal("C1|Satisfait ?|Oui|Marc", string.Join("|", gsm.ExecuteReader("SELECT ref_commande, question, contenu, interlocuteur FROM t_sav")));
-            gsm.Close();
+            Assert.Equal("C1|Satisfait ?|Oui|Marc", string.Join("|", Read(gsm, "SELECT ref_commande, question, contenu, interlocuteur FROM t_sav")));
             Assert.Equal("Nombre d'appel aujourd'hui : 1", calls.Text);
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using GsmLib;
 using NPOI.HSSF.UserModel;
@@ -9,6 +8,8 @@ using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using SoltiLib;
 using Xunit;
+using static QUAROVIA.Tests.TestDb;
+using static QUAROVIA.Tests.Ui;
 
 namespace QUAROVIA.Tests
 {
@@ -56,13 +57,13 @@ namespace QUAROVIA.Tests
             string path = WriteFile(supplier + ext, header == null ? new[] { row, skipped } : new[] { head, row, new string[13], skipped });
             _MAIN_FORM form = NewForm(gsm);
 
-            using (Answer(path)) Invoke(form, handler, EventArgs.Empty);
+            Run(() => Click(form, handler), files: path);
 
             gsm.Open();
             List<object> rows = gsm.ExecuteReader("SELECT code, designation, quantite, quantiteInitiale, fournisseur, Dates = CURDATE() FROM t_recep_supplier");
             gsm.Close();
             Assert.Equal(new List<object> { supplier + "-1", "Pièce " + supplier, 3, 3, supplier, 1 }, rows);
-            Assert.Equal("3", form.Controls.Find("labelCount", true)[0].Text);
+            Assert.Equal("3", Control<Label>(form, "labelCount").Text);
         }
 
         [Fact]
@@ -74,18 +75,14 @@ namespace QUAROVIA.Tests
             gsm.Open(); gsm.NonQuery("UPDATE t_commandes_aurelia SET quantite_commandee = 1 WHERE ID = @p0", line); gsm.Close();
             string path = WriteFile("BL.csv", new[] { new[] { "Codice", "Descrizione", "Qta" }, new[] { "SUP-1", "Pastiglie", "2" } });
             _MAIN_FORM form = NewForm(gsm);
-            using (Answer(path, path))
-            {
-                Invoke(form, "buttonPoliplast_Click", EventArgs.Empty);
-                Invoke(form, "buttonPoliplast_Click", EventArgs.Empty);
-            }
+            Run(() => { Click(form, "buttonPoliplast_Click"); Click(form, "buttonPoliplast_Click"); }, files: new[] { path, path });
             string ini = Path.GetTempFileName();
             File.WriteAllText(ini, "[AURELIA]\nAUTO=1\n");
             CConfig.Open(ini);
             try
             {
-                form.Controls.Find("textBoxEAN", true)[0].Text = "3760000000017";
-                Invoke(form, "textBoxEAN_KeyPress", new KeyPressEventArgs('\r'));
+                Control<TextBox>(form, "textBoxEAN").Text = "3760000000017";
+                Click(form, "textBoxEAN_KeyPress", new KeyPressEventArgs('\r'));
             }
             finally { CConfig.Open("GSM.ini"); }
 
@@ -95,7 +92,7 @@ namespace QUAROVIA.Tests
             Assert.Equal(new List<object> { 0, 1 }, gsm.ExecuteReader("SELECT quantite_commandee, quantite_reservee FROM t_commandes_aurelia"));
             Assert.StartsWith("Complet", (string)gsm.GetValue("SELECT statut FROM t_commandes_aurelia"));
             gsm.Close();
-            Assert.Equal("1", form.Controls.Find("labelCount", true)[0].Text);
+            Assert.Equal("1", Control<Label>(form, "labelCount").Text);
         }
 
         [Fact]
@@ -104,19 +101,19 @@ namespace QUAROVIA.Tests
             LibGSM gsm = TestDb.Open("t_recep_supplier");
             gsm.Open(); gsm.NonQuery("INSERT INTO t_recep_supplier (Dates, code, designation, quantite, fournisseur, quantiteInitiale) VALUES (CURDATE(), 'SUP-2', 'Candela', 4, 'RICAM', 5)"); gsm.Close();
             _MAIN_FORM form = NewForm(gsm);
-            DataGridView grid = (DataGridView)form.Controls.Find("dataGridViewRecep", true)[0];
-            DateTimePicker newDate = (DateTimePicker)form.Controls.Find("dateTimePickerNewDateTomorrow", true)[0];
-            DateTimePicker archive = (DateTimePicker)form.Controls.Find("dateTimePickerRecepArchive", true)[0];
+            DataGridView grid = Control<DataGridView>(form, "dataGridViewRecep");
+            DateTimePicker newDate = Control<DateTimePicker>(form, "dateTimePickerNewDateTomorrow");
+            DateTimePicker archive = Control<DateTimePicker>(form, "dateTimePickerRecepArchive");
             newDate.Value = archive.Value = DateTime.Today.AddDays(2);
-            Invoke(form, "buttonRefreshDGVRecepSupplier_Click", EventArgs.Empty);
+            Click(form, "buttonRefreshDGVRecepSupplier_Click");
             grid.Rows[0].Selected = true;
 
-            Invoke(form, "buttonReportTomorow_Click", EventArgs.Empty);
+            Click(form, "buttonReportTomorow_Click");
             Assert.Equal(0, grid.Rows.Count);
-            Invoke(form, "buttonSeeRecepArchive_Click", EventArgs.Empty);
+            Click(form, "buttonSeeRecepArchive_Click");
 
             Assert.Equal("SUP-2", grid.Rows[0].Cells[2].Value);
-            Assert.Equal("4", form.Controls.Find("labelCount", true)[0].Text);
+            Assert.Equal("4", Control<Label>(form, "labelCount").Text);
         }
 
         [Fact]
@@ -128,7 +125,7 @@ namespace QUAROVIA.Tests
             string path = WriteFile("FRANCEEXPRESSEXPORT.txt", new[] { new[] { "7001", "FE0001" }, new[] { "7002", "FE0002" } });
             _MAIN_FORM form = NewForm(gsm);
 
-            using (Answer(path)) Invoke(form, "buttonImportExpediteur_Click", EventArgs.Empty);
+            Run(() => Click(form, "buttonImportExpediteur_Click"), files: path);
 
             gsm.Open();
             Assert.Equal(0L, gsm.GetValue("SELECT COUNT(*) FROM t_commandes_aurelia"));
@@ -137,38 +134,6 @@ namespace QUAROVIA.Tests
             Assert.Equal(2L, gsm.GetValue("SELECT COUNT(*) FROM t_historique WHERE content LIKE 'Envoyé le%'"));
             Assert.Equal(new List<object> { 1, 1, "FRANCE_EXPRESS" }, gsm.ExecuteReader("SELECT dates = CURDATE(), nbr, transporteur FROM t_expediteur"));
             gsm.Close();
-        }
-
-        // Answers the modal forms the code opens: a file dialog gets the next file, any other form is closed.
-        static Timer Answer(params string[] files)
-        {
-            Queue<string> queue = new Queue<string>(files);
-            Timer t = new Timer { Interval = 200 };
-            t.Tick += (s, e) =>
-            {
-                if (Application.OpenForms.Count == 0) return;
-                Form f = Application.OpenForms[Application.OpenForms.Count - 1];
-                ComboBox box = Find<ComboBox>(f, b => b.DropDownStyle == ComboBoxStyle.DropDown && b.GetType() == typeof(ComboBox));
-                if (box != null && queue.Count > 0) { box.Text = queue.Dequeue(); ((Button)f.AcceptButton).PerformClick(); }
-                else f.Close();
-            };
-            t.Start();
-            return t;
-        }
-
-        static T Find<T>(Control c, Func<T, bool> match) where T : Control
-        {
-            foreach (Control child in c.Controls)
-            {
-                T found = child is T t && match(t) ? t : Find(child, match);
-                if (found != null) return found;
-            }
-            return null;
-        }
-
-        static void Invoke(_MAIN_FORM form, string handler, EventArgs e)
-        {
-            typeof(_MAIN_FORM).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, e });
         }
 
         static _MAIN_FORM NewForm(LibGSM gsm)

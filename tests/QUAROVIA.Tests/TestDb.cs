@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using GsmLib;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -46,5 +49,50 @@ namespace QUAROVIA.Tests
             gsm.Close();
             return id;
         }
+
+        /// <summary>Runs a statement, which must succeed.</summary>
+        public static void Sql(LibGSM gsm, string sql, params object[] p)
+        {
+            gsm.Open();
+            Assert.Equal(0, gsm.NonQuery(sql, p));
+            gsm.Close();
+        }
+
+        /// <summary>Every column of every row of a query, in one list.</summary>
+        public static List<object> Read(LibGSM gsm, string sql, params object[] p)
+        {
+            gsm.Open();
+            try { return gsm.ExecuteReader(sql, p); }
+            finally { gsm.Close(); }
+        }
+
+        public static object Value(LibGSM gsm, string sql)
+        {
+            gsm.Open();
+            try { return gsm.GetValue(sql); }
+            finally { gsm.Close(); }
+        }
+
+        public static string StorePath => SoltiLib.CConfig.GetValue("OXATIS", "STORE", "OXATIS_ORDERS.json");
+
+        /// <summary>A shop order of the stand-in store, with its articles as (sku, quantity) pairs.</summary>
+        public static JObject Order(int oxId, int payment, DateTime date, params object[] skuQty)
+        {
+            JArray details = new JArray();
+            for (int i = 0; i < skuQty.Length; i += 2)
+                details.Add(new JObject { ["ItemSKU"] = (string)skuQty[i], ["Quantity"] = (int)skuQty[i + 1] });
+            return new JObject
+            {
+                ["OxId"] = oxId, ["PaymentStatusCode"] = payment, ["ProgressStateID"] = 0, ["Date"] = date,
+                ["UserEmail"] = "client" + oxId + "@example.org", ["UserOxID"] = 900 + oxId,
+                ["BillingFirstName"] = "Anne", ["BillingLastName"] = "Martin", ["BillingAddress"] = "1 rue Haute", ["BillingCompany"] = "",
+                ["BillingCity"] = "Lyon", ["BillingZipCode"] = "69001", ["BillingCellPhone"] = "0600000000",
+                ["ShippingFirstName"] = "", ["ShippingLastName"] = "", ["ShippingPhone"] = "", ["ShippingCity"] = "Lyon", ["ShippingCompany"] = "",
+                ["ShippingZipCode"] = "69001", ["ShippingAddressL1"] = "1 rue Haute", ["ShippingAddressL2"] = "", ["ShippingCountryISOCode"] = "FR",
+                ["ShippingParam2"] = "", ["OrderDetails"] = details,
+            };
+        }
+
+        public static void WriteStore(params JObject[] orders) => File.WriteAllText(StorePath, new JArray(orders).ToString());
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,13 +10,13 @@ namespace QUAROVIA.Tests
     public static class Ui
     {
         /// <summary>
-        /// Runs action; every modal dialog it opens is closed (with OK); gives their messages
-        /// (or titles), in the order they appeared. A message box is answered with answer; an
-        /// input box gets typed in its text box and OK.
+        /// Runs action answering each modal form it opens; gives their messages (or titles) in order.
+        /// A message box gets answer; any other form act if given, else: a file dialog the next of files, an input box typed; then OK.
         /// </summary>
-        public static System.Collections.Generic.List<string> Run(Action action, DialogResult answer = DialogResult.OK, string typed = null)
+        public static List<string> Run(Action action, DialogResult answer = DialogResult.OK, string typed = null, Action<Form> act = null, params string[] files)
         {
-            var shown = new System.Collections.Generic.List<string>();
+            var shown = new List<string>();
+            var queue = new Queue<string>(files);
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -24,6 +25,9 @@ namespace QUAROVIA.Tests
                 // Mono keeps a message box's text in a field of its form.
                 FieldInfo message = modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 shown.Add(message != null ? (string)message.GetValue(modal) : modal.Text);
+                if (message == null && act != null) { act(modal); return; }
+                ComboBox file = All(modal).OfType<ComboBox>().FirstOrDefault(b => b.GetType() == typeof(ComboBox) && b.DropDownStyle == ComboBoxStyle.DropDown);
+                if (file != null && queue.Count > 0) { file.Text = queue.Dequeue(); modal.AcceptButton.PerformClick(); return; }
                 TextBox box = modal.Controls.OfType<TextBox>().FirstOrDefault();
                 if (box != null && typed != null) box.Text = typed;
                 modal.DialogResult = box != null || message == null ? DialogResult.OK : answer;
@@ -34,6 +38,8 @@ namespace QUAROVIA.Tests
             finally { timer.Stop(); timer.Dispose(); }
             return shown;
         }
+
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => All(x).Prepend(x));
 
         /// <summary>Calls a form's private event handler, as its control does.</summary>
         public static void Click(Form form, string handler, EventArgs e = null, object sender = null)
