@@ -44,7 +44,7 @@ namespace QUAROVIA.Tests
                 }
         }
 
-        private static int Add(LibGSM gsm, string r, string statut, string item = "PA 12", int qty = 1) => TestDb.AddOrderLine(gsm, r, item, qty, statut);
+        private static int Add(LibGSM gsm, string r, string statut, string item = "PA 12", int qty = 1) => AddOrderLine(gsm, r, item, qty, statut);
 
         private static DataGridViewCellEventArgs Cell(int col, int row) => new DataGridViewCellEventArgs(col, row);
 
@@ -56,7 +56,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void OrderFiltersReloadTheGrid()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia");
+            LibGSM gsm = Open("t_commandes_aurelia");
             Add(gsm, "1000123", P);
             Add(gsm, "1000124", S, "FL 300");
             int late = Add(gsm, "2000125", R);
@@ -78,7 +78,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void RefreshCountsUnsentAndLateMeansOverTwoBusinessDays()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia");
+            LibGSM gsm = Open("t_commandes_aurelia");
             int old = Add(gsm, "L1", P);
             Add(gsm, "L1", "Commandée le 1", "FL 300");
             int sent = Add(gsm, "L2", S);
@@ -99,8 +99,8 @@ namespace QUAROVIA.Tests
         [Fact]
         public void ScanEanListsTheProductsLines()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_produits");
-            TestDb.AddProduct(gsm, "3760001112223", "SUP-77", "PA 12", "PRASCO", 4);
+            LibGSM gsm = Open("t_commandes_aurelia", "t_produits");
+            AddProduct(gsm, "3760001112223", "SUP-77", "PA 12", "PRASCO", 4);
             Add(gsm, "S1", P);
             Add(gsm, "S2", P, "FL 300");
             _MAIN_FORM f = Form(gsm);
@@ -117,7 +117,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void CancelArchivesWithStatusCommentHistoryAndNoReservation()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_archive", "t_historique");
             int id = Add(gsm, "C1", R, "PA 12", 2);
             Sql(gsm, "UPDATE t_commandes_aurelia SET quantite_reservee = 2 WHERE ID = @p0", id);
             _MAIN_FORM f = Form(gsm);
@@ -133,8 +133,8 @@ namespace QUAROVIA.Tests
         [Fact]
         public void ManualConfirmTakesReservedQuantityOffStockAndArchives()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_produits");
-            int prod = TestDb.AddProduct(gsm, "3760001112223", "SUP-77", "PA 12", "PRASCO", 10);
+            LibGSM gsm = Open("t_commandes_aurelia", "t_archive", "t_produits");
+            int prod = AddProduct(gsm, "3760001112223", "SUP-77", "PA 12", "PRASCO", 10);
             int reserved = Add(gsm, "M1", R, "PA 12", 3);
             int none = Add(gsm, "M2", P, "PA 12", 4);
             Sql(gsm, "UPDATE t_commandes_aurelia SET quantite_reservee = 3 WHERE ID = @p0", reserved);
@@ -150,7 +150,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void PartiallyAvailableUnreserveAndBlock()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_historique");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_historique");
             int a = Add(gsm, "P1", R);
             int b = Add(gsm, "P2", R);
             Sql(gsm, "UPDATE t_commandes_aurelia SET quantite_reservee = 1");
@@ -174,7 +174,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void SendToArchiveMovesOnlyFinishedOrdersKeepingTheirId()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_archive");
             int sent = Add(gsm, "A1", S);
             int confirmed = Add(gsm, "A2", "Confirmé manuellement le 1");
             int ready = Add(gsm, "A3", P);
@@ -190,7 +190,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void SplitAddsHash1OrMakesHash2AndGatherGroups()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia");
+            LibGSM gsm = Open("t_commandes_aurelia");
             int a = Add(gsm, "G1", P);
             int b = Add(gsm, "G2#1", P, "FL 300");
             _MAIN_FORM f = Form(gsm);
@@ -209,7 +209,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void PickingListTakesReservedStockLinesOfMultiLineOrdersOnce()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_picking_list");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_picking_list");
             Add(gsm, "K1", R, "PA 12", 2);
             Add(gsm, "K1", "Commandée le 1", "FL 300");
             Add(gsm, "K2", R);
@@ -225,7 +225,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void HistoryPopupAndDrillDownsOfTheOrdersGrid()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_historique", "t_shippingbo");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_historique", "t_shippingbo");
             Add(gsm, "H1", P);
             Add(gsm, "H2", P, "FL 300");
             Sql(gsm, "INSERT INTO t_historique (ref_commande, content, id_cmd) VALUES ('H1', 'Importé', 0), ('H1', 'Prêt', 0), ('H1', 'Importé', 0)");
@@ -244,7 +244,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void ParcelsShippedOnADay()
         {
-            LibGSM gsm = TestDb.Open("t_expediteur", "t_bordereau");
+            LibGSM gsm = Open("t_expediteur", "t_bordereau");
             Sql(gsm, "INSERT INTO t_expediteur (dates, nbr, transporteur) VALUES (CURDATE(), 12, 'DPD'), (CURDATE(), 3, 'GEODIS'), (CURDATE() - INTERVAL 1 DAY, 5, 'DPD')");
             Sql(gsm, "INSERT INTO t_bordereau (dates, trackingNumber, transporteur, ref_commande) VALUES (CURDATE(), '1', 'DPD', 'X'), (CURDATE(), '2', 'COLISSIMO', 'Y'), (CURDATE() - INTERVAL 1 DAY, '3', 'DPD', 'Z')");
             _MAIN_FORM f = Form(gsm);
@@ -258,7 +258,7 @@ namespace QUAROVIA.Tests
         public void BarcodeLabelsPrintOnePdfPagePerCode()
         {
             string[] codes = { "T" + DateTime.Now.Ticks % 100000000, "U" + DateTime.Now.Ticks % 100000000 };
-            _MAIN_FORM f = Form(TestDb.Open());
+            _MAIN_FORM f = Form(Open());
             Box(f, "textBoxUrl").Text = string.Join(";", codes);
             DateTime start = DateTime.Now.AddSeconds(-2);
 
@@ -282,7 +282,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void CarriersTabSearchRefreshAndConfirmedDelete()
         {
-            LibGSM gsm = TestDb.Open("t_bordereau");
+            LibGSM gsm = Open("t_bordereau");
             Sql(gsm, "INSERT INTO t_bordereau (dates, trackingNumber, transporteur, ref_commande) VALUES (NULL, 'T1', 'DPD', 'X1'), (NULL, 'T2', 'DPD', 'Y2')");
             _MAIN_FORM f = Form(gsm);
 
@@ -306,7 +306,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void ArchiveTabSearchHistoryRestoreAndReship()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_archive", "t_historique");
             Sql(gsm, "INSERT INTO t_archive (ID, ref_commande, date_commande, commande_items, statut, suivi) VALUES (501, 'R1', NOW(), 'PA 12', @p0, '1'), (502, 'R2', NOW(), 'FL 300', @p0, '2'), (503, 'R3', NOW(), 'FL 300', 'Annulé', '')", S);
             Sql(gsm, "INSERT INTO t_historique (ref_commande, content) VALUES ('R1', @p0)", S);
             _MAIN_FORM f = Form(gsm);
@@ -335,7 +335,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void MaintenancePurgesAndPasswordReset()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_commandes_aurelia_raw", "t_historique");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_commandes_aurelia_raw", "t_historique");
             Add(gsm, "D1", "Envoyé le " + DateTime.Now.AddDays(-40).ToShortDateString());
             Add(gsm, "D2", "Envoyé le " + DateTime.Now.AddDays(-5).ToShortDateString());
             int old = Add(gsm, "D3", "Prêt le 01/01/2026");
@@ -358,7 +358,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void ToolsButtonsOpenTheirWindows()
         {
-            _MAIN_FORM f = Form(TestDb.Open());
+            _MAIN_FORM f = Form(Open());
             Assert.Equal(new[] { "Scan code-barres", "F_EDT", "Réception fournisseur" }, Run(() =>
             {
                 Click(f, "buttonOpenScan_Click");
@@ -370,7 +370,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void StatusColours()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia");
+            LibGSM gsm = Open("t_commandes_aurelia");
             foreach (string s in new[] { "Traitée", "Prêt le", "Réservée", "Commandée le", "Cloturée le", "Envoyé le", "Annulé le", "Colis embalé",
                 "Confirmé manuellement le", "Colis en préparation", "Etiqueté le", "Partiellement dispo", "Bloqué le" })
                 Add(gsm, "C", s);
@@ -385,7 +385,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void NoSelectionOrEmptyFieldOnlyWarns()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_archive");
             Add(gsm, "E1", P);
             _MAIN_FORM f = Form(gsm);
             Grid(f).ClearSelection();

@@ -20,7 +20,7 @@ namespace QUAROVIA.Tests
 
         static LibGSM Setup()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_commandes_aurelia_raw", "t_historique", "t_produits", "t_clients", "t_article_aurelia");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_commandes_aurelia_raw", "t_historique", "t_produits", "t_clients", "t_article_aurelia");
             Commande.m_GSM = gsm;
             Commande.lstErrorOrderAuto.Clear();
             return gsm;
@@ -46,14 +46,14 @@ namespace QUAROVIA.Tests
         public void OrderSelectedLinesReservesFromStockOrdersFromSuppliersAndLeavesExcludedOnes()
         {
             LibGSM gsm = Setup();
-            int stockId = TestDb.AddProduct(gsm, "111", "PR-12", "PA 12", "PRASCO", 5);
-            TestDb.AddProduct(gsm, "222", "ALK-300", "FL 300", "ALKAR", 0);
-            TestDb.AddProduct(gsm, "333", "EX-1", "XX 1", "EXCLU", 0);
-            TestDb.AddProduct(gsm, "444", "RI-9", "ZZ 9", "RICAM", 0);
-            int l1 = TestDb.AddOrderLine(gsm, "9001", "PA 12", 2, "Prêt le 01/01/2026");
-            int l2 = TestDb.AddOrderLine(gsm, "9001", "FL 300", 3, "Prêt le 01/01/2026");
-            int l3 = TestDb.AddOrderLine(gsm, "9002", "XX 1", 1, "Prêt le 01/01/2026");
-            int l4 = TestDb.AddOrderLine(gsm, "9002", "ZZ 9", 2, "Prêt le 01/01/2026");
+            int stockId = AddProduct(gsm, "111", "PR-12", "PA 12", "PRASCO", 5);
+            AddProduct(gsm, "222", "ALK-300", "FL 300", "ALKAR", 0);
+            AddProduct(gsm, "333", "EX-1", "XX 1", "EXCLU", 0);
+            AddProduct(gsm, "444", "RI-9", "ZZ 9", "RICAM", 0);
+            int l1 = AddOrderLine(gsm, "9001", "PA 12", 2, "Prêt le 01/01/2026");
+            int l2 = AddOrderLine(gsm, "9001", "FL 300", 3, "Prêt le 01/01/2026");
+            int l3 = AddOrderLine(gsm, "9002", "XX 1", 1, "Prêt le 01/01/2026");
+            int l4 = AddOrderLine(gsm, "9002", "ZZ 9", 2, "Prêt le 01/01/2026");
             File.WriteAllText(AlkarStock, "{\"ALK-300\": 1}");
             Commande.m_ExcluSupplier = "EXCLU;AUTRE";
             List<string> shown;
@@ -81,10 +81,10 @@ namespace QUAROVIA.Tests
         public void SpecificAndReplenishmentOrdersGoToTheChosenSupplierAndReportWhatFails()
         {
             LibGSM gsm = Setup();
-            TestDb.AddProduct(gsm, "222", "ALK-300", "FL 300", "ALKAR", 0);
-            TestDb.AddProduct(gsm, "555", "ALK-404", "FL 404", "ALKAR", 0);
-            TestDb.AddProduct(gsm, "223", "RI-300", "FL 300", "RICAM", 0);
-            int line = TestDb.AddOrderLine(gsm, "9101", "FL 300", 4, "Prêt le 01/01/2026");
+            AddProduct(gsm, "222", "ALK-300", "FL 300", "ALKAR", 0);
+            AddProduct(gsm, "555", "ALK-404", "FL 404", "ALKAR", 0);
+            AddProduct(gsm, "223", "RI-300", "FL 300", "RICAM", 0);
+            int line = AddOrderLine(gsm, "9101", "FL 300", 4, "Prêt le 01/01/2026");
             File.WriteAllText(AlkarStock, "{\"ALK-300\": 10}");
 
             // Specific order of a line: the supplier product is chosen in F_CMdSpecific.
@@ -145,7 +145,7 @@ namespace QUAROVIA.Tests
         public void ImportReadsTheShopFileSkipsKnownOrdersAndChangingAQuantityIsWritten()
         {
             LibGSM gsm = Setup();
-            TestDb.AddOrderLine(gsm, "9301", "PA 12", 1, "Prêt le 01/01/2026");
+            AddOrderLine(gsm, "9301", "PA 12", 1, "Prêt le 01/01/2026");
             string file = Path.Combine(Path.GetTempPath(), "commandes-test.csv");
             File.WriteAllLines(file, new[]
             {
@@ -182,12 +182,10 @@ namespace QUAROVIA.Tests
         public void StockFormsNotesAverageAndArticleScreensDoTheirMainAction()
         {
             LibGSM gsm = Setup();
-            int prod = TestDb.AddProduct(gsm, "3760001", "PR-12", "PA 12", "PRASCO", 5);
-            int line = TestDb.AddOrderLine(gsm, "9401", "PA 12", 1, "Prêt le 01/01/2026");
-            gsm.Open();
-            gsm.NonQuery("UPDATE t_commandes_aurelia SET date_commande = @p0 WHERE ID = @p1", DateTime.Now.Date.AddDays(-4), line);
-            gsm.Close();
-            TestDb.AddOrderLine(gsm, "9402", "PA 12", 1, "Prêt le 01/01/2026");
+            int prod = AddProduct(gsm, "3760001", "PR-12", "PA 12", "PRASCO", 5);
+            int line = AddOrderLine(gsm, "9401", "PA 12", 1, "Prêt le 01/01/2026");
+            Sql(gsm, "UPDATE t_commandes_aurelia SET date_commande = @p0 WHERE ID = @p1", DateTime.Now.Date.AddDays(-4), line);
+            AddOrderLine(gsm, "9402", "PA 12", 1, "Prêt le 01/01/2026");
 
             F_Input input = new F_Input();
             input.Set(gsm);

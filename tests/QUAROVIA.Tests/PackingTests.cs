@@ -47,8 +47,8 @@ namespace QUAROVIA.Tests
         {
             LibGSM gsm = Open();
             WriteStore(Order(oxId, 40, DateTime.Now));
-            int product = TestDb.AddProduct(gsm, "3760000000011", "S1", "PA 12", "PRASCO", 5);
-            TestDb.AddOrderLine(gsm, oxId.ToString(), "PA 12", 2, "Colis en préparation le 01/12/2026");
+            int product = AddProduct(gsm, "3760000000011", "S1", "PA 12", "PRASCO", 5);
+            AddOrderLine(gsm, oxId.ToString(), "PA 12", 2, "Colis en préparation le 01/12/2026");
             string label = Path.Combine(folder, oxId + ext);
             File.Delete(label);
             F_Expedition f = Station(gsm);
@@ -91,9 +91,9 @@ namespace QUAROVIA.Tests
         public void ManualPackOfAPartialQuantityPutsTheRestBackAndTakesOnlyTheFoundPiecesOffStock()
         {
             LibGSM gsm = Open();
-            int product = TestDb.AddProduct(gsm, "3760000000028", "S2", "FL 300", "PRASCO", 10);
-            TestDb.AddOrderLine(gsm, "8201", "FL 300", 5, "Colis en préparation le 01/12/2026");
-            TestDb.AddOrderLine(gsm, "8201", "SR 4", 1, "Colis en préparation le 01/12/2026");
+            int product = AddProduct(gsm, "3760000000028", "S2", "FL 300", "PRASCO", 10);
+            AddOrderLine(gsm, "8201", "FL 300", 5, "Colis en préparation le 01/12/2026");
+            AddOrderLine(gsm, "8201", "SR 4", 1, "Colis en préparation le 01/12/2026");
             F_Expedition f = Station(gsm);
             Enter(f, "textBoxRefCommande", "8201");
             Control<ListBox>(f, "listBoxContent").SelectedIndex = 0;
@@ -119,9 +119,9 @@ namespace QUAROVIA.Tests
         public void AnArticleOutsideTheOrderIsRefusedAndAnUnknownBarcodeIsKeptInBarcodeTxt()
         {
             LibGSM gsm = Open();
-            TestDb.AddProduct(gsm, "3760000000035", "S3", "PA 12", "PRASCO", 5);
-            TestDb.AddProduct(gsm, "3760000000042", "S4", "ZZ 9", "PRASCO", 5);
-            TestDb.AddOrderLine(gsm, "8301", "PA 12", 1, "Colis en préparation le 01/12/2026");
+            AddProduct(gsm, "3760000000035", "S3", "PA 12", "PRASCO", 5);
+            AddProduct(gsm, "3760000000042", "S4", "ZZ 9", "PRASCO", 5);
+            AddOrderLine(gsm, "8301", "PA 12", 1, "Colis en préparation le 01/12/2026");
             F_Expedition f = Station(gsm);
 
             Enter(f, "textBoxRefCommande", "9999");

@@ -23,12 +23,12 @@ namespace QUAROVIA.Tests
         [Fact]
         public void DateRangeImportBringsPaidOrdersMergedByArticleCodeAndSkipsTheOthers()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique", "t_clients");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_archive", "t_historique", "t_clients");
             DateTime day = new DateTime(2026, 11, 20, 10, 0, 0);
             WriteStore(Order(7101, 40, day, "PA 12 rouge", 2, "PA 12 bleu", 3, " FL 300 x", 1),
                        Order(7102, 10, day, "GO 5 z", 1),
                        Order(7103, 40, day, "CS 1 a", 1));
-            TestDb.AddOrderLine(gsm, "7103", "CS 1", 1, "Envoyé le 20/11/2026");
+            AddOrderLine(gsm, "7103", "CS 1", 1, "Envoyé le 20/11/2026");
 
             _MAIN_FORM form = new _MAIN_FORM();
             form.m_GSM = gsm;
@@ -53,8 +53,8 @@ namespace QUAROVIA.Tests
         [Fact]
         public void InAutomaticModeEachImportedLineIsReservedFromStock()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique", "t_clients", "t_produits");
-            TestDb.AddProduct(gsm, "3700000000017", "SUP-1", "FP 9", "PRASCO", 10);
+            LibGSM gsm = Open("t_commandes_aurelia", "t_archive", "t_historique", "t_clients", "t_produits");
+            AddProduct(gsm, "3700000000017", "SUP-1", "FP 9", "PRASCO", 10);
             WriteStore(Order(7401, 40, DateTime.Now.AddHours(-1), "FP 9 vert", 2));
             File.WriteAllText("GSM_AUTO.ini", File.ReadAllText("GSM.ini").Replace("AUTO=0", "AUTO=1"));
             SoltiLib.CConfig.Open("GSM_AUTO.ini");
@@ -73,7 +73,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void ImportWindowImportsTheLastFourteenDaysAndAnEmptyRangeSaysSo()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique", "t_clients");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_archive", "t_historique", "t_clients");
             WriteStore(Order(7201, 40, DateTime.Now.AddDays(-2), "SR 4 a", 1), Order(7202, 40, DateTime.Now.AddDays(-20), "SR 4 a", 1));
 
             F_API_Oxatis f = new F_API_Oxatis();

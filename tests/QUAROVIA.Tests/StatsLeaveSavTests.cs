@@ -17,7 +17,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void StatsViewsShowTheFiguresOfTheDatabase()
         {
-            LibGSM gsm = TestDb.Open("t_power_bi_1", "t_power_bi_2", "t_power_bi_3", "t_article_aurelia", "t_expediteur", "t_clients", "t_produits");
+            LibGSM gsm = Open("t_power_bi_1", "t_power_bi_2", "t_power_bi_3", "t_article_aurelia", "t_expediteur", "t_clients", "t_produits");
             Sql(gsm, "INSERT INTO t_power_bi_1 (Dates, CA) VALUES ('2024-02-29', 100.5), ('2024-02-01', 10), ('2024-03-01', 7)");
             Sql(gsm, "INSERT INTO t_power_bi_2 (client, montant, dates) VALUES ('b@x.fr', 20, '2024-05-02'), ('a@x.fr', 50, '2024-05-03'), ('b@x.fr', 5.5, '2024-05-04')");
             Sql(gsm, "INSERT INTO t_power_bi_3 (fournisseur, ref_oxatis, montant, dates) VALUES ('PRASCO', 'A1', 100, '2024-06-10'), ('PRASCO', 'A1', 50, '2024-06-11'), ('ISAM', 'B1', 35, '2024-06-11')");
@@ -69,7 +69,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void LeaveRequestAcrossAMonthEndColoursItsDays()
         {
-            LibGSM gsm = TestDb.Open("t_salaries", "t_demandes");
+            LibGSM gsm = Open("t_salaries", "t_demandes");
             TextBox name = new TextBox { Text = "Alice" };
             ListBox staff = new ListBox();
             EDT.AddSalarieClick(gsm, name, staff);
@@ -97,7 +97,7 @@ namespace QUAROVIA.Tests
         [Fact]
         public void ReviewsAreCountedAndDeleted()
         {
-            LibGSM gsm = TestDb.Open("t_avis_site");
+            LibGSM gsm = Open("t_avis_site");
             Sql(gsm, "INSERT INTO t_avis_site (type, remarque, ref_commande, dates, statut) VALUES ('Positif', 'ok', 'C1', NOW(), 0), ('Négatif', 'ko', 'C2', NOW(), 0), ('Négatif', 'ko', 'C3', NOW(), 0), ('Négatif', 'vu', 'C4', NOW(), 1)");
             Label pos = new Label { Text = "x" }, neg = new Label();
             AvisSuiviCmd.CountAvis(gsm, neg, pos, false);
@@ -121,9 +121,9 @@ namespace QUAROVIA.Tests
         [Fact]
         public void AfterSalesCallIsRecordedOnlyForAnOrderNotHandled()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_avis_site", "t_sav", "t_choice_sav", "t_historique");
-            TestDb.AddOrderLine(gsm, "C1", "A1", 1, "Réservée");
-            TestDb.AddOrderLine(gsm, "C2", "A1", 1, "Envoyé le 01/01/2025");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_avis_site", "t_sav", "t_choice_sav", "t_historique");
+            AddOrderLine(gsm, "C1", "A1", 1, "Réservée");
+            AddOrderLine(gsm, "C2", "A1", 1, "Envoyé le 01/01/2025");
             Sql(gsm, "INSERT INTO t_avis_site (type, remarque, ref_commande, dates, statut) VALUES ('Négatif', 'vu', 'C2', NOW(), 1)");
             ComboBox question = new ComboBox(), person = new ComboBox { Text = "Marc" };
             TextBox refCmd = new TextBox(), note = new TextBox(), answer = new TextBox { Text = "Oui" };

@@ -49,7 +49,7 @@ namespace QUAROVIA.Tests
         [InlineData("buttonImportMelchioniRecepSupplier_Click", "DDT", 3, 2, 4, "MELCHIONI", ".xls")]
         public void EachDeliveryNoteLayoutIsImported(string handler, string header, int code, int desi, int qty, string supplier, string ext)
         {
-            LibGSM gsm = TestDb.Open("t_recep_supplier", "t_import");
+            LibGSM gsm = Open("t_recep_supplier", "t_import");
             string[] head = new string[13], row = new string[13], skipped = new string[13];
             head[0] = header ?? "Descrizione";
             row[code] = "'" + supplier + "-1"; row[desi] = "Pièce " + supplier; row[qty] = "3";
@@ -59,20 +59,17 @@ namespace QUAROVIA.Tests
 
             Run(() => Click(form, handler), files: path);
 
-            gsm.Open();
-            List<object> rows = gsm.ExecuteReader("SELECT code, designation, quantite, quantiteInitiale, fournisseur, Dates = CURDATE() FROM t_recep_supplier");
-            gsm.Close();
-            Assert.Equal(new List<object> { supplier + "-1", "Pièce " + supplier, 3, 3, supplier, 1 }, rows);
+            Assert.Equal(new List<object> { supplier + "-1", "Pièce " + supplier, 3, 3, supplier, 1 }, Read(gsm, "SELECT code, designation, quantite, quantiteInitiale, fournisseur, Dates = CURDATE() FROM t_recep_supplier"));
             Assert.Equal("3", Control<Label>(form, "labelCount").Text);
         }
 
         [Fact]
         public void AReceivedScanDecrementsItsLineAndWithAutoReservesTheOrderedLine()
         {
-            LibGSM gsm = TestDb.Open("t_recep_supplier", "t_import", "t_produits", "t_commandes_aurelia");
-            TestDb.AddProduct(gsm, "3760000000017", "SUP-1", "PA 12", "PRASCO", 0);
-            int line = TestDb.AddOrderLine(gsm, "6001", "PA 12", 1, "Commandée le 01/01/2026");
-            gsm.Open(); gsm.NonQuery("UPDATE t_commandes_aurelia SET quantite_commandee = 1 WHERE ID = @p0", line); gsm.Close();
+            LibGSM gsm = Open("t_recep_supplier", "t_import", "t_produits", "t_commandes_aurelia");
+            AddProduct(gsm, "3760000000017", "SUP-1", "PA 12", "PRASCO", 0);
+            int line = AddOrderLine(gsm, "6001", "PA 12", 1, "Commandée le 01/01/2026");
+            Sql(gsm, "UPDATE t_commandes_aurelia SET quantite_commandee = 1 WHERE ID = @p0", line);
             string path = WriteFile("BL.csv", new[] { new[] { "Codice", "Descrizione", "Qta" }, new[] { "SUP-1", "Pastiglie", "2" } });
             _MAIN_FORM form = NewForm(gsm);
             Run(() => { Click(form, "buttonPoliplast_Click"); Click(form, "buttonPoliplast_Click"); }, files: new[] { path, path });
@@ -98,8 +95,8 @@ namespace QUAROVIA.Tests
         [Fact]
         public void ALineReportedToAnotherDayIsCountedInThatDaysArchive()
         {
-            LibGSM gsm = TestDb.Open("t_recep_supplier");
-            gsm.Open(); gsm.NonQuery("INSERT INTO t_recep_supplier (Dates, code, designation, quantite, fournisseur, quantiteInitiale) VALUES (CURDATE(), 'SUP-2', 'Candela', 4, 'RICAM', 5)"); gsm.Close();
+            LibGSM gsm = Open("t_recep_supplier");
+            Sql(gsm, "INSERT INTO t_recep_supplier (Dates, code, designation, quantite, fournisseur, quantiteInitiale) VALUES (CURDATE(), 'SUP-2', 'Candela', 4, 'RICAM', 5)");
             _MAIN_FORM form = NewForm(gsm);
             DataGridView grid = Control<DataGridView>(form, "dataGridViewRecep");
             DateTimePicker newDate = Control<DateTimePicker>(form, "dateTimePickerNewDateTomorrow");
@@ -119,9 +116,9 @@ namespace QUAROVIA.Tests
         [Fact]
         public void ACarrierExportMarksItsOrdersSentAndArchivesThem()
         {
-            LibGSM gsm = TestDb.Open("t_commandes_aurelia", "t_archive", "t_historique", "t_expediteur");
-            TestDb.AddOrderLine(gsm, "7001", "PA 12", 1, "Etiqueté le 01/01/2026");
-            TestDb.AddOrderLine(gsm, "7002", "FL 300", 1, "Etiqueté le 01/01/2026");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_archive", "t_historique", "t_expediteur");
+            AddOrderLine(gsm, "7001", "PA 12", 1, "Etiqueté le 01/01/2026");
+            AddOrderLine(gsm, "7002", "FL 300", 1, "Etiqueté le 01/01/2026");
             string path = WriteFile("FRANCEEXPRESSEXPORT.txt", new[] { new[] { "7001", "FE0001" }, new[] { "7002", "FE0002" } });
             _MAIN_FORM form = NewForm(gsm);
 
