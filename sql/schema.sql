@@ -52,23 +52,7 @@ CREATE TABLE IF NOT EXISTS t_commandes_aurelia_raw (
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
 -- Archived orders: same layout as t_commandes_aurelia; rows keep their ID.
-CREATE TABLE IF NOT EXISTS t_archive (
-  ID INT NOT NULL AUTO_INCREMENT,
-  ref_commande VARCHAR(255) NOT NULL DEFAULT '',
-  date_commande DATETIME NULL,
-  id_client INT NOT NULL DEFAULT 0,
-  commande_items VARCHAR(100) NOT NULL DEFAULT '',
-  quantite_livrable INT NOT NULL DEFAULT 0,
-  quantite_commandee INT NOT NULL DEFAULT 0,
-  quantite_reservee INT NOT NULL DEFAULT 0,
-  statut VARCHAR(255) NOT NULL DEFAULT '',
-  commentaire VARCHAR(255) NOT NULL DEFAULT '',
-  suivi VARCHAR(255) NOT NULL DEFAULT '',
-  notes TEXT NULL,
-  PRIMARY KEY (ID),
-  KEY ix_ref_commande (ref_commande),
-  KEY ix_commande_items (commande_items)
-) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
+CREATE TABLE IF NOT EXISTS t_archive LIKE t_commandes_aurelia;
 
 -- Status history of the orders.
 CREATE TABLE IF NOT EXISTS t_historique (

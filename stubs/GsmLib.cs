@@ -580,31 +580,25 @@ namespace GsmLib
         /// <summary>The first contact of the table with that mail; null if none.</summary>
         public CContactGSM GetContactByTableAndMail(string table, string mail)
         {
-            if (!CheckTable(table) || mail == null)
-                return null;
-            CContactGSM c = null;
-            Execute(cnx =>
-            {
-                using (MySqlCommand cmd = new MySqlCommand("SELECT ID, " + ContactColumns + " FROM " + table + " WHERE Mail = @mail ORDER BY ID LIMIT 1", cnx))
-                {
-                    cmd.Parameters.AddWithValue("@mail", mail);
-                    c = ReadContact(cmd);
-                }
-            });
-            return c;
+            return mail == null ? null : GetContact(table, "Mail", mail);
         }
 
         /// <summary>The contact of that ID; null if none.</summary>
         public CContactGSM GetContactByTableAndId(string table, int id)
+        {
+            return GetContact(table, "ID", id);
+        }
+
+        private CContactGSM GetContact(string table, string column, object value)
         {
             if (!CheckTable(table))
                 return null;
             CContactGSM c = null;
             Execute(cnx =>
             {
-                using (MySqlCommand cmd = new MySqlCommand("SELECT ID, " + ContactColumns + " FROM " + table + " WHERE ID = @id", cnx))
+                using (MySqlCommand cmd = new MySqlCommand("SELECT ID, " + ContactColumns + " FROM " + table + " WHERE " + column + " = @value ORDER BY ID LIMIT 1", cnx))
                 {
-                    cmd.Parameters.AddWithValue("@id", id);
+                    cmd.Parameters.AddWithValue("@value", value);
                     c = ReadContact(cmd);
                 }
             });
