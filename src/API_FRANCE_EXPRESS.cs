@@ -9,7 +9,7 @@ namespace QUAROVIA
     {
         public static string GenerateLabel(string ref_commande, bool palette, int nbEtiquette, string dateEnlevement)
         {
-            string apiUrl = CConfig.GetValue("FRANCE_EXPRESS", "URL", "https://espace-client.geodis.com/services/api/wsclient/enregistrement-envois");
+            string apiUrl = CConfig.GetValue("FRANCE_EXPRESS", "URL", "");
             return API_GEODIS.GenerateLabel(ref_commande, palette, nbEtiquette, dateEnlevement, apiUrl, "FRANCE_EXPRESS");
         }
     }

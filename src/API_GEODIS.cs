@@ -21,7 +21,7 @@ namespace QUAROVIA
 
         public static string GenerateLabel(string ref_commande, bool palette, int nbEtiquette, string dateEnlevement)
         {
-            string apiUrl = CConfig.GetValue("GEODIS", "URL", "https://espace-client.geodis.com/services/api/wsclient/enregistrement-envois");
+            string apiUrl = CConfig.GetValue("GEODIS", "URL", "");
             return GenerateLabel(ref_commande, palette, nbEtiquette, dateEnlevement, apiUrl, "GEODIS");
         }
 
