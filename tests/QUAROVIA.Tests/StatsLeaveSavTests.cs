@@ -121,10 +121,10 @@ namespace QUAROVIA.Tests
         [Fact]
         public void AfterSalesCallIsRecordedOnlyForAnOrderNotHandled()
         {
-            LibGSM gsm = Open("t_commandes_aurelia", "t_avis_site", "t_sav", "t_choice_sav", "t_historique");
+            LibGSM gsm = Open("t_commandes_aurelia", "t_avis_site", "t_sav", "t_choice_sav", "t_historique", "t_interlocuteur_sav");
             AddOrderLine(gsm, "C1", "A1", 1, "Réservée");
             AddOrderLine(gsm, "C2", "A1", 1, "Envoyé le 01/01/2025");
-            Sql(gsm, "INSERT INTO t_avis_site (type, remarque, ref_commande, dates, statut) VALUES ('Négatif', 'vu', 'C2', NOW(), 1)");
+            Sql(gsm, "INSERT INTO t_avis_site (type, remarque, ref_commande, dates, statut) VALUES ('Négatif', 'vu', 'C2', NOW(), 1), ('Négatif', 'ko', 'C1', NOW(), 0)");
             ComboBox question = new ComboBox(), person = new ComboBox { Text = "Marc" };
             TextBox refCmd = new TextBox(), note = new TextBox(), answer = new TextBox { Text = "Oui" };
             Panel choices = new Panel();
@@ -155,6 +155,11 @@ namespace QUAROVIA.Tests
             AvisSuiviCmd.AddSav(gsm, refCmd.Text, question, refCmd, choices, add, sav, histo, person, today, calls, note);
             Assert.Equal("C1|Satisfait ?|Oui|Marc", string.Join("|", Read(gsm, "SELECT ref_commande, question, contenu, interlocuteur FROM t_sav")));
             Assert.Equal("Nombre d'appel aujourd'hui : 1", calls.Text);
+
+            AvisSuiviCmd.EndSav(gsm, "C1");
+            AvisSuiviCmd.AddInterlocuteur(gsm, "Julie");
+            Assert.Equal(true, Value(gsm, "SELECT statut FROM t_avis_site WHERE ref_commande = 'C1'"));
+            Assert.Equal("Julie", Value(gsm, "SELECT interlocuteur FROM t_interlocuteur_sav"));
         }
     }
 }
