@@ -368,6 +368,21 @@ namespace QUAROVIA.Tests
         }
 
         [Fact]
+        public void ReviewDoubleClickShowsTheCustomersContact()
+        {
+            LibGSM gsm = Open("t_avis_site", "t_commandes_aurelia", "t_clients");
+            CContactGSM c = new CContactGSM { Nom = "Martin", Prenom = "Anne", Mail = "anne@example.org", Tel1 = "0600000000" };
+            gsm.InsertContact("t_clients", c);
+            Sql(gsm, "UPDATE t_commandes_aurelia SET id_client = @p0 WHERE ID = @p1", c.Id, Add(gsm, "C7", P));
+            Sql(gsm, "INSERT INTO t_avis_site (type, remarque, ref_commande, dates, statut) VALUES ('Négatif', 'ko', 'C7', NOW(), 0)");
+            _MAIN_FORM f = Form(gsm);
+            AvisSuiviCmd.LoadDataSuiviCmd(gsm, Grid(f, "dataGridViewSuiviCmd"), "SELECT ID, type, remarque, ref_commande, dates FROM t_avis_site WHERE statut = 0 ORDER BY ID DESC");
+            Select(f, "dataGridViewSuiviCmd", (int)Value(gsm, "SELECT ID FROM t_avis_site"));
+            Assert.Equal(new[] { "Commande : C7\r\nNom : Martin\r\nPrenom : Anne\r\nMail : anne@example.org\r\nTéléphone 1 : 0600000000\r\nTéléphone 2 : " },
+                Run(() => Click(f, "dataGridViewSuiviCmd_DoubleClick")));
+        }
+
+        [Fact]
         public void StatusColours()
         {
             LibGSM gsm = Open("t_commandes_aurelia");

@@ -93,6 +93,28 @@ namespace QUAROVIA.Tests
         }
 
         [Fact]
+        public void StandaloneReceptionScansAndWritesTheEndOfReceptionRecap()
+        {
+            LibGSM gsm = Open("t_recep_supplier", "t_produits");
+            AddProduct(gsm, "3760000000024", "SUP-2", "FL 300", "RICAM", 0);
+            Sql(gsm, "INSERT INTO t_recep_supplier (Dates, code, designation, quantite, fournisseur, quantiteInitiale) VALUES (CURDATE(), 'SUP-2', 'Filtre', 2, 'RICAM', 2), (CURDATE(), 'SUP-9', 'Joint', 1, 'RICAM', 1)");
+            F_RecepSupplier f = new F_RecepSupplier();
+            f.Set(gsm);
+            f.LoadData("SELECT * FROM t_recep_supplier WHERE quantite > 0");
+            foreach (string code in new[] { "3760000000024", "0000000000000" })
+            {
+                Control<TextBox>(f, "textBoxEAN").Text = code;
+                Click(f, "textBoxEAN_KeyPress", new KeyPressEventArgs('\r'));
+            }
+            Assert.Equal("2", Control<Label>(f, "labelCount").Text);
+            Run(() => Click(f, "buttonFinishRecep_Click"));
+
+            DateTime d = DateTime.Now;
+            Assert.Equal("Référence réceptionnées :|SUP-2 : 1|============|Référence Inexistante :|0000000000000|============|Référence en plus :|============|Référence manquante :|SUP-2 : 1|SUP-9 : 1",
+                string.Join("|", File.ReadAllLines("RECAP_RECEP_" + d.Year + "_" + d.Month + "_" + d.Day + ".txt")));
+        }
+
+        [Fact]
         public void ALineReportedToAnotherDayIsCountedInThatDaysArchive()
         {
             LibGSM gsm = Open("t_recep_supplier");
