@@ -264,19 +264,8 @@ namespace QUAROVIA.Tests
 
             Assert.Empty(Run(() => Click(f, "buttonPrint_Click")));
 
-            List<string> texts = new List<string>();
-            for (int i = 0; i < 60 && !codes.All(c => texts.Contains(c)); i++)
-            {
-                System.Threading.Thread.Sleep(500);
-                texts = Directory.GetFiles(Environment.GetEnvironmentVariable("HOME") + "/PDF", "*.pdf").Where(p => File.GetLastWriteTime(p) >= start).Select(PdfText).ToList();
-            }
+            List<string> texts = Printed(start, t => codes.All(c => t.Contains(c)));
             Assert.All(codes, c => Assert.Contains(c, texts));
-        }
-
-        private static string PdfText(string pdf)
-        {
-            Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            return p.StandardOutput.ReadToEnd().Trim();
         }
 
         [Fact]

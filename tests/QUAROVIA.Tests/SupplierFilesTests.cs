@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using GsmLib;
 using NPOI.HSSF.UserModel;
@@ -112,6 +113,22 @@ namespace QUAROVIA.Tests
             DateTime d = DateTime.Now;
             Assert.Equal("Référence réceptionnées :|SUP-2 : 1|============|Référence Inexistante :|0000000000000|============|Référence en plus :|============|Référence manquante :|SUP-2 : 1|SUP-9 : 1",
                 string.Join("|", File.ReadAllLines("RECAP_RECEP_" + d.Year + "_" + d.Month + "_" + d.Day + ".txt")));
+        }
+
+        [Fact]
+        public void ScanToPrintAStockLabelAlsoReceivesTheArticle()
+        {
+            LibGSM gsm = Open("t_recep_supplier", "t_produits");
+            string ean = "37" + DateTime.Now.Ticks % 100000000000;
+            AddProduct(gsm, ean, "SUP-3", "GO 40", "DRA", 0);
+            Sql(gsm, "INSERT INTO t_recep_supplier (Dates, code, designation, quantite, fournisseur, quantiteInitiale) VALUES (CURDATE(), 'SUP-3', 'Pompe', 2, 'DRA', 2)");
+            _MAIN_FORM form = NewForm(gsm);
+            DateTime start = DateTime.Now.AddSeconds(-2);
+            Control<TextBox>(form, "textBoxScanRefPrintLabel").Text = ean;
+            Run(() => Click(form, "textBoxScanRefPrintLabel_KeyPress", new KeyPressEventArgs('\r')));
+
+            Assert.Equal(1, Value(gsm, "SELECT quantite FROM t_recep_supplier"));
+            Assert.Contains(Printed(start, t => t.Any(x => x.Contains(ean))), x => x.Contains("GO 40") && x.Contains(ean) && x.Contains("SUP-3"));
         }
 
         [Fact]

@@ -53,5 +53,24 @@ namespace QUAROVIA.Tests
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
+
+        /// <summary>The texts of the PDF pages printed (CUPS-PDF, $HOME/PDF) since start, waiting up to 30 s for done.</summary>
+        public static List<string> Printed(DateTime start, Func<List<string>, bool> done)
+        {
+            List<string> texts = new List<string>();
+            for (int i = 0; i < 60 && !done(texts); i++)
+            {
+                System.Threading.Thread.Sleep(500);
+                texts = System.IO.Directory.GetFiles(Environment.GetEnvironmentVariable("HOME") + "/PDF", "*.pdf")
+                    .Where(p => System.IO.File.GetLastWriteTime(p) >= start).Select(PdfText).ToList();
+            }
+            return texts;
+        }
+
+        static string PdfText(string pdf)
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            return p.StandardOutput.ReadToEnd().Trim();
+        }
     }
 }
