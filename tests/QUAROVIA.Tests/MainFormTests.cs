@@ -354,6 +354,9 @@ namespace QUAROVIA.Tests
                 Click(f, "buttonOpenEDT_Click");
                 Click(f, "buttonOpenRecepSupplier_Click");
             }));
+            List<string> shown = Run(() => { Click(f, "buttonLaunchGSM_Click_1"); Click(f, "buttonNbrVisiteSuiviCmd_Click"); });
+            Assert.Contains("GSM.exe", shown[0]);
+            Assert.Equal("Nombre de personne ayant cliqué sur le bouton pour consulter : " + Value(f.m_GSM, "SELECT nbr FROM t_visite_suivi_cmd"), shown[1]);
         }
 
         [Fact]

@@ -79,10 +79,13 @@ namespace QUAROVIA.Tests
             CConfig.Open(ini);
             try
             {
+                Click(form, "button2_Click");
                 Control<TextBox>(form, "textBoxEAN").Text = "3760000000017";
                 Click(form, "textBoxEAN_KeyPress", new KeyPressEventArgs('\r'));
             }
             finally { CConfig.Open("GSM.ini"); }
+            Click(form, "buttonNbrOfScan_Click");
+            Assert.Equal("1 scan effectués", Control<Label>(form, "labelNbrOfScan").Text);
 
             gsm.Open();
             Assert.Equal(new List<object> { 1, 2 }, gsm.ExecuteReader("SELECT quantite, quantiteInitiale FROM t_recep_supplier"));
