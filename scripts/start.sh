@@ -6,6 +6,8 @@ cd "$(dirname "$0")/.."
 bash scripts/setup.sh
 bash scripts/db.sh
 bash scripts/servers.sh
+# Mono's file dialog opens first in $HOME/Desktop and stops on a message when it is missing.
+mkdir -p "$HOME/Desktop"
 dotnet build src/QUAROVIA.csproj
 cd src/bin/Debug/net48
 mkdir -p DPD_LABEL COLISSIMO_LABEL DOC Temp

@@ -4,6 +4,8 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/db.sh
 bash scripts/servers.sh
+# Mono's file dialog opens first in $HOME/Desktop and stops on a message when it is missing.
+mkdir -p "$HOME/Desktop"
 export LANG=fr_FR.UTF-8 MONO_IOMAP=all DOTNET_CLI_UI_LANGUAGE=en
 log=$(mktemp)
 status=0
