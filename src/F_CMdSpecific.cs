@@ -44,7 +44,7 @@ namespace QUAROVIA
         {
             DataTable tb = new DataTable();
             Commande.m_GSM.OpenB();
-            Commande.m_GSM.LoadTable2("SELECT ID, Reference, Ref2, Ref4, Fournisseur, Quantite FROM t_produits WHERE Ref4 = '" + Other.EscapeSql(textBoxRef.Text) + "' ORDER BY Fournisseur", tb);
+            Commande.m_GSM.LoadTable2("SELECT ID, Reference, Ref2, Ref4, Fournisseur, Quantite FROM t_produits WHERE Ref4 = @p0 ORDER BY Fournisseur", tb, textBoxRef.Text);
             Commande.m_GSM.CloseB();
             dataGridViewProd.DataSource = tb;
         }

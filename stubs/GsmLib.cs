@@ -326,13 +326,13 @@ namespace GsmLib
             return values;
         }
 
-        /// <summary>Fills dt (columns in SELECT order). Returns the row count, or a negative code on error.</summary>
-        public int LoadTable2(string sql, DataTable dt)
+        /// <summary>Fills dt (columns in SELECT order; values in @p0, @p1...). Returns the row count, or a negative code on error.</summary>
+        public int LoadTable2(string sql, DataTable dt, params object[] values)
         {
             int rows = 0;
             int code = Execute(cnx =>
             {
-                using (MySqlCommand cmd = new MySqlCommand(sql, cnx))
+                using (MySqlCommand cmd = Command(sql, cnx, values))
                 using (MySqlDataAdapter adapter = new MySqlDataAdapter(cmd))
                     rows = adapter.Fill(dt);
             });
