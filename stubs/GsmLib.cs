@@ -388,29 +388,23 @@ namespace GsmLib
         /// <summary>The product whose Reference (barcode) is that; null if none.</summary>
         public CProduct GetProductByReference(string reference)
         {
-            if (reference == null)
-                return null;
-            CProduct p = null;
-            Execute(cnx =>
-            {
-                using (MySqlCommand cmd = new MySqlCommand("SELECT " + ProductColumns + " FROM t_produits WHERE Reference = @ref ORDER BY ID LIMIT 1", cnx))
-                {
-                    cmd.Parameters.AddWithValue("@ref", reference);
-                    p = ReadProduct(cmd);
-                }
-            });
-            return p;
+            return reference == null ? null : GetProduct("Reference", reference);
         }
 
         /// <summary>The product of that ID; null if none.</summary>
         public CProduct GetProductById(int id)
         {
+            return GetProduct("ID", id);
+        }
+
+        private CProduct GetProduct(string column, object value)
+        {
             CProduct p = null;
             Execute(cnx =>
             {
-                using (MySqlCommand cmd = new MySqlCommand("SELECT " + ProductColumns + " FROM t_produits WHERE ID = @id", cnx))
+                using (MySqlCommand cmd = new MySqlCommand("SELECT " + ProductColumns + " FROM t_produits WHERE " + column + " = @value ORDER BY ID LIMIT 1", cnx))
                 {
-                    cmd.Parameters.AddWithValue("@id", id);
+                    cmd.Parameters.AddWithValue("@value", value);
                     p = ReadProduct(cmd);
                 }
             });
