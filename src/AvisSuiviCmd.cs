@@ -207,6 +207,7 @@ namespace QUAROVIA
                 p.Controls.Clear();
                 textBoxRefCmdSav.Focus();
                 tbNote.Text = "";
+                m_SavChoice = "";
                 LoadNbAppelToday( m_GSM, sqlDateOfDay, l );
                 LoadDataSAV( m_GSM, DGV, "SELECT * FROM t_sav WHERE ref_commande = '" + refCmd + "'" );
             }

@@ -270,7 +270,7 @@ namespace QUAROVIA
             List<object> rows = new List<object> { "Article", "Qté", "Réservée", "Commandée", "Statut", "Commentaire", "Notes" };
             for (int i = 0; i < lst.Count; i += 9)
                 rows.AddRange(lst.GetRange(i + 2, 7));
-            int[] cols = { 0, 70, 100, 150, 215, 340, 410 };
+            int[] cols = { 0, 70, 95, 152, 235, 362, 445 };
             PrintDocument pd = new PrintDocument();
             pd.DocumentName = "Commande " + ref_commande;
             pd.PrintPage += delegate (object sender, PrintPageEventArgs e)

@@ -334,6 +334,8 @@ namespace QUAROVIA
             comboBoxYear.Items.Add("2023");
             comboBoxYear.Items.Add("2024");
             comboBoxYear.Items.Add("2025");
+            for (int year = 2026; year <= DateTime.Now.Year; year++)
+                comboBoxYear.Items.Add(year.ToString());
 
 
         }

@@ -390,6 +390,8 @@ namespace QUAROVIA
             comboBoxYear.Items.Add("2023");
             comboBoxYear.Items.Add("2024");
             comboBoxYear.Items.Add("2025");
+            for (int year = 2026; year <= DateTime.Now.Year; year++)
+                comboBoxYear.Items.Add(year.ToString());
         }
 
         //Initialise le DGV 
@@ -723,13 +725,15 @@ namespace QUAROVIA
             }
         }
 
-        //Colorie le datagridview quand la date de fin n'est pas trouvée
+        //Colorie le datagridview jusqu'au dernier jour de l'année quand la date de fin n'est pas dans l'année
         private void ColorWhenDateFinIsBad(CPoint pointDebut, CPoint pointFin)
         {
             Random rand = new Random();
 
             // Choisissez une couleur aléatoire
             System.Drawing.Color couleur = System.Drawing.Color.FromArgb(rand.Next(256), rand.Next(256), rand.Next(256));
+            CPoint pointDernierJour = FindDayInDGV(31, 12);
+            ColorWhenDateFinIsOk(pointDebut, pointDernierJour, (pointDernierJour.indexRow - pointDebut.indexRow) * 7 + pointDernierJour.indexCol - pointDebut.indexCol, couleur);
         }
 
 

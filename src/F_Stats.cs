@@ -561,13 +561,11 @@ namespace QUAROVIA {
             m_GSM.Open();
             DateTime dateDebut = dateTimePickerDebutFournisseur.Value;
             DateTime dateDebutTemp = dateDebut;
-            // The start moves back one day and the end forward one day, while the query uses '>'
-            // on the start and '<=' on the end. Choosing the 10th to the 12th gives dates > the
-            // 9th and <= the 13th.
+            // The start moves back one day, while the query uses '>' on the start and '<=' on the
+            // end. Choosing the 10th to the 12th gives dates > the 9th and <= the 12th.
             dateDebut = dateDebut - new TimeSpan(1, 0, 0, 0);
             DateTime dateFin = dateTimePickerFinFournisseur.Value;
             DateTime dateFinTemp = dateFin;
-            dateFin = dateFin + new TimeSpan(1, 0, 0, 0);
 
             string annee1 = dateDebut.Year.ToString();
             string mois1 = dateDebut.Month.ToString();
@@ -671,7 +669,6 @@ namespace QUAROVIA {
                 dateDebut = dateDebut - new TimeSpan(1, 0, 0, 0);
                 
                 DateTime dateFin = dateTimePickerFinFournisseurArticle.Value;
-                dateFin = dateFin + new TimeSpan(1, 0, 0, 0);
                 string nbr = comboBoxNbrDisplayFournisseur.Text;
 
                 string request = "SELECT fournisseur, ref_oxatis, COUNT(ID) FROM t_power_bi_3 ";
@@ -712,9 +709,7 @@ namespace QUAROVIA {
 
 
 
-                    // Both bounds are strict, so records stamped exactly 00:00:00 or 23:59:59 on
-                    // that day fall outside.
-                    request += " WHERE (dates > '" + annee1 + "-" + mois1 + "-" + day1 + " 00:00:00')";
+                    request += " WHERE (dates >= '" + annee1 + "-" + mois1 + "-" + day1 + " 00:00:00')";
                     request += " AND ";
                     request += "(dates < '" + annee2 + "-" + mois2 + "-" + day2 + " 23:59:59')";
                 } else {
@@ -807,7 +802,6 @@ namespace QUAROVIA {
             dateDebut = dateDebut - new TimeSpan(1, 0, 0, 0);
             
             DateTime dateFin = dateTimePickerArticleFin.Value;
-            dateFin = dateFin + new TimeSpan(1, 0, 0, 0);
             string nbr = comboBoxNbrDisplayArticle.Text;
             if (nbr == "")
                 nbr = "100";
@@ -903,7 +897,6 @@ namespace QUAROVIA {
                 dateDebut = dateDebut - new TimeSpan(1, 0, 0, 0);
                 
                 DateTime dateFin = dateTimePickerArticleFin.Value;
-                dateFin = dateFin + new TimeSpan(1, 0, 0, 0);
                 string nbr = comboBoxNbrDisplayArticle.Text;
                 if (nbr == "")
                     nbr = "100";
@@ -997,7 +990,6 @@ namespace QUAROVIA {
             dateDebut = dateDebut - new TimeSpan(1, 0, 0, 0);
             
             DateTime dateFin = dateTimePickerArticleFin.Value;
-            dateFin = dateFin + new TimeSpan(1, 0, 0, 0);
             string nbr = comboBoxNbrDisplayArticle.Text;
             if (nbr == "")
                 nbr = "100";

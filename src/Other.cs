@@ -39,7 +39,7 @@ namespace QUAROVIA
             sftpClient.Connect();
 
             // Download File
-            using (var fileStream = File.OpenWrite("ARTICLE_PRASCO.csv"))
+            using (var fileStream = File.Create("ARTICLE_PRASCO.csv"))
             {
                 sftpClient.DownloadFile("Inventory.csv", fileStream);
             }
@@ -52,7 +52,7 @@ namespace QUAROVIA
             sftpClient.Connect();
 
             // Download File
-            using (var fileStream = File.OpenWrite("ARTICLE_PRASCO_ROME.csv"))
+            using (var fileStream = File.Create("ARTICLE_PRASCO_ROME.csv"))
             {
                 sftpClient.DownloadFile("Inventory_ROMA.csv", fileStream);
             }
@@ -65,7 +65,7 @@ namespace QUAROVIA
             sftpClient.Connect();
 
             // Download File
-            using (var fileStream = File.OpenWrite("ARTICLE_ISAM.csv"))
+            using (var fileStream = File.Create("ARTICLE_ISAM.csv"))
             {
                 sftpClient.DownloadFile("stato-articoli.csv", fileStream);
             }

@@ -468,6 +468,11 @@ namespace QUAROVIA
             List<string> lstNumColis = new List<string>();
             foreach (object o in lstTemp)
                 lstNumColis.Add(o.ToString());
+            if (lstNumColis.Count == 0)
+            {
+                MessageBox.Show("Aucun colis Colissimo le " + date.ToShortDateString());
+                return;
+            }
             API_COLISSIMO.GenerateBordereau(lstNumColis, date.ToString("yyyy_MM_dd"));
         }
         private void buttonExpedition_Click(object sender, EventArgs e)

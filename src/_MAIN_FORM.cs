@@ -466,7 +466,7 @@ namespace QUAROVIA
 				{
 					client.Connect();
 
-					using (var file = File.OpenWrite(@"ARTICLE_PRASCO.csv"))
+					using (var file = File.Create(@"ARTICLE_PRASCO.csv"))
 					{
 						client.DownloadFile("Inventory.csv", file);
 					}
@@ -487,7 +487,7 @@ namespace QUAROVIA
 				{
 					client.Connect();
 
-					using (var file = File.OpenWrite(@"ARTICLE_PRASCO_ROME.csv"))
+					using (var file = File.Create(@"ARTICLE_PRASCO_ROME.csv"))
 					{
 						client.DownloadFile("Inventory_ROMA.csv", file);
 					}

@@ -21,7 +21,7 @@ namespace QUAROVIA.Tests
             Sql(gsm, "INSERT INTO t_power_bi_1 (Dates, CA) VALUES ('2024-02-29', 100.5), ('2024-02-01', 10), ('2024-03-01', 7)");
             Sql(gsm, "INSERT INTO t_power_bi_2 (client, montant, dates) VALUES ('b@x.fr', 20, '2024-05-02'), ('a@x.fr', 50, '2024-05-03'), ('b@x.fr', 5.5, '2024-05-04')");
             Sql(gsm, "INSERT INTO t_power_bi_3 (fournisseur, ref_oxatis, montant, dates) VALUES ('PRASCO', 'A1', 100, '2024-06-10'), ('PRASCO', 'A1', 50, '2024-06-11'), ('ISAM', 'B1', 35, '2024-06-11')");
-            Sql(gsm, "INSERT INTO t_article_aurelia (Dates, Reference, Quantite, price) VALUES ('2024-06-10', 'A1', 1, 19.9), ('2024-06-11', 'A1', 1, 19.9), ('2024-06-20', 'A1', 1, 19.9)");
+            Sql(gsm, "INSERT INTO t_article_aurelia (Dates, Reference, Quantite, price) VALUES ('2024-06-10', 'A1', 1, 19.9), ('2024-06-11', 'A1', 1, 19.9), ('2024-06-12', 'A1', 1, 19.9)");
             Sql(gsm, "INSERT INTO t_expediteur (dates, nbr, transporteur) VALUES ('2024-06-10', 12, 'FRANCE_EXPRESS'), ('2024-06-11', 7, 'FRANCE_EXPRESS'), ('2024-06-11', 4, 'DPD')");
             Sql(gsm, "INSERT INTO t_produits (Reference, Fournisseur) VALUES ('A1', 'PRASCO')");
             F_Stats frm = new F_Stats();
@@ -51,6 +51,15 @@ namespace QUAROVIA.Tests
                 DataGridView su = Control<DataGridView>(frm, "dataGridViewSupplier");
                 Assert.Equal(new[] { "PRASCO", "50.00", "ISAM", "35.00", "TOTAL", "85" }, new[] { Cell(su, 0, 0), Cell(su, 0, 1), Cell(su, 1, 0), Cell(su, 1, 1), Cell(su, 2, 0), Cell(su, 2, 1) });
 
+                // One day of one supplier's articles: that day's rows.
+                Control<ComboBox>(frm, "comboBoxNameFournisseur").Text = "PRASCO";
+                Control<ComboBox>(frm, "comboBoxNbrDisplayFournisseur").Text = "5";
+                Control<DateTimePicker>(frm, "dateTimePickerDebutFournisseurArticle").Value = new DateTime(2024, 6, 11);
+                Control<DateTimePicker>(frm, "dateTimePickerFinFournisseurArticle").Value = new DateTime(2024, 6, 11);
+                Click(frm, "buttonDisplayFournisseurArticle_Click");
+                Assert.Equal(new[] { "PRASCO", "A1", "1" }, new[] { Cell(su, 0, 0), Cell(su, 0, 1), Cell(su, 0, 2) });
+
+                // A range ends on its last day: the 12th is left out of the 10th to the 11th.
                 Control<DateTimePicker>(frm, "dateTimePickerArticleDebut").Value = new DateTime(2024, 6, 10);
                 Control<DateTimePicker>(frm, "dateTimePickerArticleFin").Value = new DateTime(2024, 6, 11);
                 Click(frm, "buttonDisplayArticle_Click");
@@ -81,6 +90,7 @@ namespace QUAROVIA.Tests
             DataGridView cal = new DataGridView { AllowUserToAddRows = false }, dem = new DataGridView { AllowUserToAddRows = false };
             ComboBox year = new ComboBox();
             EDT.FillComboYear(year);
+            Assert.Contains(DateTime.Now.Year.ToString(), year.Items.Cast<string>());
             year.SelectedItem = "2025";
             EDT.ComboYearIndexChanged(year, cal);
             EDT.InitDGV2(dem);
@@ -155,6 +165,9 @@ namespace QUAROVIA.Tests
             AvisSuiviCmd.AddSav(gsm, refCmd.Text, question, refCmd, choices, add, sav, histo, person, today, calls, note);
             Assert.Equal("C1|Satisfait ?|Oui|Marc", string.Join("|", Read(gsm, "SELECT ref_commande, question, contenu, interlocuteur FROM t_sav")));
             Assert.Equal("Nombre d'appel aujourd'hui : 1", calls.Text);
+            // A second click with nothing chosen or written saves nothing.
+            Assert.Equal(new[] { "Vous devez cocher une case ou remplir une note" }, Run(() => AvisSuiviCmd.AddSav(gsm, refCmd.Text, question, refCmd, choices, add, sav, histo, person, today, calls, note)));
+            Assert.Equal(1L, Value(gsm, "SELECT COUNT(*) FROM t_sav"));
 
             AvisSuiviCmd.EndSav(gsm, "C1");
             AvisSuiviCmd.AddInterlocuteur(gsm, "Julie");

@@ -161,7 +161,7 @@ namespace QUAROVIA.Tests
             LibGSM gsm = Open("t_commandes_aurelia", "t_archive", "t_historique", "t_expediteur");
             AddOrderLine(gsm, "7001", "PA 12", 1, "Etiqueté le 01/01/2026");
             AddOrderLine(gsm, "7002", "FL 300", 1, "Etiqueté le 01/01/2026");
-            string path = WriteFile("FRANCEEXPRESSEXPORT.txt", new[] { new[] { "7001", "FE0001" }, new[] { "7002", "FE0002" } });
+            string path = WriteFile("FRANCEEXPRESSEXPORT.txt", new[] { new[] { "Référence", "Numéro" }, new[] { "7001", "FE0001" }, new[] { "7002", "FE0002" } });
             _MAIN_FORM form = NewForm(gsm);
 
             Run(() => Click(form, "buttonImportExpediteur_Click"), files: path);
@@ -171,7 +171,7 @@ namespace QUAROVIA.Tests
             Assert.Equal(new List<object> { "7001", "FE0001", 1, "7002", "FE0002", 1 },
                 gsm.ExecuteReader("SELECT ref_commande, suivi, statut = CONCAT('Envoyé le ', DATE_FORMAT(CURDATE(), '%d/%m/%Y')) FROM t_archive ORDER BY ref_commande"));
             Assert.Equal(2L, gsm.GetValue("SELECT COUNT(*) FROM t_historique WHERE content LIKE 'Envoyé le%'"));
-            Assert.Equal(new List<object> { 1, 1, "FRANCE_EXPRESS" }, gsm.ExecuteReader("SELECT dates = CURDATE(), nbr, transporteur FROM t_expediteur"));
+            Assert.Equal(new List<object> { 1, 2, "FRANCE_EXPRESS" }, gsm.ExecuteReader("SELECT dates = CURDATE(), nbr, transporteur FROM t_expediteur"));
             gsm.Close();
         }
 
