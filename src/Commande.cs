@@ -270,15 +270,18 @@ namespace QUAROVIA
             List<object> rows = new List<object> { "Article", "Qté", "Réservée", "Commandée", "Statut", "Commentaire", "Notes" };
             for (int i = 0; i < lst.Count; i += 9)
                 rows.AddRange(lst.GetRange(i + 2, 7));
-            int[] cols = { 0, 70, 95, 152, 235, 362, 445 };
             PrintDocument pd = new PrintDocument();
             pd.DocumentName = "Commande " + ref_commande;
             pd.PrintPage += delegate (object sender, PrintPageEventArgs e)
             {
-                using (Font font = new Font("Arial", 9))
+                using (Font font = new Font("Arial", 8))
                 {
                     e.Graphics.DrawString(head, font, Brushes.Black, e.MarginBounds.Left, e.MarginBounds.Top);
                     float y = e.MarginBounds.Top + e.Graphics.MeasureString(head, font).Height + 10;
+                    float[] cols = new float[7];
+                    for (int k = 1; k < 7; k++)
+                        for (int i = k - 1; i < rows.Count; i += 7)
+                            cols[k] = Math.Max(cols[k], cols[k - 1] + e.Graphics.MeasureString(Convert.ToString(rows[i]), font).Width + 8);
                     for (int i = 0; i < rows.Count; i++)
                         e.Graphics.DrawString(Convert.ToString(rows[i]), font, Brushes.Black, e.MarginBounds.Left + cols[i % 7], y + (i / 7) * font.GetHeight(e.Graphics));
                 }
