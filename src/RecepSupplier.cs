@@ -72,8 +72,8 @@ namespace QUAROVIA
 
                 String sql2 = $"SELECT Ref4 FROM t_produits WHERE Ref2 = '{Other.EscapeSql(code)}'";
                 object res = m_GSM.GetValue(sql2);
-                m_GSM.Close();
                 if (res != null) UpdateCommandeSemiAuto(m_GSM, res.ToString());
+                m_GSM.Close();
             }
             LoadDataRecep(m_GSM, DGV, $"SELECT * FROM t_recep_supplier WHERE quantite > 0 AND Dates = " + sqlDateOfDay + "'");
         }
@@ -125,37 +125,40 @@ namespace QUAROVIA
                 return;
             }
 
-            sql = $"INSERT INTO t_import (file) VALUES ('{Other.EscapeSql(fName)}')";
-            m_GSM.NonQuery(sql);
-
             int n = CExcelDoc.ConvertExcelToCSV(myFile, ';');
-            if (n != 0) return;
+            if (n != 0) { m_GSM.Close(); return; }
 
             string fCSV = CExcelDoc.m_CSV_FILE;
 
             // Read the contents of the text file, remove EmptyEntries
             StreamReader reader = new StreamReader(fCSV, System.Text.Encoding.UTF8);
-            while (!reader.EndOfStream)
+            try
             {
-                string l2 = reader.ReadLine();
-                if (l2.Contains(enTete)) continue;
-                if (l2 == "") continue;
-                var l3 = l2.Split(';');
-                var dt = System.DateTime.Now;
-                var code = l3[numCode];
-                if (code == "") continue;
-                if (code == "'.") continue;
-                if (code.Contains("'")) code = code.Replace("'", "");
-                var designation = Other.EscapeSql(l3[numDesi]);
-                var qte = SoltiLib.Tools.ConvToDecimal3(l3[numQte]);
-                var sqlDateOfDay2 = SoltiLib.Tools.DateTimeSharpToSQLMy(dt);
-                sqlDateOfDay2 = sqlDateOfDay2.Replace("00:00:00", "12:00:00");
-                string sql2 = "INSERT INTO t_recep_supplier (Dates, code, designation, quantite, fournisseur, quantiteInitiale) VALUES (";
-                sql2 += sqlDateOfDay2;
-                sql2 += $", '{Other.EscapeSql(code)}', '{designation}', {qte}, '{Other.EscapeSql(fournisseur)}', {qte})";
-                m_GSM.NonQuery(sql2);
+                while (!reader.EndOfStream)
+                {
+                    string l2 = reader.ReadLine();
+                    if (l2.Contains(enTete)) continue;
+                    if (l2 == "") continue;
+                    var l3 = l2.Split(';');
+                    var dt = System.DateTime.Now;
+                    var code = l3[numCode];
+                    if (code == "") continue;
+                    if (code == "'.") continue;
+                    if (code.Contains("'")) code = code.Replace("'", "");
+                    var designation = Other.EscapeSql(l3[numDesi]);
+                    var qte = SoltiLib.Tools.ConvToDecimal3(l3[numQte]);
+                    var sqlDateOfDay2 = SoltiLib.Tools.DateTimeSharpToSQLMy(dt);
+                    sqlDateOfDay2 = sqlDateOfDay2.Replace("00:00:00", "12:00:00");
+                    string sql2 = "INSERT INTO t_recep_supplier (Dates, code, designation, quantite, fournisseur, quantiteInitiale) VALUES (";
+                    sql2 += sqlDateOfDay2;
+                    sql2 += $", '{Other.EscapeSql(code)}', '{designation}', {qte}, '{Other.EscapeSql(fournisseur)}', {qte})";
+                    m_GSM.NonQuery(sql2);
+                }
+
+                sql = $"INSERT INTO t_import (file) VALUES ('{Other.EscapeSql(fName)}')";
+                m_GSM.NonQuery(sql);
             }
-            m_GSM.Close();
+            finally { reader.Close(); m_GSM.Close(); }
 
             MessageBox.Show("Import terminé");
             LoadDataRecep(m_GSM, DGV, $"SELECT * FROM t_recep_supplier WHERE quantite > 0");
@@ -178,6 +181,7 @@ namespace QUAROVIA
                 j++;
 
             }
+            if (lst.Count == 0) sql2 += " WHERE FALSE";
 
             LoadDataRecep(m_GSM, DGV, sql2);
             ColorData(DGV);
@@ -262,12 +266,12 @@ namespace QUAROVIA
 
         public static void TextBoxEANKeyPressed(LibGSM m_GSM, string ean, String sqlDateOfDay, DataGridView DGV, TextBox tb, Label l, CheckBox cbNoFile)
         {
-            m_CptNbrOfScan++;
             m_GSM.ActiveConnection = 'A';
             if (ean == "")
             {
                 return;
             }
+            m_CptNbrOfScan++;
 
 
             m_GSM.Open();

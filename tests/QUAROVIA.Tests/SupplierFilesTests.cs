@@ -62,6 +62,22 @@ namespace QUAROVIA.Tests
 
             Assert.Equal(new List<object> { supplier + "-1", "Pièce " + supplier, 3, 3, supplier, 1 }, Read(gsm, "SELECT code, designation, quantite, quantiteInitiale, fournisseur, Dates = CURDATE() FROM t_recep_supplier"));
             Assert.Equal("3", Control<Label>(form, "labelCount").Text);
+            File.Open(CExcelDoc.m_CSV_FILE, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+        }
+
+        [Fact]
+        public void ADeliveryNoteThatCouldNotBeReadIsImportedWhenChosenAgain()
+        {
+            LibGSM gsm = Open("t_recep_supplier", "t_import");
+            string path = WriteFile("BL.xls", new[] { new[] { "Codice", "Descrizione", "Qta" }, new[] { "SUP-1", "Pastiglie", "2" } });
+            byte[] whole = File.ReadAllBytes(path);
+            File.WriteAllBytes(path, whole.Take(1024).ToArray());
+            _MAIN_FORM form = NewForm(gsm);
+            Run(() => Click(form, "buttonPoliplast_Click"), files: path);
+            File.WriteAllBytes(path, whole);
+
+            Assert.Equal(new List<string> { "Import terminé" }, Run(() => Click(form, "buttonPoliplast_Click"), files: path).Skip(1).ToList());
+            Assert.Equal(new List<object> { "SUP-1", 2 }, Read(gsm, "SELECT code, quantite FROM t_recep_supplier"));
         }
 
         [Fact]
