@@ -140,11 +140,11 @@ namespace QUAROVIA
 				foreach (DataGridViewRow row in this.dataGridView1.Rows)
 				{
           // Column 2 of the grid is taken as the code column; this depends on the SELECT * column
-          // order of t_recep_supplier. Each remaining row counts once, whatever its quantity.
+          // order of t_recep_supplier. Each remaining row adds its remaining quantity (column 4).
           if (lstRefManquante.ContainsKey(row.Cells[2].Value.ToString()))
-            lstRefManquante[row.Cells[2].Value.ToString()]++;
+            lstRefManquante[row.Cells[2].Value.ToString()] += Tools.ConvToInt(row.Cells[4].Value);
           else
-            lstRefManquante.Add(row.Cells[2].Value.ToString(), 1);
+            lstRefManquante.Add(row.Cells[2].Value.ToString(), Tools.ConvToInt(row.Cells[4].Value));
         }
       }
       // Affichage des recap
@@ -266,50 +266,55 @@ namespace QUAROVIA
       // ouverture connexion a la base
       m_GSM.Open();
 
-      // lecture dans le fichier
-      while (!sr.EndOfStream)
+      try
       {
-        string ligne = sr.ReadLine();
+        // lecture dans le fichier
+        while (!sr.EndOfStream)
+        {
+          string ligne = sr.ReadLine();
 
-        // Any line containing the header word is skipped, including a data line that happens to
-        // contain it.
-        if (ligne.Contains(enTete))
-          continue;
+          // Any line containing the header word is skipped, including a data line that happens to
+          // contain it.
+          if (ligne.Contains(enTete))
+            continue;
 
-        string[] elements = ligne.Split(';');
+          string[] elements = ligne.Split(';');
 
-        // INIT
-        DateTime dt = DateTime.Now;
-        // numCode, numDesi and numQte are zero-based CSV column positions; a short line throws an
-        // index error and stops the import midway.
-        string codeCommercialFinal = elements[numCode];
-        // Lines with an empty code are skipped, which drops blank or total rows of the
-        // spreadsheet.
-        if (codeCommercialFinal == "")
-          continue;
-        string designation = elements[numDesi];
-        decimal quantite = Tools.ConvToDecimal3(elements[numQte]);
+          // INIT
+          DateTime dt = DateTime.Now;
+          // numCode, numDesi and numQte are zero-based CSV column positions; a short line throws an
+          // index error and stops the import midway.
+          string codeCommercialFinal = elements[numCode];
+          // Lines with an empty code are skipped, which drops blank or total rows of the
+          // spreadsheet.
+          if (codeCommercialFinal == "")
+            continue;
+          string designation = elements[numDesi];
+          decimal quantite = Tools.ConvToDecimal3(elements[numQte]);
         
-        // Conversion format date SQL
-        string DatesStr = Tools.DateTimeSharpToSQLMy(dt);
-        // The time is set to noon when the date has no time part, keeping the stored day stable;
-        // GetCount relies on only the date part.
-        DatesStr = DatesStr.Replace("00:00:00", "12:00:00");
+          // Conversion format date SQL
+          string DatesStr = Tools.DateTimeSharpToSQLMy(dt);
+          // The time is set to noon when the date has no time part, keeping the stored day stable;
+          // GetCount relies on only the date part.
+          DatesStr = DatesStr.Replace("00:00:00", "12:00:00");
 
-        // Requete SQL
-        string req = "INSERT INTO t_recep_supplier (Dates, code, designation, quantite, fournisseur, quantiteInitiale) VALUES (";
-        // quantite goes in twice: quantite is decremented by scans while quantiteInitiale keeps
-        // the imported amount for ColorData.
-        req = req + DatesStr + ", '" + EscapeSql(codeCommercialFinal) + "', '" + EscapeSql(designation) + "', " + quantite + ", '" + fournisseur + "', " + quantite + ")";
+          // Requete SQL
+          string req = "INSERT INTO t_recep_supplier (Dates, code, designation, quantite, fournisseur, quantiteInitiale) VALUES (";
+          // quantite goes in twice: quantite is decremented by scans while quantiteInitiale keeps
+          // the imported amount for ColorData.
+          req = req + DatesStr + ", '" + EscapeSql(codeCommercialFinal) + "', '" + EscapeSql(designation) + "', " + quantite + ", '" + fournisseur + "', " + quantite + ")";
 
-        // Execution requete
-        m_GSM.NonQuery(req);
-      } // fin while
+          // Execution requete
+          m_GSM.NonQuery(req);
+        } // fin while
+      }
+      finally
+      {
+        sr.Close();
 
-      sr.Close();
-
-      // fermer connexion
-      m_GSM.Close();
+        // fermer connexion
+        m_GSM.Close();
+      }
 
       MessageBox.Show("Import terminé");
 
