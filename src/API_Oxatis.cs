@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Ox.Sys.OxLib.Tools;
 using System.Windows.Forms;
 using SoltiLib;
@@ -293,7 +294,10 @@ namespace QUAROVIA
       // from the first order seen for that email.
       CContactGSM contact = m_GSM.GetContactByTableAndMail("t_clients", Order.Data.UserEmail);
       if (contact != null)
+      {
+        m_GSM.Close();
         return contact.Id;
+      }
       else
       {
         contact = new CContactGSM();
@@ -308,6 +312,7 @@ namespace QUAROVIA
         int index = m_GSM.InsertContact("t_clients", contact);
         // The highest ID in t_clients after the insert is taken as the new contact's ID.
         int newId = m_GSM.GetMaxID("t_clients");
+        m_GSM.Close();
         return newId;
       }
     }
@@ -344,16 +349,16 @@ namespace QUAROVIA
     public static bool CheckIfOrderExist(string ref_commande)
     {
       m_GSM.Open();
-      // The match is on any reference containing the given text, so "123" also matches "41234".
-      // The archive table is searched only when the current table has no match.
-      string sql = "SELECT ID FROM t_commandes_aurelia WHERE ref_commande LIKE '%" + SqlEscape(ref_commande) + "%'";
-      object idO = m_GSM.GetValue(sql, true);
+      // The match is on the reference itself or on its split parts, so "123" matches "123" and
+      // "123#1" but not "41234". The archive table is searched only when the current table has no match.
+      string sql = "SELECT ID FROM t_commandes_aurelia WHERE ref_commande = @p0 OR ref_commande LIKE CONCAT(@p0, '#%')";
+      object idO = m_GSM.ExecuteReader(sql, ref_commande).FirstOrDefault();
       m_GSM.Close();
       if (idO == null)
       {
         m_GSM.Open();
-        sql = "SELECT ID FROM t_archive WHERE ref_commande LIKE '%" + SqlEscape(ref_commande) + "%'";
-        object idO2 = m_GSM.GetValue(sql, true);
+        sql = "SELECT ID FROM t_archive WHERE ref_commande = @p0 OR ref_commande LIKE CONCAT(@p0, '#%')";
+        object idO2 = m_GSM.ExecuteReader(sql, ref_commande).FirstOrDefault();
         m_GSM.Close();
         if (idO2 == null)
           return false;

@@ -34,12 +34,11 @@ namespace QUAROVIA
         }
         public void StartAPI()
         {
-            // The status reads as finished before the import runs, and the update time is written
-            // only once ServiceAPI returns.
+            // The status reads as finished, and the update time is written, only once ServiceAPI
+            // returns.
+            ServiceAPI();
             labelServiceStatus.ForeColor = System.Drawing.Color.Green;
             labelServiceStatus.Text = "Etat du service : Terminée";
-
-            ServiceAPI();
             labelMAJ.Text = "Dernière mise à jour des commandes le " + DateTime.Now.ToString();
         }
 
@@ -49,8 +48,9 @@ namespace QUAROVIA
             labelServiceStatus.ForeColor = System.Drawing.Color.Green;
             labelServiceStatus.Text = "Etat du service : Actif";
             labelMAJ.Text = "Dernière mise à jour des commandes le ???";
-            // Runs the import at once on opening; the timer adds repeats only if enabled.
+            // Runs the import at once on opening, then the timer repeats it.
             StartAPI();
+            timer1.Start();
         }
         
         private void timer1_Tick(object sender, EventArgs e)

@@ -30,8 +30,8 @@ namespace QUAROVIA
             if( textBoxRef.Text != "" && numericUpDownQte.Value > 0 )
             {
                 m_GSM.Open();
-                Commande.ORDER_ITEMS( this, textBoxRef.Text, numericUpDownQte.Value, lstSupplier );
-                m_GSM.Close();
+                try { Commande.ORDER_ITEMS( this, textBoxRef.Text, numericUpDownQte.Value, lstSupplier ); }
+                finally { m_GSM.Close(); }
                 MessageBox.Show( "Commande terminée" );
             }
         }

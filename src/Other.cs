@@ -35,41 +35,47 @@ namespace QUAROVIA
 
         public static void MajPRASCO()
         {
-            SftpClient sftpClient = new SftpClient(CConfig.GetValue("SFTP_SUPPLIER", "HOST", "sftp.supplier.example"), Tools.ConvToInt(CConfig.GetValue("SFTP_SUPPLIER", "PORT", "2222")), CConfig.GetValue("SFTP_SUPPLIER", "USER", "sftp_user"), CConfig.GetValue("SFTP_SUPPLIER", "PASSWORD", "<SFTP_PASSWORD>"));
-            sftpClient.Connect();
-
-            // Download File
-            using (var fileStream = File.Create("ARTICLE_PRASCO.csv"))
+            using (SftpClient sftpClient = new SftpClient(CConfig.GetValue("SFTP_SUPPLIER", "HOST", "sftp.supplier.example"), Tools.ConvToInt(CConfig.GetValue("SFTP_SUPPLIER", "PORT", "2222")), CConfig.GetValue("SFTP_SUPPLIER", "USER", "sftp_user"), CConfig.GetValue("SFTP_SUPPLIER", "PASSWORD", "<SFTP_PASSWORD>")))
             {
-                sftpClient.DownloadFile("Inventory.csv", fileStream);
+                sftpClient.Connect();
+
+                // Download File
+                using (var fileStream = File.Create("ARTICLE_PRASCO.csv"))
+                {
+                    sftpClient.DownloadFile("Inventory.csv", fileStream);
+                }
+                sftpClient.Disconnect();
             }
-            sftpClient.Disconnect();
         }
 
         public static void MajPRASCO_ROME()
         {
-            SftpClient sftpClient = new SftpClient(CConfig.GetValue("SFTP_SUPPLIER", "HOST", "sftp.supplier.example"), Tools.ConvToInt(CConfig.GetValue("SFTP_SUPPLIER", "PORT", "2222")), CConfig.GetValue("SFTP_SUPPLIER", "USER", "sftp_user"), CConfig.GetValue("SFTP_SUPPLIER", "PASSWORD", "<SFTP_PASSWORD>"));
-            sftpClient.Connect();
-
-            // Download File
-            using (var fileStream = File.Create("ARTICLE_PRASCO_ROME.csv"))
+            using (SftpClient sftpClient = new SftpClient(CConfig.GetValue("SFTP_SUPPLIER", "HOST", "sftp.supplier.example"), Tools.ConvToInt(CConfig.GetValue("SFTP_SUPPLIER", "PORT", "2222")), CConfig.GetValue("SFTP_SUPPLIER", "USER", "sftp_user"), CConfig.GetValue("SFTP_SUPPLIER", "PASSWORD", "<SFTP_PASSWORD>")))
             {
-                sftpClient.DownloadFile("Inventory_ROMA.csv", fileStream);
+                sftpClient.Connect();
+
+                // Download File
+                using (var fileStream = File.Create("ARTICLE_PRASCO_ROME.csv"))
+                {
+                    sftpClient.DownloadFile("Inventory_ROMA.csv", fileStream);
+                }
+                sftpClient.Disconnect();
             }
-            sftpClient.Disconnect();
         }
 
         public static void MajISAM()
         {
-            SftpClient sftpClient = new SftpClient(CConfig.GetValue("SFTP_ISAM", "HOST", "203.0.113.10"), Tools.ConvToInt(CConfig.GetValue("SFTP_ISAM", "PORT", "2222")), CConfig.GetValue("SFTP_ISAM", "USER", "ftp_user"), CConfig.GetValue("SFTP_ISAM", "PASSWORD", "<SFTP_PASSWORD_ISAM>"));
-            sftpClient.Connect();
-
-            // Download File
-            using (var fileStream = File.Create("ARTICLE_ISAM.csv"))
+            using (SftpClient sftpClient = new SftpClient(CConfig.GetValue("SFTP_ISAM", "HOST", "203.0.113.10"), Tools.ConvToInt(CConfig.GetValue("SFTP_ISAM", "PORT", "2222")), CConfig.GetValue("SFTP_ISAM", "USER", "ftp_user"), CConfig.GetValue("SFTP_ISAM", "PASSWORD", "<SFTP_PASSWORD_ISAM>")))
             {
-                sftpClient.DownloadFile("stato-articoli.csv", fileStream);
+                sftpClient.Connect();
+
+                // Download File
+                using (var fileStream = File.Create("ARTICLE_ISAM.csv"))
+                {
+                    sftpClient.DownloadFile("stato-articoli.csv", fileStream);
+                }
+                sftpClient.Disconnect();
             }
-            sftpClient.Disconnect();
         }
 
         public static DateTime convertStatutDate(string date)
@@ -85,34 +91,40 @@ namespace QUAROVIA
         public static void DeleteSendOrder1Month(LibGSM m_GSM)
         {
             m_GSM.Open();
-            String sql = $"SELECT DISTINCT ref_commande FROM t_commandes_aurelia";
-            List<object> lst = m_GSM.ExecuteReader(sql);
-            if (lst.Count > 0)
+            try
             {
-                var i = 0;
-                foreach (object o in lst)
+                String sql = $"SELECT DISTINCT ref_commande FROM t_commandes_aurelia";
+                List<object> lst = m_GSM.ExecuteReader(sql);
+                if (lst.Count > 0)
                 {
-                    string sql2 = $"SELECT statut FROM t_commandes_aurelia WHERE ref_commande = '{EscapeSql(Convert.ToString(o))}'";
-                    var res2 = m_GSM.GetValue(sql2).ToString();
-                    if (res2.Contains("Envoyé le"))
+                    var i = 0;
+                    foreach (object o in lst)
                     {
-                        var res3 = res2.Replace("Envoyé le", "");
-                        res3 = res3.Trim();
-                        DateTime stockDateForFilterOperation = convertStatutDate(res3);
-                        DateTime myDate = System.DateTime.Now;
-                        if ((myDate - stockDateForFilterOperation).Days > 30)
+                        string sql2 = $"SELECT statut FROM t_commandes_aurelia WHERE ref_commande = '{EscapeSql(Convert.ToString(o))}'";
+                        var res2 = m_GSM.GetValue(sql2).ToString();
+                        if (res2.Contains("Envoyé le"))
                         {
-                            string sql3 = $"DELETE FROM t_commandes_aurelia WHERE ref_commande = '{EscapeSql(Convert.ToString(o))}'";
-                            string sql4 = $"DELETE FROM t_commandes_aurelia_raw WHERE ref_commande = '{EscapeSql(Convert.ToString(o))}'";
-                            m_GSM.NonQuery(sql3);
-                            m_GSM.NonQuery(sql4);
-                            i++;
+                            var res3 = res2.Replace("Envoyé le", "");
+                            res3 = res3.Trim();
+                            DateTime stockDateForFilterOperation = convertStatutDate(res3);
+                            DateTime myDate = System.DateTime.Now;
+                            if ((myDate - stockDateForFilterOperation).Days > 30)
+                            {
+                                string sql3 = $"DELETE FROM t_commandes_aurelia WHERE ref_commande = '{EscapeSql(Convert.ToString(o))}'";
+                                string sql4 = $"DELETE FROM t_commandes_aurelia_raw WHERE ref_commande = '{EscapeSql(Convert.ToString(o))}'";
+                                m_GSM.NonQuery(sql3);
+                                m_GSM.NonQuery(sql4);
+                                i++;
+                            }
                         }
                     }
+                    MessageBox.Show(i.ToString() + " commandes supprimées");
                 }
-                MessageBox.Show(i.ToString() + " commandes supprimées");
             }
-            m_GSM.Close();
+            finally
+            {
+                m_GSM.Close();
+            }
         }
 
         public static void PurgeHistorique(LibGSM m_GSM)
@@ -138,7 +150,7 @@ namespace QUAROVIA
         {
             SoltiLib.SoltiMessageForm userInput = new SoltiLib.SoltiMessageForm();
             var answer = userInput.GetString2("Mot de passe ?", "");
-            if (answer != "<RESET_PASSWORD>")
+            if (answer != CConfig.GetValue("DIVERS", "RESET_PASSWORD"))
             {
                 MessageBox.Show("Mot de passe incorrect");
                 return;
@@ -176,7 +188,7 @@ namespace QUAROVIA
             int nbrAttenduCompletOrIncomplet = lst.Count;
             
             var nbrc = 0;
-            foreach (object o in lst)
+            foreach (object o in lst.ToList())
             {
                 CAureliaOrder aureliaOrder = m_GSM.GetAureliaOrder(o.ConvToInt(), false);
                 if (aureliaOrder.statut.Contains("Envoyé le") ||
@@ -185,7 +197,7 @@ namespace QUAROVIA
                     aureliaOrder.statut.Contains("Colis embalé") ||
                     aureliaOrder.statut.Contains("Confirmé manuellement le")
 
-                    ) continue;
+                    ) { lst.Remove(o); nbrAttenduCompletOrIncomplet--; continue; }
 
                 if (aureliaOrder.quantite_livrable == aureliaOrder.quantite_reservee) nbrc++;
             }

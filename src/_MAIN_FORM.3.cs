@@ -103,7 +103,8 @@ namespace QUAROVIA
                         if (i != 0)
                             m_GSM.Error();
                         string sq = "DELETE FROM t_archive WHERE ID = " + co.id.ToString();
-                        m_GSM.NonQuery(sq);
+                        if (i == 0)
+                            m_GSM.NonQuery(sq);
                     }
                 }
                 m_GSM.Close();
@@ -218,7 +219,7 @@ namespace QUAROVIA
                 string sq = "UPDATE t_archive SET ref_commande = '" + SqlText(REF_COMMANDE) + "', statut = 'Prêt le " + DateTime.Now.ToShortDateString() + "', suivi = '' WHERE ID = " + id;
                 m_GSM.NonQuery(sq);
                 // Reads the row just updated above. The archive row is deleted only when this read
-                // returns an order.
+                // returns an order and its copy is inserted into the orders.
                 CAureliaOrder co = m_GSM.GetAureliaOrder(Tools.ConvToInt(id), true);
                 if (co != null)
                 {
@@ -227,7 +228,8 @@ namespace QUAROVIA
                     if (i != 0)
                         m_GSM.Error();
                     string sq2 = "DELETE FROM t_archive WHERE ID = " + co.id.ToString();
-                    m_GSM.NonQuery(sq2);
+                    if (i == 0)
+                        m_GSM.NonQuery(sq2);
                 }
             }
             m_GSM.Close();

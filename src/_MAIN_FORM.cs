@@ -609,7 +609,8 @@ namespace QUAROVIA
 			OpenFileDialog openFileDialog1 = new OpenFileDialog();
 			openFileDialog1.Multiselect = true;
 
-			openFileDialog1.ShowDialog();
+			if (openFileDialog1.ShowDialog() != DialogResult.OK)
+				return;
 			string[] PathTab = openFileDialog1.FileNames;
 
 			int err = 0;
@@ -630,9 +631,12 @@ namespace QUAROVIA
 
 				err = CExcelDoc.ConvertExcelToCSV(path, SEP);
 				if (err != 0)
+				{
+					m_GSM.Close();
 					return;
+				}
 				string csv = CExcelDoc.m_CSV_FILE;
-				StreamReader reader = new StreamReader(csv, Encoding.UTF8);
+				using (StreamReader reader = new StreamReader(csv, Encoding.UTF8))
 				while (!reader.EndOfStream)
 				{
 					string line = reader.ReadLine();
@@ -673,7 +677,8 @@ namespace QUAROVIA
 										m_GSM.Error();
 
 									string ReqDel = "DELETE FROM t_commandes_aurelia WHERE ID = " + tmp.id;
-									m_GSM.NonQuery(ReqDel);
+									if (err == 0)
+										m_GSM.NonQuery(ReqDel);
 								}
 							}
 						}

@@ -319,6 +319,19 @@ namespace QUAROVIA.Tests
             Assert.Equal(L(501), Read(gsm, "SELECT ID FROM t_archive"));
             Assert.Equal(L(502, "R2#1", "Prêt le " + Today, "", 503, "R3", "Annulé", ""),
                 Read(gsm, "SELECT ID, ref_commande, statut, suivi FROM t_commandes_aurelia ORDER BY ID"));
+
+            // An order that cannot go back into the orders stays in the archive.
+            Sql(gsm, "CREATE TRIGGER t_refused BEFORE INSERT ON t_commandes_aurelia FOR EACH ROW SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'refusé'");
+            try
+            {
+                Click(f, "buttonRefreshArchive_Click");
+                Select(f, "DGV_Archive", 501);
+                Run(() => Click(f, "buttonCancelArchive_Click"), DialogResult.Yes);
+                Select(f, "DGV_Archive", 501);
+                Run(() => Click(f, "button2ExpeArchive_Click"));
+            }
+            finally { Sql(gsm, "DROP TRIGGER t_refused"); }
+            Assert.Equal(L(501), Read(gsm, "SELECT ID FROM t_archive"));
         }
 
         [Fact]
@@ -338,6 +351,11 @@ namespace QUAROVIA.Tests
             Assert.Equal(L("D2"), Read(gsm, "SELECT ref_commande FROM t_historique"));
 
             Assert.Equal(new[] { "Mot de passe ?", "Mot de passe incorrect" }, Run(() => Click(f, "buttonResetData_Click"), DialogResult.Yes, "faux"));
+            string ini = Path.GetTempFileName();
+            File.WriteAllText(ini, File.ReadAllText("GSM.ini").Replace("RESET_PASSWORD=<RESET_PASSWORD>", "RESET_PASSWORD=autre"));
+            SoltiLib.CConfig.Open(ini);
+            try { Assert.Equal(new[] { "Mot de passe ?", "Mot de passe incorrect" }, Run(() => Click(f, "buttonResetData_Click"), DialogResult.Yes, "<RESET_PASSWORD>")); }
+            finally { SoltiLib.CConfig.Open("GSM.ini"); }
             Control<DateTimePicker>(f, "dateTimePickerReset").Value = DateTime.Now.AddDays(-50);
             Assert.Equal(new[] { "Mot de passe ?", "Supprimer tout à partir du " + DateTime.Now.AddDays(-50).ToShortDateString() + " ?", "Supprésion terminé" },
                 Run(() => Click(f, "buttonResetData_Click"), DialogResult.Yes, "<RESET_PASSWORD>"));

@@ -27,8 +27,12 @@ namespace QUAROVIA.Tests
             DateTime day = new DateTime(2026, 11, 20, 10, 0, 0);
             WriteStore(Order(7101, 40, day, "PA 12 rouge", 2, "PA 12 bleu", 3, " FL 300 x", 1),
                        Order(7102, 10, day, "GO 5 z", 1),
-                       Order(7103, 40, day, "CS 1 a", 1));
+                       Order(7103, 40, day, "CS 1 a", 1),
+                       Order(7104, 40, day, "CS 1 a", 1),
+                       Order(7105, 40, day, "CS 1 a", 1));
             AddOrderLine(gsm, "7103", "CS 1", 1, "Envoyé le 20/11/2026");
+            AddOrderLine(gsm, "17104", "CS 1", 1, "Envoyé le 20/11/2026");
+            Sql(gsm, "INSERT INTO t_archive (ID, ref_commande, commande_items, statut) VALUES (1, '7105#1', 'CS 1', 'Envoyé le 20/11/2026')");
 
             _MAIN_FORM form = new _MAIN_FORM();
             form.m_GSM = gsm;
@@ -45,6 +49,9 @@ namespace QUAROVIA.Tests
             Assert.Equal("Martin", gsm.GetValue("SELECT Nom FROM t_clients WHERE Mail = 'client7101@example.org'"));
             Assert.Null(gsm.GetValue("SELECT ID FROM t_commandes_aurelia WHERE ref_commande = '7102'"));
             Assert.Equal(1L, gsm.GetValue("SELECT COUNT(*) FROM t_commandes_aurelia WHERE ref_commande = '7103'"));
+            // A reference inside a longer one is another order; a split one is the same order.
+            Assert.Equal(1L, gsm.GetValue("SELECT COUNT(*) FROM t_commandes_aurelia WHERE ref_commande = '7104'"));
+            Assert.Equal(0L, gsm.GetValue("SELECT COUNT(*) FROM t_commandes_aurelia WHERE ref_commande = '7105'"));
             gsm.Close();
             Assert.Equal(API_Oxatis.m_ProgressStateCommandeValide, (int)StoredOrder(7101)["ProgressStateID"]);
             Assert.Equal(0, (int)StoredOrder(7102)["ProgressStateID"]);
@@ -78,7 +85,11 @@ namespace QUAROVIA.Tests
 
             F_API_Oxatis f = new F_API_Oxatis();
             f.Set(gsm);
-            try { Run(f.Show); }
+            try
+            {
+                Run(f.Show);
+                Assert.True(Control<Timer>(f, "timer1").Enabled);
+            }
             finally { f.Close(); }
 
             Assert.Equal(new List<object> { "7201" }, Read(gsm, "SELECT ref_commande FROM t_commandes_aurelia"));

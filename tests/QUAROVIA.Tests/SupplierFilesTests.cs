@@ -22,20 +22,20 @@ namespace QUAROVIA.Tests
         {
             CConfig.Open("GSM.ini");
             string[] files = { "ARTICLE_PRASCO.csv", "ARTICLE_PRASCO_ROME.csv", "ARTICLE_ISAM.csv", "VAN_WEZEL.txt" };
-            foreach (string f in files) File.Delete(f);
+            string[] served = { "Inventory.csv", "Inventory_ROMA.csv", "stato-articoli.csv" };
+            // An older, longer copy is replaced by the file served.
+            foreach (string f in files) File.WriteAllText(f, new string('x', 20000));
             _MAIN_FORM form = new _MAIN_FORM();
 
             form.GetLastApiPrascoFile();
             Assert.StartsWith("Codice;Descrizione", File.ReadAllText(files[0]));
             form.GetLastApiPrascoFileRome();
-            Assert.Contains("PR-2001", File.ReadAllText(files[1]));
-            File.Delete(files[0]); File.Delete(files[1]);
+            for (int i = 0; i < 2; i++) Assert.Equal(File.ReadAllBytes("../../../../../stubs/servers/" + served[i]), File.ReadAllBytes(files[i]));
+            foreach (string f in files) File.WriteAllText(f, new string('x', 20000));
             Other.MajPRASCO();
             Other.MajPRASCO_ROME();
             Other.MajISAM();
-            Assert.Contains("PR-1002", File.ReadAllText(files[0]));
-            Assert.Contains("PR-2001", File.ReadAllText(files[1]));
-            Assert.Contains("IS-502", File.ReadAllText(files[2]));
+            for (int i = 0; i < 3; i++) Assert.Equal(File.ReadAllBytes("../../../../../stubs/servers/" + served[i]), File.ReadAllBytes(files[i]));
             form.GetLastFileApiVanWezel();
             Assert.Equal(File.ReadAllBytes("../../../../../stubs/servers/w6s10abc.txt"), File.ReadAllBytes(files[3]));
         }
@@ -70,6 +70,7 @@ namespace QUAROVIA.Tests
             LibGSM gsm = Open("t_recep_supplier", "t_import", "t_produits", "t_commandes_aurelia");
             AddProduct(gsm, "3760000000017", "SUP-1", "PA 12", "PRASCO", 0);
             int line = AddOrderLine(gsm, "6001", "PA 12", 1, "Commandée le 01/01/2026");
+            int sent = AddOrderLine(gsm, "6001", "FL 300", 1, "Envoyé le 01/01/2026");
             Sql(gsm, "UPDATE t_commandes_aurelia SET quantite_commandee = 1 WHERE ID = @p0", line);
             string path = WriteFile("BL.csv", new[] { new[] { "Codice", "Descrizione", "Qta" }, new[] { "SUP-1", "Pastiglie", "2" } });
             _MAIN_FORM form = NewForm(gsm);
@@ -90,8 +91,10 @@ namespace QUAROVIA.Tests
             gsm.Open();
             Assert.Equal(new List<object> { 1, 2 }, gsm.ExecuteReader("SELECT quantite, quantiteInitiale FROM t_recep_supplier"));
             Assert.Equal(1, gsm.GetValue("SELECT Quantite FROM t_produits"));
-            Assert.Equal(new List<object> { 0, 1 }, gsm.ExecuteReader("SELECT quantite_commandee, quantite_reservee FROM t_commandes_aurelia"));
-            Assert.StartsWith("Complet", (string)gsm.GetValue("SELECT statut FROM t_commandes_aurelia"));
+            Assert.Equal(new List<object> { 0, 1 }, gsm.ExecuteReader("SELECT quantite_commandee, quantite_reservee FROM t_commandes_aurelia WHERE ID = @p0", line));
+            // The line already sent does not keep the other from being complete, and keeps its status.
+            Assert.StartsWith("Complet", (string)gsm.GetValue("SELECT statut FROM t_commandes_aurelia WHERE ID = " + line));
+            Assert.Equal("Envoyé le 01/01/2026", gsm.GetValue("SELECT statut FROM t_commandes_aurelia WHERE ID = " + sent));
             gsm.Close();
             Assert.Equal("1", Control<Label>(form, "labelCount").Text);
         }
@@ -173,6 +176,11 @@ namespace QUAROVIA.Tests
             Assert.Equal(2L, gsm.GetValue("SELECT COUNT(*) FROM t_historique WHERE content LIKE 'Envoyé le%'"));
             Assert.Equal(new List<object> { 1, 2, "FRANCE_EXPRESS" }, gsm.ExecuteReader("SELECT dates = CURDATE(), nbr, transporteur FROM t_expediteur"));
             gsm.Close();
+            // The file read is closed; a cancelled dialog imports nothing.
+            var ls = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ls", "-l /proc/" + System.Diagnostics.Process.GetCurrentProcess().Id + "/fd") { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.DoesNotContain(CExcelDoc.m_CSV_FILE, ls.StandardOutput.ReadToEnd());
+            Run(() => Click(form, "buttonImportExpediteur_Click"), act: m => { m.DialogResult = DialogResult.Cancel; m.Close(); });
+            Assert.Equal(1L, Value(gsm, "SELECT COUNT(*) FROM t_expediteur"));
         }
 
         static _MAIN_FORM NewForm(LibGSM gsm)
