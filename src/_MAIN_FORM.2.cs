@@ -797,6 +797,8 @@ namespace QUAROVIA
             F_API_Oxatis frm = new F_API_Oxatis();
             frm.Set(m_GSM);
             frm.ShowDialog();
+            // A closed dialog is only hidden: disposing it stops its import timer.
+            frm.Dispose();
         }
 
         private void textBoxSearchRefCmdTransporteur_KeyPress(object sender, KeyPressEventArgs e)
