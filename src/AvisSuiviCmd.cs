@@ -87,7 +87,7 @@ namespace QUAROVIA
                 return;
             }
 
-            string currentId = DGV.CurrentRow.Cells[0].Value.ToString();
+            string currentId = DGV.SelectedRows[0].Cells[0].Value.ToString();
             string req = "DELETE FROM t_avis_site WHERE ID = " + currentId;
             m_GSM.Open();
             m_GSM.NonQuery( req );
@@ -143,6 +143,8 @@ namespace QUAROVIA
 
         public static void IndexChangedComboSAV( LibGSM m_GSM, string comboValue, Panel panel )
         {
+            for( int i = panel.Controls.Count - 1; i >= 0; i-- )
+                panel.Controls[i].Dispose();
             panel.Controls.Clear();
             m_SavChoice = "";
             comboValue = EscapeSql( comboValue );
@@ -204,6 +206,8 @@ namespace QUAROVIA
             if( iRet == 0 )
             {
                 cb.SelectedIndex = -1;
+                for( int i = p.Controls.Count - 1; i >= 0; i-- )
+                    p.Controls[i].Dispose();
                 p.Controls.Clear();
                 textBoxRefCmdSav.Focus();
                 tbNote.Text = "";

@@ -124,8 +124,15 @@ namespace QUAROVIA.Tests
                 Assert.Equal(4, grid.Rows.Count);
                 grid.CurrentCell = grid.Rows[0].Cells[1];
                 AvisSuiviCmd.DeleteAvis(gsm, grid);
+                // The selected row is deleted, not the one holding the current cell.
+                AvisSuiviCmd.LoadDataSuiviCmd(gsm, grid, "SELECT * FROM t_avis_site ORDER BY ID DESC");
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                AvisSuiviCmd.DeleteAvis(gsm, grid);
             }
             Assert.Null(Value(gsm, "SELECT ID FROM t_avis_site WHERE ref_commande = 'C4'"));
+            Assert.Equal("C3|C1", string.Join("|", Read(gsm, "SELECT ref_commande FROM t_avis_site ORDER BY ID DESC")));
         }
 
         [Fact]
@@ -173,6 +180,13 @@ namespace QUAROVIA.Tests
             AvisSuiviCmd.AddInterlocuteur(gsm, "Julie");
             Assert.Equal(true, Value(gsm, "SELECT statut FROM t_avis_site WHERE ref_commande = 'C1'"));
             Assert.Equal("Julie", Value(gsm, "SELECT interlocuteur FROM t_interlocuteur_sav"));
+
+            // An order with no review at all is open to a call.
+            AddOrderLine(gsm, "C3", "A1", 1, "Réservée");
+            AvisSuiviCmd.ActiveControl(question, choices, add, false, end);
+            refCmd.Text = "C3";
+            AvisSuiviCmd.ValidRefCmd(gsm, refCmd, question, choices, add, sav, histo, end);
+            Assert.True(add.Enabled);
         }
     }
 }
