@@ -373,8 +373,8 @@ namespace QUAROVIA {
                 MessageBox.Show("Vous devez sélectionnez un client");
             } else {
                 // With clear false, rows and points are appended to what is already shown, so the
-                // same client can appear more than once.
-                if (clear)
+                // same client can appear more than once; a grid without columns is started first.
+                if (clear || dataGridViewClient.ColumnCount == 0)
                     InitDGVClient();
                 string request = "SELECT SUM(montant) FROM t_power_bi_2 WHERE client = '" + EscapeSql(mail) + "'";
                 m_GSM.Open();
@@ -743,10 +743,9 @@ namespace QUAROVIA {
                 //trie par fournisseur
                 List<string> triee = new List<string>();
                 foreach (string s in list) {
-                    // The match is a substring test on the whole "supplier;ref;count" line. A
-                    // selected name contained in another supplier's name, or in a reference, also
-                    // keeps those rows.
-                    if (s.Contains(comboBoxNameFournisseur.Text))
+                    // The line is "supplier;ref;count", so only the rows whose supplier is exactly
+                    // the selected name are kept.
+                    if (s.StartsWith(comboBoxNameFournisseur.Text + ";"))
                         triee.Add(s);
                 }
 

@@ -38,6 +38,11 @@ namespace QUAROVIA.Tests
                 Assert.Equal(new[] { "0", "110.50", "7.00" }, new[] { Cell(ca, 0, 0), Cell(ca, 0, 1), Cell(ca, 0, 2) });
                 Assert.Equal(110.5, Control<System.Windows.Forms.DataVisualization.Charting.Chart>(frm, "chart1").Series[0].Points[1].YValue);
 
+                // Appending a client to the grid before anything is shown starts the grid.
+                Control<ComboBox>(frm, "comboBoxMailClient").Text = "a@x.fr";
+                Click(frm, "buttonDisplayMultipleClient_Click");
+                Assert.Equal(new[] { "a@x.fr", "1" }, new[] { Cell(Control<DataGridView>(frm, "dataGridViewClient"), 0, 0), Cell(Control<DataGridView>(frm, "dataGridViewClient"), 0, 2) });
+
                 Control<DateTimePicker>(frm, "dateTimePickerClientDebut").Value = new DateTime(2024, 5, 1);
                 Control<DateTimePicker>(frm, "dateTimePickerClientFin").Value = new DateTime(2024, 5, 31);
                 Click(frm, "buttonClientBiggerCommande_Click");
