@@ -577,7 +577,7 @@ namespace QUAROVIA
 
         /// <summary>
         /// Shows the dates, employee and description of the request picked in the combo, reading
-        /// the ID after the "_".
+        /// the ID after the last "_" (a name may hold one); a text without "_" names no request.
         /// </summary>
         public static void Display(LibGSM m_GSM, ComboBox comboBoxDemande)
         {
@@ -588,10 +588,10 @@ namespace QUAROVIA
 
 
 
-            if (str == "")
+            if (!str.Contains("_"))
                 return;
 
-            String[] parts = str.Split('_');
+            String[] parts = { str.Substring(0, str.LastIndexOf('_')), str.Substring(str.LastIndexOf('_') + 1) };
 
             int ID = Tools.ConvToInt(parts[1]);
 
@@ -620,14 +620,14 @@ namespace QUAROVIA
 
 
         /// <summary>
-        /// After the password check, sets the chosen request to STATUT 1, then refreshes the
-        /// pending combo and the approved grid.
+        /// After the password check, sets the chosen request (its ID after the last "_") to
+        /// STATUT 1, then refreshes the pending combo and the approved grid.
         /// </summary>
         public static void ValidDemandeClick(LibGSM m_GSM, ComboBox comboBoxDemande, DataGridView dataGridViewDemande)
         {
             String str = comboBoxDemande.Text;
 
-            if (str == "")
+            if (!str.Contains("_"))
             {
                 MessageBox.Show("Vous devez sélectionner une demande");
                 return;
@@ -642,7 +642,7 @@ namespace QUAROVIA
                 return;
             }
 
-            String[] parts = str.Split('_');
+            String[] parts = { str.Substring(0, str.LastIndexOf('_')), str.Substring(str.LastIndexOf('_') + 1) };
 
             String nom = parts[0];
             String ID = parts[1];

@@ -234,10 +234,11 @@ namespace QUAROVIA
         private void buttonDisplay_Click(object sender, EventArgs e)
         {
             string selectedCombo = comboBoxDemande.Text;
-            if (selectedCombo == "")
+            //L'ID suit le dernier "_" (un nom peut en contenir) ; un texte sans "_" ne désigne aucune demande
+            if (!selectedCombo.Contains("_"))
                 return;
 
-            string[] TabParam = selectedCombo.Split('_');
+            string[] TabParam = { selectedCombo.Substring(0, selectedCombo.LastIndexOf('_')), selectedCombo.Substring(selectedCombo.LastIndexOf('_') + 1) };
             int ID = SoltiLib.Tools.ConvToInt(TabParam[1]);
 
             string requete = "SELECT DESCRIPTION FROM t_demandes WHERE ID = " + ID;
@@ -268,7 +269,7 @@ namespace QUAROVIA
         private void buttonValidDemande_Click(object sender, EventArgs e)
         {
             string selectedCombo = comboBoxDemande.Text;
-            if (selectedCombo == "")
+            if (!selectedCombo.Contains("_"))
             {
                 MessageBox.Show("Vous devez sélectionner une demande");
             }
@@ -282,7 +283,7 @@ namespace QUAROVIA
                 }
                 else
                 {
-                    string[] TabParam = selectedCombo.Split('_');
+                    string[] TabParam = { selectedCombo.Substring(0, selectedCombo.LastIndexOf('_')), selectedCombo.Substring(selectedCombo.LastIndexOf('_') + 1) };
                     string user = TabParam[0];
                     string ID = SoltiLib.Tools.ConvToInt(TabParam[1]).ToString();
 
@@ -459,6 +460,9 @@ namespace QUAROVIA
             dataGridView2.Columns.Add("DESCRIPTION", "Description");
             dataGridView2.Columns.Add("DEBUT", "Debut");
             dataGridView2.Columns.Add("FIN", "Fin");
+            //Les dates sont gardées en DateTime (tri chronologique), affichées en date courte
+            dataGridView2.Columns[2].CellTemplate.ValueType = dataGridView2.Columns[3].CellTemplate.ValueType = typeof(DateTime);
+            dataGridView2.Columns[2].DefaultCellStyle.Format = dataGridView2.Columns[3].DefaultCellStyle.Format = "d";
 
         }
 
@@ -604,8 +608,8 @@ namespace QUAROVIA
             {
                 dataGridView2.Rows.Add(item.NOM,
                                        item.DESCRIPTION,
-                                       item.DEBUT.ToShortDateString(),
-                                       item.FIN.ToShortDateString());
+                                       item.DEBUT.Date,
+                                       item.FIN.Date);
 
             }
         }

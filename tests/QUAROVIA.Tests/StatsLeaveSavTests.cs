@@ -110,6 +110,25 @@ namespace QUAROVIA.Tests
         }
 
         [Fact]
+        public void LeaveRequestDetailsAreThoseOfTheChosenRequest()
+        {
+            LibGSM gsm = Open("t_salaries", "t_demandes");
+            Sql(gsm, "INSERT INTO t_demandes (NOM, DESCRIPTION, DEBUT, FIN, STATUT) VALUES ('Jean_Luc', 'Vacances', '2025-03-03', '2025-03-05', 0)");
+            F_EDT frm = new F_EDT();
+            frm.Set(gsm);
+            frm.Show();
+            try
+            {
+                ComboBox demande = Control<ComboBox>(frm, "comboBoxDemande");
+                demande.Text = (string)demande.Items[0];
+                Assert.Contains("Salarié : Jean_Luc\r\n\r\nDescription :\r\nVacances", Assert.Single(Run(() => Click(frm, "buttonDisplay_Click"))));
+                demande.Text = "Jean";
+                Assert.Empty(Run(() => Click(frm, "buttonDisplay_Click")));
+            }
+            finally { frm.Close(); }
+        }
+
+        [Fact]
         public void ReviewsAreCountedAndDeleted()
         {
             LibGSM gsm = Open("t_avis_site");
