@@ -38,6 +38,11 @@ namespace QUAROVIA.Tests
                 Assert.Equal(new[] { "0", "110.50", "7.00" }, new[] { Cell(ca, 0, 0), Cell(ca, 0, 1), Cell(ca, 0, 2) });
                 Assert.Equal(110.5, Control<System.Windows.Forms.DataVisualization.Charting.Chart>(frm, "chart1").Series[0].Points[1].YValue);
 
+                // Appending a client to the grid before anything is shown starts the grid.
+                Control<ComboBox>(frm, "comboBoxMailClient").Text = "a@x.fr";
+                Click(frm, "buttonDisplayMultipleClient_Click");
+                Assert.Equal(new[] { "a@x.fr", "1" }, new[] { Cell(Control<DataGridView>(frm, "dataGridViewClient"), 0, 0), Cell(Control<DataGridView>(frm, "dataGridViewClient"), 0, 2) });
+
                 Control<DateTimePicker>(frm, "dateTimePickerClientDebut").Value = new DateTime(2024, 5, 1);
                 Control<DateTimePicker>(frm, "dateTimePickerClientFin").Value = new DateTime(2024, 5, 31);
                 Click(frm, "buttonClientBiggerCommande_Click");
@@ -105,6 +110,25 @@ namespace QUAROVIA.Tests
         }
 
         [Fact]
+        public void LeaveRequestDetailsAreThoseOfTheChosenRequest()
+        {
+            LibGSM gsm = Open("t_salaries", "t_demandes");
+            Sql(gsm, "INSERT INTO t_demandes (NOM, DESCRIPTION, DEBUT, FIN, STATUT) VALUES ('Jean_Luc', 'Vacances', '2025-03-03', '2025-03-05', 0)");
+            F_EDT frm = new F_EDT();
+            frm.Set(gsm);
+            frm.Show();
+            try
+            {
+                ComboBox demande = Control<ComboBox>(frm, "comboBoxDemande");
+                demande.Text = (string)demande.Items[0];
+                Assert.Contains("Salarié : Jean_Luc\r\n\r\nDescription :\r\nVacances", Assert.Single(Run(() => Click(frm, "buttonDisplay_Click"))));
+                demande.Text = "Jean";
+                Assert.Empty(Run(() => Click(frm, "buttonDisplay_Click")));
+            }
+            finally { frm.Close(); }
+        }
+
+        [Fact]
         public void ReviewsAreCountedAndDeleted()
         {
             LibGSM gsm = Open("t_avis_site");
@@ -124,8 +148,15 @@ namespace QUAROVIA.Tests
                 Assert.Equal(4, grid.Rows.Count);
                 grid.CurrentCell = grid.Rows[0].Cells[1];
                 AvisSuiviCmd.DeleteAvis(gsm, grid);
+                // The selected row is deleted, not the one holding the current cell.
+                AvisSuiviCmd.LoadDataSuiviCmd(gsm, grid, "SELECT * FROM t_avis_site ORDER BY ID DESC");
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                AvisSuiviCmd.DeleteAvis(gsm, grid);
             }
             Assert.Null(Value(gsm, "SELECT ID FROM t_avis_site WHERE ref_commande = 'C4'"));
+            Assert.Equal("C3|C1", string.Join("|", Read(gsm, "SELECT ref_commande FROM t_avis_site ORDER BY ID DESC")));
         }
 
         [Fact]
@@ -173,6 +204,13 @@ namespace QUAROVIA.Tests
             AvisSuiviCmd.AddInterlocuteur(gsm, "Julie");
             Assert.Equal(true, Value(gsm, "SELECT statut FROM t_avis_site WHERE ref_commande = 'C1'"));
             Assert.Equal("Julie", Value(gsm, "SELECT interlocuteur FROM t_interlocuteur_sav"));
+
+            // An order with no review at all is open to a call.
+            AddOrderLine(gsm, "C3", "A1", 1, "Réservée");
+            AvisSuiviCmd.ActiveControl(question, choices, add, false, end);
+            refCmd.Text = "C3";
+            AvisSuiviCmd.ValidRefCmd(gsm, refCmd, question, choices, add, sav, histo, end);
+            Assert.True(add.Enabled);
         }
     }
 }
