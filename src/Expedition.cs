@@ -786,7 +786,7 @@ namespace QUAROVIA
         }
         /// <summary>
         /// The order is copied into the archive first and deleted from the live table afterwards. A
-        /// non-zero result from the insert is reported, but the delete still runs.
+        /// non-zero result from the insert is reported, and the order then stays in the live table.
         /// </summary>
         public static void sendToArchive(LibGSM m_GSM, int ID)
         {
@@ -796,7 +796,7 @@ namespace QUAROVIA
                 CAureliaOrder ospCmd = aurCmd;
                 //Directement en archive
                 int result = m_GSM.InsertOrderDordaLio(ospCmd, true);
-                if (result != 0) m_GSM.Error();
+                if (result != 0) { m_GSM.Error(); return; }
                 //supprime dans liste
                 string sql = "DELETE FROM t_commandes_aurelia WHERE ID = " + aurCmd.id.ToString();
                 m_GSM.NonQuery(sql);

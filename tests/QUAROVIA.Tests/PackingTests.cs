@@ -88,6 +88,22 @@ namespace QUAROVIA.Tests
         }
 
         [Fact]
+        public void AnOrderThatTheArchiveRefusesStaysInTheOrders()
+        {
+            LibGSM gsm = Open();
+            int id = AddOrderLine(gsm, "8501", "PA 12", 1, "Colis embalé le 01/12/2026");
+            Sql(gsm, "CREATE OR REPLACE TRIGGER t_archive_refused BEFORE INSERT ON t_archive FOR EACH ROW SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'archive'");
+            try
+            {
+                gsm.Open();
+                Assert.Single(Run(() => Expedition.FinishOrder(gsm, "8501", "T1", "DPD")));
+                gsm.Close();
+            }
+            finally { Sql(gsm, "DROP TRIGGER t_archive_refused"); }
+            Assert.Equal(new List<object> { id }, Read(gsm, "SELECT ID FROM t_commandes_aurelia"));
+        }
+
+        [Fact]
         public void ManualPackOfAPartialQuantityPutsTheRestBackAndTakesOnlyTheFoundPiecesOffStock()
         {
             LibGSM gsm = Open();
