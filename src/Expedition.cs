@@ -377,15 +377,15 @@ namespace QUAROVIA
                     m_GSM.Close();
                     if (p != null)
                     {
-                        // Ref[2] is matched against the list entries with Contains, which is a
-                        // substring test. Every entry whose text contains it is handled in this
-                        // pass.
+                        // Ref[2] is matched against the reference part of each list entry (the
+                        // text before its last '-'), so only the entry of this very reference is
+                        // handled in this pass.
                         string refProduct = p.Ref[2];
                         List<string> toKeep = new List<string>();
                         // Produits de la commande
                         foreach (string s in listBoxContent.Items)
                         {
-                            if (s.Contains(refProduct))
+                            if (s.Substring(0, s.LastIndexOf('-')) == refProduct)
                             {
                                 string[] array = s.Split('-');
                                 //Mise à jour de la ListBox pour que si le bonhomme scanne 2x il passe bien à l'article suivant
@@ -403,7 +403,7 @@ namespace QUAROVIA
                                 }
 
                                 m_GSM.Open();
-                                string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items LIKE '%" + EscapeSql(refProduct) + "%'";
+                                string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items = '" + EscapeSql(refProduct) + "'";
                                 object comment = m_GSM.GetValue(sql1, true);
 
                                 if (p.Quantite > 0)
@@ -534,7 +534,7 @@ namespace QUAROVIA
                         listBoxContent.Items.RemoveAt(index);
                         listBox1.Items.Add(str);
                         m_GSM.Open();
-                        string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items LIKE '%" + EscapeSql(array[0]) + "%'";
+                        string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items = '" + EscapeSql(array[0]) + "'";
                         object comment = m_GSM.GetValue(sql1, true);
 
 
@@ -573,7 +573,7 @@ namespace QUAROVIA
                             listBox1.Items.Add(array[0] + "-" + qtyFind);
                             m_GSM.Open();
 
-                            string sql11 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items LIKE '%" + EscapeSql(array[0]) + "%'";
+                            string sql11 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items = '" + EscapeSql(array[0]) + "'";
                             object comment1 = m_GSM.GetValue(sql11, true);
 
 
@@ -593,7 +593,7 @@ namespace QUAROVIA
                             listBox1.Items.Add(str);
                             m_GSM.Open();
 
-                            string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items LIKE '%" + EscapeSql(array[0]) + "%'";
+                            string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items = '" + EscapeSql(array[0]) + "'";
                             object comment = m_GSM.GetValue(sql1, true);
 
 

@@ -88,6 +88,23 @@ namespace QUAROVIA.Tests
         }
 
         [Fact]
+        public void AScanPacksOnlyTheLineOfItsOwnReferenceAndReadsThatLinesComment()
+        {
+            LibGSM gsm = Open();
+            AddProduct(gsm, "3760000000059", "S5", "PA 123", "PRASCO", 5);
+            AddProduct(gsm, "3760000000011", "S1", "PA 12", "PRASCO", 5);
+            AddOrderLine(gsm, "8601", "PA 123", 1, "Colis en préparation le 01/12/2026");
+            AddOrderLine(gsm, "8601", "PA 12", 1, "Colis en préparation le 01/12/2026");
+            Sql(gsm, "UPDATE t_commandes_aurelia SET commentaire = IF(commande_items = 'PA 12', 'STOCK', 'PRASCO')");
+            F_Expedition f = Station(gsm);
+            Enter(f, "textBoxRefCommande", "8601");
+            Enter(f, "textBoxBarcode", "3760000000011");
+            Assert.Equal(new List<string> { "PA 123-1" }, Items(f, "listBoxContent"));
+            Assert.Equal(new List<string> { "PA 12-1" }, Items(f, "listBox1"));
+            Assert.Equal(9m, (decimal)Value(gsm, "SELECT SUM(Quantite) FROM t_produits"));
+        }
+
+        [Fact]
         public void AnOrderThatTheArchiveRefusesStaysInTheOrders()
         {
             LibGSM gsm = Open();
