@@ -180,13 +180,14 @@ namespace QUAROVIA.Tests
             Control<DateTimePicker>(main, "dateTimePickerTransporteur").Value = DateTime.Today;
 
             Run(() => Click(main, "buttonBordereauDPD_Click"));
+            Run(() => Click(main, "buttonBordereauDPD_Click"));
             Run(() => Click(main, "buttonBordereauColissimo_Click"));
 
             DateTime d = DateTime.Now;
             string xls = Path.Combine("DOC", "BORDEREAU_DPD" + d.Year + "_" + d.Month + "_" + d.Day + ".xls");
             List<string> rows = File.ReadAllLines(SoltiLib.CExcelDoc.ConvertExcelToCSV(xls, ';') == 0 ? SoltiLib.CExcelDoc.m_CSV_FILE : "").ToList();
             Assert.Contains(rows, r => r.Contains(d.ToShortDateString()));
-            Assert.Contains(rows.Skip(7), r => r.Contains("Martin Anne;" + dpd + ";1;1"));
+            Assert.Single(rows.Skip(7), r => r.Contains("Martin Anne;" + dpd + ";1;1"));
             string slip = File.ReadAllText(Path.Combine("DOC", "BORDEREAU_COLISSIMO_" + d.ToString("yyyy_MM_dd") + ".pdf"));
             Assert.StartsWith("%PDF", slip);
             Assert.Contains(colissimo, slip);
