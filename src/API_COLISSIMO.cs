@@ -162,8 +162,7 @@ namespace QUAROVIA
                         ""field"": [{{
                             ""key"": ""PRINT_CUSTOMER_BARCODE"",
                             ""value"": ""1""
-                        }}],
-                        ""field"": [{{
+                        }}, {{
                             ""key"": ""CUSTOMER_BARCODE"",
                             ""value"": ""{JsonEscape(ref_commande)}""
                         }}]

@@ -83,6 +83,8 @@ namespace QUAROVIA.Tests
             JObject stored = (JObject)JArray.Parse(File.ReadAllText(StorePath))[0];
             Assert.NotEqual(0, (int)stored["ProgressStateID"]);
             Assert.Contains(tracking, stored.ToString());
+            if (carrier == "COLISSIMO")
+                Assert.Equal(new[] { "PRINT_CUSTOMER_BARCODE", "CUSTOMER_BARCODE" }, JObject.Parse(API_COLISSIMO.GetRequestJson(oxId.ToString()))["fields"]["field"].Select(x => (string)x["key"]));
             if (carrier == "GEODIS" || carrier == "FRANCE_EXPRESS")
                 Assert.Equal(2, File.ReadAllText(label, System.Text.Encoding.GetEncoding(1252)).Split(new[] { "/Type /Page " }, StringSplitOptions.None).Length - 1);
         }
