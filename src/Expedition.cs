@@ -218,11 +218,16 @@ namespace QUAROVIA
 
             string result = API_DPD.GenerateLabel(Expedition.refCmdInProgress);
 
-            API_Oxatis.UpdateProgressStateExpedieDPD(SoltiLib.Tools.ConvToInt(Expedition.refCmdInProgress), result);
+            // As for the other carriers, the order is finished only with a barcode: null (no order
+            // details) or "" (service error) leaves it unsent.
+            if (!string.IsNullOrEmpty(result))
+            {
+                API_Oxatis.UpdateProgressStateExpedieDPD(SoltiLib.Tools.ConvToInt(Expedition.refCmdInProgress), result);
 
-            m_GSM.Open();
-            Expedition.FinishOrder(m_GSM, Expedition.refCmdInProgress, result, "DPD", date);
-            m_GSM.Close();
+                m_GSM.Open();
+                Expedition.FinishOrder(m_GSM, Expedition.refCmdInProgress, result, "DPD", date);
+                m_GSM.Close();
+            }
         }
 
         public static void COLISSIMO_LABEL(LibGSM m_GSM)

@@ -107,6 +107,17 @@ namespace QUAROVIA.Tests
         }
 
         [Fact]
+        public void ADpdLabelThatCannotBeMadeLeavesTheOrderUnsent()
+        {
+            LibGSM gsm = Open();
+            WriteStore();
+            int id = AddOrderLine(gsm, "8701", "PA 12", 1, "Colis embalé le 01/12/2026");
+            Expedition.refCmdInProgress = "8701";
+            Run(() => Expedition.DPD_LABEL(gsm));
+            Assert.Equal(new List<object> { id, "" }, Read(gsm, "SELECT ID, suivi FROM t_commandes_aurelia"));
+        }
+
+        [Fact]
         public void AnOrderThatTheArchiveRefusesStaysInTheOrders()
         {
             LibGSM gsm = Open();
