@@ -41,23 +41,27 @@ namespace QUAROVIA
         string ean = textBoxScan.Text;
 
         m_GSM.Open();
-
-        // The scanned text is looked up as a product reference; an empty scan is not filtered and
-        // goes to the lookup as is.
-        CProduct product = m_GSM.GetProductByReference(ean);
-        if (product == null)
+        try
         {
-          labelCodeBelnolia.Text = "Code belnolia : Inconnu";
-          labelSupplier.Text = "Fournisseur : Inconnu";
+          // The scanned text is looked up as a product reference; an empty scan is not filtered and
+          // goes to the lookup as is.
+          CProduct product = m_GSM.GetProductByReference(ean);
+          if (product == null)
+          {
+            labelCodeBelnolia.Text = "Code belnolia : Inconnu";
+            labelSupplier.Text = "Fournisseur : Inconnu";
+          }
+          else
+          {
+            // Ref[2] is shown as the internal code, while reception uses Ref[0] for matching.
+            labelCodeBelnolia.Text = "Code belnolia : " + product.Ref[2];
+            labelSupplier.Text = "Fournisseur : " + product.Fournisseur;
+          }
         }
-        else
+        finally
         {
-          // Ref[2] is shown as the internal code, while reception uses Ref[0] for matching.
-          labelCodeBelnolia.Text = "Code belnolia : " + product.Ref[2];
-          labelSupplier.Text = "Fournisseur : " + product.Fournisseur;
+          m_GSM.Close();
         }
-
-        m_GSM.Close();
 
         // The box is cleared and refocused on every Enter, found or not, so the next scanner read
         // starts clean.

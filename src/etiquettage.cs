@@ -19,31 +19,36 @@ namespace QUAROVIA
             String refSql = textBoxScanEtiquettage.Text.Replace("\\", "\\\\").Replace("'", "''");
             String query0 = "UPDATE t_commandes_aurelia SET statut = 'Etiqueté le " + DateTime.Now.ToShortDateString() + "' WHERE ref_commande = '" + refSql + "'";
             m_GSM.Open();
-            int res = m_GSM.NonQuery(query0);
-            String query1 = "SELECT id FROM t_commandes_aurelia WHERE ref_commande = '" + refSql + "'";
-
-            List<Object> L1 = m_GSM.ExecuteReader(query1);
-
-            if (L1.Count > 0)
+            try
             {
-                String Date = SoltiLib.Tools.DateTimeSharpToSQLMy(DateTime.Now);
+                int res = m_GSM.NonQuery(query0);
+                String query1 = "SELECT id FROM t_commandes_aurelia WHERE ref_commande = '" + refSql + "'";
 
-                // A timestamp of exactly midnight is moved to noon before it goes into the history
-                // row.
-                Date = Date.Replace("00:00:00", "12:00:00");
+                List<Object> L1 = m_GSM.ExecuteReader(query1);
 
-                foreach (Object o2 in L1)
+                if (L1.Count > 0)
                 {
+                    String Date = SoltiLib.Tools.DateTimeSharpToSQLMy(DateTime.Now);
 
-                    String query2 = "INSERT INTO t_historique (ref_commande, content, id_cmd, dates) VALUES ('" + refSql + "', 'Etiqueté le " + DateTime.Now.ToString() + "', " + o2?.ToString() + ", " + Date + ")";
-                    m_GSM.NonQuery(query2);
+                    // A timestamp of exactly midnight is moved to noon before it goes into the history
+                    // row.
+                    Date = Date.Replace("00:00:00", "12:00:00");
+
+                    foreach (Object o2 in L1)
+                    {
+
+                        String query2 = "INSERT INTO t_historique (ref_commande, content, id_cmd, dates) VALUES ('" + refSql + "', 'Etiqueté le " + DateTime.Now.ToString() + "', " + o2?.ToString() + ", " + Date + ")";
+                        m_GSM.NonQuery(query2);
+                    }
                 }
+
+                if (res == 0)
+                    labelResultEtiquettage.Text = textBoxScanEtiquettage.Text + " étiqueté";
             }
-
-            if (res == 0)
-                labelResultEtiquettage.Text = textBoxScanEtiquettage.Text + " étiqueté";
-
-            m_GSM.Close();
+            finally
+            {
+                m_GSM.Close();
+            }
             textBoxScanEtiquettage.Text = "";
 
         }
@@ -81,7 +86,10 @@ namespace QUAROVIA
                 foreach (String barcode in parts)
                 {
 
-                    // A new bitmap for each label keeps one label's drawing out of the next.
+                    // A new bitmap for each label keeps one label's drawing out of the next; the
+                    // previous one is released once the picture box no longer shows it.
+                    pictureBox1.Image = null;
+                    Image1?.Dispose();
                     Image1 = new Bitmap(1000, 600);
                     m_Barcode = barcode;
                     PrintLabel();
@@ -89,6 +97,8 @@ namespace QUAROVIA
             }
             else
             {
+                pictureBox1.Image = null;
+                Image1?.Dispose();
                 Image1 = new Bitmap(1000, 600);
                 m_Barcode = Barcode;
                 PrintLabel();
@@ -106,6 +116,10 @@ namespace QUAROVIA
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                pd.Dispose();
             }
         }
 
