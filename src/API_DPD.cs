@@ -74,9 +74,9 @@ namespace QUAROVIA
 
                 if (lastInfoLabel.billingCompany != "")
                 {
-                    // This replaces the AddressInfo created just above. When both companies are
-                    // set, only name3 survives and name2 is lost.
-                    sslr.receiverinfo = new AddressInfo();
+                    // The AddressInfo created just above is kept, so when both companies are set
+                    // name2 and name3 both go on the label.
+                    if (sslr.receiverinfo == null) sslr.receiverinfo = new AddressInfo();
                     sslr.receiverinfo.name3 = lastInfoLabel.billingCompany;
                 }
 
@@ -113,31 +113,38 @@ namespace QUAROVIA
                         barcodeId = entry.Shipment.BarcodeId;
                     }
 
+                    int n = 0;
                     foreach (DPD_LABEL.Label label in shipments.labels)
                     {
                         MemoryStream ms = new MemoryStream(label.label);
                         System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
-
-                        // Every label is written to the same <order>.png path, so with several
-                        // labels each one overwrites the previous file. The DPD_LABEL folder must
-                        // exist.
-                        string FilePath = Environment.CurrentDirectory + "\\DPD_LABEL\\" + ref_commande + ".png";
-                        FilePath = FilePath.Replace('\\', Path.DirectorySeparatorChar);
-                        image.Save(FilePath, ImageFormat.Png);
-
-                        // Lancer l'impression du fichier .png
-                        PrintDocument pd = new PrintDocument();
-                        pd.PrintPage += delegate (object sender, PrintPageEventArgs e)
+                        try
                         {
-                            // The image is stretched to the full page bounds, ignoring margins and
-                            // aspect ratio.
-                            var imageRectangle = e.PageBounds;
-                            e.Graphics.DrawImage(image, imageRectangle);
-                        };
-                        pd.Print();
-                        // Disposed only after Print returns, because the PrintPage handler draws
-                        // from this image.
-                        image.Dispose();
+                            // The first label is written to <order>.png, any further one to
+                            // <order>_2.png, <order>_3.png... The DPD_LABEL folder must exist.
+                            string FilePath = Environment.CurrentDirectory + "\\DPD_LABEL\\" + ref_commande + (n++ > 0 ? "_" + n : "") + ".png";
+                            FilePath = FilePath.Replace('\\', Path.DirectorySeparatorChar);
+                            image.Save(FilePath, ImageFormat.Png);
+
+                            // Lancer l'impression du fichier .png
+                            using (PrintDocument pd = new PrintDocument())
+                            {
+                                pd.PrintPage += delegate (object sender, PrintPageEventArgs e)
+                                {
+                                    // The image is stretched to the full page bounds, ignoring margins and
+                                    // aspect ratio.
+                                    var imageRectangle = e.PageBounds;
+                                    e.Graphics.DrawImage(image, imageRectangle);
+                                };
+                                pd.Print();
+                            }
+                        }
+                        finally
+                        {
+                            // Disposed only after Print returns or throws, because the PrintPage
+                            // handler draws from this image.
+                            image.Dispose();
+                        }
                     }
 
                     return barcodeId;
