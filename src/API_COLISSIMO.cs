@@ -266,7 +266,7 @@ namespace QUAROVIA
                     }
 
                     // impression automatique
-                    Process p = new Process
+                    using (Process p = new Process
                     {
                         StartInfo = new ProcessStartInfo()
                         {
@@ -274,10 +274,12 @@ namespace QUAROVIA
                             Verb = "print",
                             FileName = pdfFilePath
                         }
-                    };
-                    // The "print" verb hands the file to whichever application is registered to
-                    // print PDFs on this machine; Mono has no print verb, so there it goes to lp.
-                    if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("lp", "\"" + pdfFilePath.Replace('\\', '/') + "\""); else p.Start();
+                    })
+                    {
+                        // The "print" verb hands the file to whichever application is registered to
+                        // print PDFs on this machine; Mono has no print verb, so there it goes to lp.
+                        if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("lp", "\"" + pdfFilePath.Replace('\\', '/') + "\"")?.Dispose(); else p.Start();
+                    }
                 }
             }
             // Stays empty when the status is not OK.
