@@ -218,11 +218,16 @@ namespace QUAROVIA
 
             string result = API_DPD.GenerateLabel(Expedition.refCmdInProgress);
 
-            API_Oxatis.UpdateProgressStateExpedieDPD(SoltiLib.Tools.ConvToInt(Expedition.refCmdInProgress), result);
+            // As for the other carriers, the order is finished only with a barcode: null (no order
+            // details) or "" (service error) leaves it unsent.
+            if (!string.IsNullOrEmpty(result))
+            {
+                API_Oxatis.UpdateProgressStateExpedieDPD(SoltiLib.Tools.ConvToInt(Expedition.refCmdInProgress), result);
 
-            m_GSM.Open();
-            Expedition.FinishOrder(m_GSM, Expedition.refCmdInProgress, result, "DPD", date);
-            m_GSM.Close();
+                m_GSM.Open();
+                Expedition.FinishOrder(m_GSM, Expedition.refCmdInProgress, result, "DPD", date);
+                m_GSM.Close();
+            }
         }
 
         public static void COLISSIMO_LABEL(LibGSM m_GSM)
@@ -377,15 +382,15 @@ namespace QUAROVIA
                     m_GSM.Close();
                     if (p != null)
                     {
-                        // Ref[2] is matched against the list entries with Contains, which is a
-                        // substring test. Every entry whose text contains it is handled in this
-                        // pass.
+                        // Ref[2] is matched against the reference part of each list entry (the
+                        // text before its last '-'), so only the entry of this very reference is
+                        // handled in this pass.
                         string refProduct = p.Ref[2];
                         List<string> toKeep = new List<string>();
                         // Produits de la commande
                         foreach (string s in listBoxContent.Items)
                         {
-                            if (s.Contains(refProduct))
+                            if (s.Substring(0, s.LastIndexOf('-')) == refProduct)
                             {
                                 string[] array = s.Split('-');
                                 //Mise à jour de la ListBox pour que si le bonhomme scanne 2x il passe bien à l'article suivant
@@ -403,7 +408,7 @@ namespace QUAROVIA
                                 }
 
                                 m_GSM.Open();
-                                string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items LIKE '%" + EscapeSql(refProduct) + "%'";
+                                string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items = '" + EscapeSql(refProduct) + "'";
                                 object comment = m_GSM.GetValue(sql1, true);
 
                                 if (p.Quantite > 0)
@@ -534,7 +539,7 @@ namespace QUAROVIA
                         listBoxContent.Items.RemoveAt(index);
                         listBox1.Items.Add(str);
                         m_GSM.Open();
-                        string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items LIKE '%" + EscapeSql(array[0]) + "%'";
+                        string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items = '" + EscapeSql(array[0]) + "'";
                         object comment = m_GSM.GetValue(sql1, true);
 
 
@@ -573,7 +578,7 @@ namespace QUAROVIA
                             listBox1.Items.Add(array[0] + "-" + qtyFind);
                             m_GSM.Open();
 
-                            string sql11 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items LIKE '%" + EscapeSql(array[0]) + "%'";
+                            string sql11 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items = '" + EscapeSql(array[0]) + "'";
                             object comment1 = m_GSM.GetValue(sql11, true);
 
 
@@ -593,7 +598,7 @@ namespace QUAROVIA
                             listBox1.Items.Add(str);
                             m_GSM.Open();
 
-                            string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items LIKE '%" + EscapeSql(array[0]) + "%'";
+                            string sql1 = "SELECT commentaire FROM t_commandes_aurelia WHERE ref_commande = '" + EscapeSql(Expedition.refCmdInProgress) + "' AND commande_items = '" + EscapeSql(array[0]) + "'";
                             object comment = m_GSM.GetValue(sql1, true);
 
 
@@ -786,7 +791,7 @@ namespace QUAROVIA
         }
         /// <summary>
         /// The order is copied into the archive first and deleted from the live table afterwards. A
-        /// non-zero result from the insert is reported, but the delete still runs.
+        /// non-zero result from the insert is reported, and the order then stays in the live table.
         /// </summary>
         public static void sendToArchive(LibGSM m_GSM, int ID)
         {
@@ -796,7 +801,7 @@ namespace QUAROVIA
                 CAureliaOrder ospCmd = aurCmd;
                 //Directement en archive
                 int result = m_GSM.InsertOrderDordaLio(ospCmd, true);
-                if (result != 0) m_GSM.Error();
+                if (result != 0) { m_GSM.Error(); return; }
                 //supprime dans liste
                 string sql = "DELETE FROM t_commandes_aurelia WHERE ID = " + aurCmd.id.ToString();
                 m_GSM.NonQuery(sql);

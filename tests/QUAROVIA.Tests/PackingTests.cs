@@ -83,8 +83,54 @@ namespace QUAROVIA.Tests
             JObject stored = (JObject)JArray.Parse(File.ReadAllText(StorePath))[0];
             Assert.NotEqual(0, (int)stored["ProgressStateID"]);
             Assert.Contains(tracking, stored.ToString());
+            if (carrier == "COLISSIMO")
+                Assert.Equal(new[] { "PRINT_CUSTOMER_BARCODE", "CUSTOMER_BARCODE" }, JObject.Parse(API_COLISSIMO.GetRequestJson(oxId.ToString()))["fields"]["field"].Select(x => (string)x["key"]));
             if (carrier == "GEODIS" || carrier == "FRANCE_EXPRESS")
                 Assert.Equal(2, File.ReadAllText(label, System.Text.Encoding.GetEncoding(1252)).Split(new[] { "/Type /Page " }, StringSplitOptions.None).Length - 1);
+        }
+
+        [Fact]
+        public void AScanPacksOnlyTheLineOfItsOwnReferenceAndReadsThatLinesComment()
+        {
+            LibGSM gsm = Open();
+            AddProduct(gsm, "3760000000059", "S5", "PA 123", "PRASCO", 5);
+            AddProduct(gsm, "3760000000011", "S1", "PA 12", "PRASCO", 5);
+            AddOrderLine(gsm, "8601", "PA 123", 1, "Colis en préparation le 01/12/2026");
+            AddOrderLine(gsm, "8601", "PA 12", 1, "Colis en préparation le 01/12/2026");
+            Sql(gsm, "UPDATE t_commandes_aurelia SET commentaire = IF(commande_items = 'PA 12', 'STOCK', 'PRASCO')");
+            F_Expedition f = Station(gsm);
+            Enter(f, "textBoxRefCommande", "8601");
+            Enter(f, "textBoxBarcode", "3760000000011");
+            Assert.Equal(new List<string> { "PA 123-1" }, Items(f, "listBoxContent"));
+            Assert.Equal(new List<string> { "PA 12-1" }, Items(f, "listBox1"));
+            Assert.Equal(9m, (decimal)Value(gsm, "SELECT SUM(Quantite) FROM t_produits"));
+        }
+
+        [Fact]
+        public void ADpdLabelThatCannotBeMadeLeavesTheOrderUnsent()
+        {
+            LibGSM gsm = Open();
+            WriteStore();
+            int id = AddOrderLine(gsm, "8701", "PA 12", 1, "Colis embalé le 01/12/2026");
+            Expedition.refCmdInProgress = "8701";
+            Run(() => Expedition.DPD_LABEL(gsm));
+            Assert.Equal(new List<object> { id, "" }, Read(gsm, "SELECT ID, suivi FROM t_commandes_aurelia"));
+        }
+
+        [Fact]
+        public void AnOrderThatTheArchiveRefusesStaysInTheOrders()
+        {
+            LibGSM gsm = Open();
+            int id = AddOrderLine(gsm, "8501", "PA 12", 1, "Colis embalé le 01/12/2026");
+            Sql(gsm, "CREATE OR REPLACE TRIGGER t_archive_refused BEFORE INSERT ON t_archive FOR EACH ROW SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'archive'");
+            try
+            {
+                gsm.Open();
+                Assert.Single(Run(() => Expedition.FinishOrder(gsm, "8501", "T1", "DPD")));
+                gsm.Close();
+            }
+            finally { Sql(gsm, "DROP TRIGGER t_archive_refused"); }
+            Assert.Equal(new List<object> { id }, Read(gsm, "SELECT ID FROM t_commandes_aurelia"));
         }
 
         [Fact]
@@ -147,13 +193,14 @@ namespace QUAROVIA.Tests
             Control<DateTimePicker>(main, "dateTimePickerTransporteur").Value = DateTime.Today;
 
             Run(() => Click(main, "buttonBordereauDPD_Click"));
+            Run(() => Click(main, "buttonBordereauDPD_Click"));
             Run(() => Click(main, "buttonBordereauColissimo_Click"));
 
             DateTime d = DateTime.Now;
             string xls = Path.Combine("DOC", "BORDEREAU_DPD" + d.Year + "_" + d.Month + "_" + d.Day + ".xls");
             List<string> rows = File.ReadAllLines(SoltiLib.CExcelDoc.ConvertExcelToCSV(xls, ';') == 0 ? SoltiLib.CExcelDoc.m_CSV_FILE : "").ToList();
             Assert.Contains(rows, r => r.Contains(d.ToShortDateString()));
-            Assert.Contains(rows.Skip(7), r => r.Contains("Martin Anne;" + dpd + ";1;1"));
+            Assert.Single(rows.Skip(7), r => r.Contains("Martin Anne;" + dpd + ";1;1"));
             string slip = File.ReadAllText(Path.Combine("DOC", "BORDEREAU_COLISSIMO_" + d.ToString("yyyy_MM_dd") + ".pdf"));
             Assert.StartsWith("%PDF", slip);
             Assert.Contains(colissimo, slip);
