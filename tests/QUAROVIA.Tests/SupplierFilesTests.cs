@@ -193,8 +193,7 @@ namespace QUAROVIA.Tests
             Assert.Equal(new List<object> { 1, 2, "FRANCE_EXPRESS" }, gsm.ExecuteReader("SELECT dates = CURDATE(), nbr, transporteur FROM t_expediteur"));
             gsm.Close();
             // The file read is closed; a cancelled dialog imports nothing.
-            var ls = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ls", "-l /proc/" + System.Diagnostics.Process.GetCurrentProcess().Id + "/fd") { UseShellExecute = false, RedirectStandardOutput = true });
-            Assert.DoesNotContain(CExcelDoc.m_CSV_FILE, ls.StandardOutput.ReadToEnd());
+            File.Open(CExcelDoc.m_CSV_FILE, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
             Run(() => Click(form, "buttonImportExpediteur_Click"), act: m => { m.DialogResult = DialogResult.Cancel; m.Close(); });
             Assert.Equal(1L, Value(gsm, "SELECT COUNT(*) FROM t_expediteur"));
         }
