@@ -193,13 +193,13 @@ namespace QUAROVIA
 
             // DayOfWeek counts Sunday as 0; it becomes 7 and then drops by one, so Monday is
             // column 0 and Sunday column 6.
-            int dayOfYear = (int)dt.DayOfWeek;
+            int indexCol = (int)dt.DayOfWeek;
 
-            if (dayOfYear == 0)
-                dayOfYear = 7;
+            if (indexCol == 0)
+                indexCol = 7;
 
-            //On recule la colonne de l'indice "dayOfYear"
-            dayOfYear--;
+            //On recule la colonne de l'indice "indexCol"
+            indexCol--;
 
             // 54 rows are enough for any year, since 1 January can fall on a Sunday and a leap
             // year then reaches a 54th week.
@@ -208,26 +208,26 @@ namespace QUAROVIA
 
             for (int month = 1; month <= 12; month++)
             {
-                int day = DateTime.DaysInMonth(Year, month);
+                int daysInMonth = DateTime.DaysInMonth(Year, month);
 
-                for (int d = 1; d <= day; d++)
+                for (int d = 1; d <= daysInMonth; d++)
                 {
                     DateTime dtt = new DateTime(Year, month, d);
 
                     String STR = dtt.ToString("dd/MM");
 
-                    if (dayOfYear == 7)
+                    if (indexCol == 7)
                     {
                         index++;
-                        dayOfYear = 0;
+                        indexCol = 0;
                     }
 
-                    dataGridViewEDT.Rows[index].Cells[dayOfYear].Value = STR;
+                    dataGridViewEDT.Rows[index].Cells[indexCol].Value = STR;
 
                     // Lets the form repaint during the 365 or 366 cell writes.
                     Application.DoEvents();
 
-                    dayOfYear++;
+                    indexCol++;
 
                 }
 

@@ -51,17 +51,15 @@ namespace QUAROVIA
                 MessageBox.Show("Vous devez sélectionner un salarié");
             else
             {
-                DateTime dateTGMA_debut = dateTimePickerDebut.Value;
-                DateTime dateTGMA_fin = dateTimePickerFin.Value;
-                string TGlibu = comboBoxSalarie.Text;
-                string TGlibc = textBoxDescription.Text;
+                string nom = comboBoxSalarie.Text;
+                string description = textBoxDescription.Text;
 
                 string debut = Tools.DateTimeSharpToSQLMy(dateTimePickerDebut.Value);
                 string fin = Tools.DateTimeSharpToSQLMy(dateTimePickerFin.Value);
 
                 // Dates go in unquoted, so the strings from Tools.DateTimeSharpToSQLMy must
                 // already be valid SQL date literals. STATUT always starts at 0.
-                string Query = "INSERT INTO t_demandes (NOM, DESCRIPTION, DEBUT, FIN, STATUT) VALUES ('" + EscapeSql(TGlibu) + "', '" + EscapeSql(TGlibc) + "', " + debut + ", " + fin + ", 0)";
+                string Query = "INSERT INTO t_demandes (NOM, DESCRIPTION, DEBUT, FIN, STATUT) VALUES ('" + EscapeSql(nom) + "', '" + EscapeSql(description) + "', " + debut + ", " + fin + ", 0)";
                 m_GSM.Open();
                 int Err = m_GSM.NonQuery(Query);
                 // Any nonzero result from NonQuery counts as a failure and is reported, but the

@@ -28,20 +28,10 @@ namespace QUAROVIA
         private const string m_Dimanche = "Sunday";
 
         //FILTRE DE LISTE DES DEMANDES
-        private int m_Month = 0;
         private int m_Year = 0;
 
         //Liste des dates du mois en cours
         private List<DateTime> m_LstCurrentMonth = new List<DateTime>();
-
-        //Index du tableau de jours (exemple : Jeudi =3)
-        private int m_ColLundi = 0;
-        private int m_ColMardi = 1;
-        private int m_ColMercredi = 2;
-        private int m_ColJeudi = 3;
-        private int m_ColVendredi = 4;
-        private int m_ColSamedi = 5;
-        private int m_ColDimanche = 6;
 
         #endregion
 
@@ -260,7 +250,7 @@ namespace QUAROVIA
             msg += "\r\n";
             msg += "Description :";
             msg += "\r\n";
-            msg += (getDesc == null) ? null : getDesc;
+            msg += getDesc;
 
             MessageBox.Show(msg);
 
