@@ -26,7 +26,7 @@ namespace QUAROVIA
         {
             DataTable dt = new DataTable();
             m_GSM.Open();
-            int iRet = m_GSM.LoadTable2( req, dt );
+            m_GSM.LoadTable2( req, dt );
             m_GSM.Close();
             DGV.DataSource = dt;
             if( DGV.ColumnCount > 0 )
@@ -37,7 +37,7 @@ namespace QUAROVIA
         {
             DataTable dt = new DataTable();
             m_GSM.Open();
-            int iRet = m_GSM.LoadTable2( req, dt );
+            m_GSM.LoadTable2( req, dt );
             m_GSM.Close();
             DGV.DataSource = dt;
         }
@@ -51,7 +51,6 @@ namespace QUAROVIA
         public static void CountAvis( LibGSM m_GSM, Label label, Label labelToReset, bool positif )
         {
             string req = "SELECT COUNT(*) FROM t_avis_site WHERE type = '";
-            int count = 0;
 
             if( positif )
                 req = req + "Positif'";
@@ -133,9 +132,9 @@ namespace QUAROVIA
 
             if( m_LstInterlocuteurSav != null && m_LstInterlocuteurSav.Count > 0 )
             {
-                foreach( string question in m_LstInterlocuteurSav )
+                foreach( string interlocuteur in m_LstInterlocuteurSav )
                 {
-                    string[] split = question.Split( '=' );
+                    string[] split = interlocuteur.Split( '=' );
                     cb.Items.Add( split[0] );
                 }
             }
@@ -364,7 +363,7 @@ namespace QUAROVIA
 
             string req = "UPDATE t_avis_site SET statut = 1 WHERE ref_commande = '" + EscapeSql( refCmd ) + "'";
             m_GSM.Open();
-            int iret = m_GSM.NonQuery( req );
+            m_GSM.NonQuery( req );
             m_GSM.Close();
         }
         #endregion

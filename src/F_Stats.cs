@@ -2,7 +2,6 @@ using GsmLib;
 using SoltiLib;
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -13,11 +12,9 @@ namespace QUAROVIA {
     /// Affiche les StatS
     /// </summary>
     public class F_Stats : Form {
-        //m_TabSelect : Tab selectionner
         //m_GSM : Connexion SQL
         //m_Months : Mois
         //m_MonthsNumber : Mois en numerique
-        private int m_TabSelect = 0;
 
         private LibGSM m_GSM = null;
 
@@ -52,18 +49,6 @@ namespace QUAROVIA {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e) {
-            // Tabs 3 and 4 match no case and leave m_TabSelect at its previous value.
-            switch (tabControl1.SelectedIndex) {
-                case 0:
-                    m_TabSelect = 0;
-                    break;
-                case 1:
-                    m_TabSelect = 1;
-                    break;
-                case 2:
-                    m_TabSelect = 2; 
-                    break;
-            }
         }
 
         
@@ -107,9 +92,9 @@ namespace QUAROVIA {
             chart4.ChartAreas.Add(areaArticle);
             chart5.ChartAreas.Add(areaTransporteur);
             InitComboBoxTransporteur();
-            GetFristDate("t_power_bi_1", labelFirstDateCA);
-            GetFristDate("t_power_bi_2", labelFirstDateClients);
-            GetFristDate("t_power_bi_3", labelFirstDateFrs);
+            GetFirstDate("t_power_bi_1", labelFirstDateCA);
+            GetFirstDate("t_power_bi_2", labelFirstDateClients);
+            GetFirstDate("t_power_bi_3", labelFirstDateFrs);
         }
 
         /// <summary>
@@ -117,7 +102,7 @@ namespace QUAROVIA {
         /// </summary>
         /// <param name="tableName">Nom du tableau</param>
         /// <param name="label">Label a modifier</param>
-        public void GetFristDate(string tableName, Label label) {
+        public void GetFirstDate(string tableName, Label label) {
             // The returned text is split on a space and only the part before it is kept.
             // "12/01/2023 00:00:00" shows as "12/01/2023". Null or empty shows "???".
             string date = Other.GetFirstDate(m_GSM, tableName);
@@ -274,12 +259,11 @@ namespace QUAROVIA {
             // Each custom label spans one unit around a column. DataBindY places the points at X =
             // 1..12, so the first label covers 0.5 to 1.5 (January on point 1), the second 1.5 to
             // 2.5 (February on point 2), and so on up to 11.5 to 12.5 for December.
-            double start = 0.5, count = 1.5;
+            double start = 0.5, end = 1.5;
             foreach (string s in m_Months) {
-                DataVisualization.Charting.CustomLabel CL = new DataVisualization.Charting.CustomLabel(start, count, s, 0, DataVisualization.Charting.LabelMarkStyle.Box);
-                areaCA.AxisX.CustomLabels.Add(CL);
+                areaCA.AxisX.CustomLabels.Add(new DataVisualization.Charting.CustomLabel(start, end, s, 0, DataVisualization.Charting.LabelMarkStyle.Box));
                 start += 1;
-                count += 1;
+                end += 1;
             }
         }
 
@@ -424,8 +408,7 @@ namespace QUAROVIA {
             m_GSM.Open();
             List<string> listClientTrie = new List<string>();
             string stringNbrResult = comboBoxNbrDisplayClient.Text;
-            string request = "";
-            request = "SELECT client, SUM(montant) FROM t_power_bi_2";
+            string request = "SELECT client, SUM(montant) FROM t_power_bi_2";
             DateTime dateDebut = dateTimePickerClientDebut.Value;
             string annee1 = dateDebut.Year.ToString();
             string mois1 = dateDebut.Month.ToString();
@@ -487,8 +470,8 @@ namespace QUAROVIA {
             // The chart is rebuilt from whatever rows the grid holds. When the reader returns
             // null, the grid is not reinitialised, and its earlier rows are drawn again.
             chart2.Series["s1"].Points.Clear();
-            foreach (DataGridViewRow valuess in dataGridViewClient.Rows)
-                DrawChartSingleClient(valuess.Cells[0].Value.ToString(), valuess.Cells[1].Value.ToString());
+            foreach (DataGridViewRow row in dataGridViewClient.Rows)
+                DrawChartSingleClient(row.Cells[0].Value.ToString(), row.Cells[1].Value.ToString());
             
             m_GSM.Close();
         }
@@ -629,17 +612,16 @@ namespace QUAROVIA {
             // are added as a final "TOTAL" row, which is coloured green by index RowCount - 1. The
             // grid does not allow user-added rows, so this is the total row itself.
             decimal total = 0, total2 = 0;
-            foreach (DataGridViewRow valuess in dataGridViewSupplier.Rows) {
-                total += Tools.ConvToDecimal3(valuess.Cells[1].Value);
-                total2 += Tools.ConvToDecimal3(valuess.Cells[2].Value);
+            foreach (DataGridViewRow row in dataGridViewSupplier.Rows) {
+                total += Tools.ConvToDecimal3(row.Cells[1].Value);
+                total2 += Tools.ConvToDecimal3(row.Cells[2].Value);
             }
             dataGridViewSupplier.Rows.Add("TOTAL", total, total2);
-            int nbr = dataGridViewSupplier.RowCount;
-            dataGridViewSupplier.Rows[nbr - 1].DefaultCellStyle.BackColor = Color.LimeGreen;
+            dataGridViewSupplier.Rows[dataGridViewSupplier.RowCount - 1].DefaultCellStyle.BackColor = Color.LimeGreen;
 
             chart3.Series["s1"].Points.Clear();
-            foreach (DataGridViewRow valuess in dataGridViewSupplier.Rows)
-                DrawFournisseur(valuess.Cells[0].Value.ToString(), valuess.Cells[1].Value.ToString());
+            foreach (DataGridViewRow row in dataGridViewSupplier.Rows)
+                DrawFournisseur(row.Cells[0].Value.ToString(), row.Cells[1].Value.ToString());
 
             m_GSM.Close();
         }
@@ -758,8 +740,8 @@ namespace QUAROVIA {
                 }
 
                 chart3.Series["s1"].Points.Clear();
-                foreach (DataGridViewRow valuess in dataGridViewSupplier.Rows)
-                    DrawFournisseur2(valuess.Cells[1].Value.ToString(), valuess.Cells[2].Value.ToString());
+                foreach (DataGridViewRow row in dataGridViewSupplier.Rows)
+                    DrawFournisseur2(row.Cells[1].Value.ToString(), row.Cells[2].Value.ToString());
 
 
 
@@ -855,15 +837,15 @@ namespace QUAROVIA {
             //On rajoute le prix total pour cette article
             List<string> list2 = new List<string>();
             // This is a second pass that queries SUM(price) for each displayed reference.
-            foreach (DataGridViewRow valuess in dataGridViewArticle.Rows) {
+            foreach (DataGridViewRow row in dataGridViewArticle.Rows) {
                 string request2 = "SELECT SUM(price) as total FROM t_article_aurelia ";
                 request2 += "WHERE(Dates > '" + dateDebut.ToString("yyyy-MM-dd") + "') AND ";
                 request2 += "(Dates <= '" + dateFin.ToString("yyyy-MM-dd") + "') AND ";
-                request2 += "Reference = '" + EscapeSql(valuess.Cells[0].Value) + "'";
+                request2 += "Reference = '" + EscapeSql(row.Cells[0].Value) + "'";
                 object price = m_GSM.GetValue(request2, true);
                 // The three values are joined with ';' and split again below. A reference or price
                 // containing ';' would shift the columns.
-                string total = valuess.Cells[0].Value + ";" + valuess.Cells[1].Value + ";" + price;
+                string total = row.Cells[0].Value + ";" + row.Cells[1].Value + ";" + price;
                 list2.Add(total);
             }
             // The rows are replaced rather than edited, so the grid ends with three cells per row:
@@ -875,8 +857,8 @@ namespace QUAROVIA {
             }
 
             chart4.Series["s1"].Points.Clear();
-            foreach (DataGridViewRow valuess in dataGridViewArticle.Rows)
-                DrawArticle(valuess.Cells[0].Value.ToString(), valuess.Cells[1].Value.ToString());
+            foreach (DataGridViewRow row in dataGridViewArticle.Rows)
+                DrawArticle(row.Cells[0].Value.ToString(), row.Cells[1].Value.ToString());
 
             
             m_GSM.Close();
@@ -896,9 +878,6 @@ namespace QUAROVIA {
                 dateDebut = dateDebut - new TimeSpan(1, 0, 0, 0);
                 
                 DateTime dateFin = dateTimePickerArticleFin.Value;
-                string nbr = comboBoxNbrDisplayArticle.Text;
-                if (nbr == "")
-                    nbr = "100";
 
                 string request = "SELECT Reference, COUNT(ID) FROM t_article_aurelia ";
                 
@@ -942,8 +921,7 @@ namespace QUAROVIA {
                 }
 
                 InitDGVArticle();
-                // Here the search lists every matching row without the display-count cap. The
-                // value read into nbr above is not used to limit rows.
+                // Here the search lists every matching row without the display-count cap.
                 for (int i = 0; i < list.Count; i++) {
                     string[] tt = list[i].Split(';');
                     dataGridViewArticle.Rows.Add(tt[0], tt[1]);
@@ -951,13 +929,13 @@ namespace QUAROVIA {
 
                 //On rajoute le prix total pour cette article
                 List<string> list2 = new List<string>();
-                foreach (DataGridViewRow valuess in dataGridViewArticle.Rows) {
+                foreach (DataGridViewRow row in dataGridViewArticle.Rows) {
                     string request2 = "SELECT SUM(price) as total FROM t_article_aurelia ";
                     request2 += "WHERE(Dates > '" + dateDebut.ToString("yyyy-MM-dd") + "') AND ";
                     request2 += "(Dates <= '" + dateFin.ToString("yyyy-MM-dd") + "') AND ";
-                    request2 += "Reference = '" + EscapeSql(valuess.Cells[0].Value) + "'";
+                    request2 += "Reference = '" + EscapeSql(row.Cells[0].Value) + "'";
                     object price = m_GSM.GetValue(request2, true);
-                    string total = valuess.Cells[0].Value + ";" + valuess.Cells[1].Value + ";" + price;
+                    string total = row.Cells[0].Value + ";" + row.Cells[1].Value + ";" + price;
                     list2.Add(total);
                 }
                 dataGridViewArticle.Rows.Clear();
@@ -967,8 +945,8 @@ namespace QUAROVIA {
                 }
                 
                 chart4.Series["s1"].Points.Clear();
-                foreach (DataGridViewRow valuess in dataGridViewArticle.Rows)
-                    DrawArticle(valuess.Cells[0].Value.ToString(), valuess.Cells[1].Value.ToString());
+                foreach (DataGridViewRow row in dataGridViewArticle.Rows)
+                    DrawArticle(row.Cells[0].Value.ToString(), row.Cells[1].Value.ToString());
 
 
                 m_GSM.Close();
@@ -989,9 +967,6 @@ namespace QUAROVIA {
             dateDebut = dateDebut - new TimeSpan(1, 0, 0, 0);
             
             DateTime dateFin = dateTimePickerArticleFin.Value;
-            string nbr = comboBoxNbrDisplayArticle.Text;
-            if (nbr == "")
-                nbr = "100";
 
             string request = "SELECT Reference, COUNT(ID) FROM t_article_aurelia ";
             
@@ -1042,13 +1017,13 @@ namespace QUAROVIA {
 
             //On rajoute le prix total pour cette article
             List<string> list2 = new List<string>();
-            foreach (DataGridViewRow valuess in dataGridViewArticle.Rows) {
+            foreach (DataGridViewRow row in dataGridViewArticle.Rows) {
                 string request2 = "SELECT SUM(price) as total FROM t_article_aurelia ";
                 request2 += "WHERE(Dates > '" + dateDebut.ToString("yyyy-MM-dd") + "') AND ";
                 request2 += "(Dates <= '" + dateFin.ToString("yyyy-MM-dd") + "') AND ";
-                request2 += "Reference = '" + EscapeSql(valuess.Cells[0].Value) + "'";
+                request2 += "Reference = '" + EscapeSql(row.Cells[0].Value) + "'";
                 object price = m_GSM.GetValue(request2, true);
-                string total = valuess.Cells[0].Value + ";" + valuess.Cells[1].Value + ";" + price;
+                string total = row.Cells[0].Value + ";" + row.Cells[1].Value + ";" + price;
                 list2.Add(total);
             }
             dataGridViewArticle.Rows.Clear();
@@ -1058,8 +1033,8 @@ namespace QUAROVIA {
             }
 
             chart4.Series["s1"].Points.Clear();
-            foreach (DataGridViewRow valuess in dataGridViewArticle.Rows)
-                DrawArticle(valuess.Cells[0].Value.ToString(), valuess.Cells[1].Value.ToString());
+            foreach (DataGridViewRow row in dataGridViewArticle.Rows)
+                DrawArticle(row.Cells[0].Value.ToString(), row.Cells[1].Value.ToString());
 
 
             m_GSM.Close();
@@ -1143,11 +1118,11 @@ namespace QUAROVIA {
                 dataGridViewTransporteur.Rows.Add(comboBoxTransporteur.Text, o);
                 
                 chart5.Series["s1"].Points.Clear();
-                foreach (DataGridViewRow valuess in dataGridViewTransporteur.Rows) {
+                foreach (DataGridViewRow row in dataGridViewTransporteur.Rows) {
                     chart5.Series["s1"].IsValueShownAsLabel = false;
                     // The slice label carries the count in brackets, e.g. "DPD (12)", because
                     // value labels are switched off.
-                    chart5.Series["s1"].Points.AddXY(valuess.Cells[0].Value + " (" + valuess.Cells[1].Value + ")", valuess.Cells[1].Value);
+                    chart5.Series["s1"].Points.AddXY(row.Cells[0].Value + " (" + row.Cells[1].Value + ")", row.Cells[1].Value);
                 }
 
                 m_GSM.Close();
