@@ -7,8 +7,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using SoltiLib;
-using GsmLib;
-using WinSCP;
 using Newtonsoft.Json;
 
 namespace QUAROVIA
@@ -195,8 +193,7 @@ namespace QUAROVIA
             sb.Append("]");
             sb.Append("}");
             sb.Append("}");
-            string json = sb.ToString();
-            return json;
+            return sb.ToString();
         }
 
         /// <summary>

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using QUAROVIA.DPD_LABEL;
 using System.Windows.Forms;
 using System.IO;
-using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using SoltiLib;
-using GsmLib;
 
 namespace QUAROVIA
 {
@@ -187,8 +185,7 @@ namespace QUAROVIA
             sslr.customer.number = customerNumber;
             // The service date is day/month/year without padding, so 5 March 2024 gives
             // "5/3/2024".
-            string ddt = dt.Day.ToString() + "/" + dt.Month.ToString() + "/" + dt.Year.ToString();
-            sslr.date = ddt;
+            sslr.date = dt.Day.ToString() + "/" + dt.Month.ToString() + "/" + dt.Year.ToString();
 
             try
             {
@@ -219,9 +216,9 @@ namespace QUAROVIA
             int counter = Persistant.GetInt(ExpeRecepPrintClass.m_CounterFile);
             if (counter == 0) counter = 1;
 
-            string mydate = Directory.GetCurrentDirectory() + "\\DOC\\BORDEREAU_DPD" + System.DateTime.Now.Year.ToString() + "_" + System.DateTime.Now.Month.ToString() + "_" + System.DateTime.Now.Day.ToString();
+            string filePath = Directory.GetCurrentDirectory() + "\\DOC\\BORDEREAU_DPD" + System.DateTime.Now.Year.ToString() + "_" + System.DateTime.Now.Month.ToString() + "_" + System.DateTime.Now.Day.ToString();
             CExcelDoc cexcel = new CExcelDoc();
-            int m = cexcel.StartExcelDocument2("BORDEREAU_DPD.xls", mydate, ".xls", false);
+            cexcel.StartExcelDocument2("BORDEREAU_DPD.xls", filePath, ".xls", false);
             cexcel.ShowDocument(true);
 
             // Data rows start at row 8, column 2 of the template, with four columns per shipment.

@@ -1,9 +1,3 @@
-using System.Windows.Forms;
-using RestSharp;
-using SoltiLib;
-using System.Data.SqlClient;
-using System.Drawing.Printing;
-
 namespace QUAROVIA
 {
     /// <summary>

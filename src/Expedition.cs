@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using SoltiLib;
 using GsmLib;
 using System.IO;
 
@@ -129,7 +128,6 @@ namespace QUAROVIA
                     refCmdInProgress = textBoxRefCommande.Text;
 
                     int count = 0;
-                    string toAdd = "";
                     labelError.Text = "";
 
                     // This local dictionary hides the static Expedition.dict of the same name. The
@@ -149,10 +147,9 @@ namespace QUAROVIA
                                 count++;
                                 break;
                             case 1:
-                                value = (int)SoltiLib.Tools.ConvToInt(o);
+                                value = SoltiLib.Tools.ConvToInt(o);
                                 if (dict.ContainsKey(key)) dict[key] += value;
                                 else dict.Add(key, value);
-                                count++;
                                 count = 0;// reset
                                 break;
                         }
@@ -166,8 +163,7 @@ namespace QUAROVIA
                         // Every later reader splits on '-' and takes element 0 as the reference
                         // and element 1 as the quantity, so this only holds while a reference
                         // contains no '-'.
-                        toAdd = kvp.Key + "-" + kvp.Value; //Key is reference
-                        listBoxContent.Items.Add(toAdd);
+                        listBoxContent.Items.Add(kvp.Key + "-" + kvp.Value); //Key is reference
                     }
 
                     // The static dictionary is rebuilt from the displayed entries. It is the set
@@ -179,7 +175,7 @@ namespace QUAROVIA
                         string key1 = tmp[0];
                         string value1 = tmp[1];
                         if(Expedition.dict.ContainsKey(key1)) Expedition.dict[key1] += SoltiLib.Tools.ConvToInt(value1);
-                        else Expedition.dict.Add(key1, (int)SoltiLib.Tools.ConvToInt(value1));
+                        else Expedition.dict.Add(key1, SoltiLib.Tools.ConvToInt(value1));
                     }
 
                     textBoxBarcode.Focus();
@@ -194,13 +190,12 @@ namespace QUAROVIA
         /// </summary>
         public static string LabelAlreadyPrint(LibGSM m_GSM, string ref_commande)
         {
-            string toReturn = "";
             m_GSM.Open();
             string sql = "SELECT dates FROM t_bordereau WHERE ref_commande = '" + EscapeSql(ref_commande) + "'";
             System.Object dates = m_GSM.GetValue(sql, true);
             m_GSM.Close();
             if (dates != null) return dates.ToString();
-            else return toReturn;
+            else return "";
         }
         public static void DPD_LABEL(LibGSM m_GSM)
         {
@@ -397,10 +392,8 @@ namespace QUAROVIA
                                 if (array[1] != "1")
                                 {
                                     int qty2 = SoltiLib.Tools.ConvToInt(array[1]) - 1;
-                                    string stringVar = array[0] + '-' + qty2;
-                                    string stringVar2 = array[0] + '-' + 1;
-                                    toKeep.Add(stringVar);
-                                    listBox1.Items.Add(stringVar2);
+                                    toKeep.Add(array[0] + '-' + qty2);
+                                    listBox1.Items.Add(array[0] + '-' + 1);
                                 }
                                 else
                                 {
@@ -798,9 +791,8 @@ namespace QUAROVIA
             CAureliaOrder aurCmd = m_GSM.GetAureliaOrder(ID, false);
             if (aurCmd != null)
             {
-                CAureliaOrder ospCmd = aurCmd;
                 //Directement en archive
-                int result = m_GSM.InsertOrderDordaLio(ospCmd, true);
+                int result = m_GSM.InsertOrderDordaLio(aurCmd, true);
                 if (result != 0) { m_GSM.Error(); return; }
                 //supprime dans liste
                 string sql = "DELETE FROM t_commandes_aurelia WHERE ID = " + aurCmd.id.ToString();

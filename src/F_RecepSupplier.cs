@@ -68,7 +68,7 @@ namespace QUAROVIA
     #region SCAN
     private void textBoxEAN_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
     {
-      if (e.KeyChar == 13)
+      if (e.KeyChar == (char)ConsoleKey.Enter)
       {
         string barcode = textBoxEAN.Text;
 
@@ -198,8 +198,7 @@ namespace QUAROVIA
     private void F_RecepSupplier_Load(object sender, System.EventArgs e)
     {
       CConfig.Open(Environment.CurrentDirectory + "\\GSM.ini");
-      string connexion = CConfig.Connection;
-      m_GSM.SetConnexionString(connexion);
+      m_GSM.SetConnexionString(CConfig.Connection);
       // The connection string must be set before any Open call made by the scan or import
       // handlers.
       m_GSM.ActiveConnection = 'A';
@@ -237,11 +236,11 @@ namespace QUAROVIA
       // Only the date part before the space is compared, so the count covers rows imported today,
       // as every import stamps the current day.
       string req = "SELECT SUM(quantite) FROM t_recep_supplier WHERE Dates = " + split[0] + "'";
-      object obj = m_GSM.GetValue(req, true);
+      object sum = m_GSM.GetValue(req, true);
 
       m_GSM.Close();
 
-      labelCount.Text = obj + "";
+      labelCount.Text = sum + "";
     }
 
     // Pour réceptionner un arrivage qu'il soit de : DRA, Ricam, Prasco ou Poliplast

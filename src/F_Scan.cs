@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SoltiLib;
 using GsmLib;
 
 namespace QUAROVIA
@@ -36,7 +35,7 @@ namespace QUAROVIA
 
     private void textBoxScan_KeyPress(object sender, KeyPressEventArgs e)
     {
-      if (e.KeyChar == 13)
+      if (e.KeyChar == (char)ConsoleKey.Enter)
       {
         string ean = textBoxScan.Text;
 

@@ -2,7 +2,6 @@ using GsmLib;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SoltiLib;
 
 namespace QUAROVIA
 {

@@ -4,10 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace QUAROVIA
@@ -30,7 +28,7 @@ namespace QUAROVIA
         {
             DataTable dt = new DataTable();
             m_GSM.Open();
-            int n = m_GSM.LoadTable2(req, dt);
+            m_GSM.LoadTable2(req, dt);
             m_GSM.Close();
 
             DGV.DataSource = dt;
@@ -63,8 +61,7 @@ namespace QUAROVIA
 
             if (qte == "0") return;
 
-            bool b = Local.MyQuestion(form, $"La quantita ({qte}) è corretta ?");
-            if (b)
+            if (Local.MyQuestion(form, $"La quantita ({qte}) è corretta ?"))
             {
                 m_GSM.Open();
                 String sql = $"UPDATE t_recep_supplier SET quantite = 0 WHERE ID = {id}";
@@ -136,17 +133,17 @@ namespace QUAROVIA
             {
                 while (!reader.EndOfStream)
                 {
-                    string l2 = reader.ReadLine();
-                    if (l2.Contains(enTete)) continue;
-                    if (l2 == "") continue;
-                    var l3 = l2.Split(';');
+                    string line = reader.ReadLine();
+                    if (line.Contains(enTete)) continue;
+                    if (line == "") continue;
+                    var fields = line.Split(';');
                     var dt = System.DateTime.Now;
-                    var code = l3[numCode];
+                    var code = fields[numCode];
                     if (code == "") continue;
                     if (code == "'.") continue;
                     if (code.Contains("'")) code = code.Replace("'", "");
-                    var designation = Other.EscapeSql(l3[numDesi]);
-                    var qte = SoltiLib.Tools.ConvToDecimal3(l3[numQte]);
+                    var designation = Other.EscapeSql(fields[numDesi]);
+                    var qte = SoltiLib.Tools.ConvToDecimal3(fields[numQte]);
                     var sqlDateOfDay2 = SoltiLib.Tools.DateTimeSharpToSQLMy(dt);
                     sqlDateOfDay2 = sqlDateOfDay2.Replace("00:00:00", "12:00:00");
                     string sql2 = "INSERT INTO t_recep_supplier (Dates, code, designation, quantite, fournisseur, quantiteInitiale) VALUES (";
@@ -225,8 +222,8 @@ namespace QUAROVIA
                     {
                         string sql2 = $"SELECT quantite FROM t_recep_supplier WHERE ID = {res}";
                         object qte = m_GSM.GetValue(sql2);
-                        decimal res2 = qte.ConvToDecimal3();
-                        if (res2 != 0)
+                        decimal remaining = qte.ConvToDecimal3();
+                        if (remaining != 0)
                         {
                             string sql3 = $"UPDATE t_recep_supplier SET quantite = quantite - 1 WHERE ID = {res}";
                             m_GSM.NonQuery(sql3);
@@ -361,7 +358,7 @@ namespace QUAROVIA
                 var qte = dr.Cells[4].Value.ToString();
                 if (qte == "0") continue;
                 String sql = $"UPDATE t_recep_supplier SET Dates = {sqlDateOfDay2}' WHERE ID = {id}";
-                int n = m_GSM.NonQuery(sql);
+                m_GSM.NonQuery(sql);
             }
             m_GSM.Close();
             LoadDataRecep(m_GSM, DGV, "SELECT * FROM t_recep_supplier WHERE quantite > 0 AND Dates = " + sqlDateOfDay + "'");
@@ -437,7 +434,7 @@ namespace QUAROVIA
 
                 SoltiLabel.CLabel4 stockLabel = new SoltiLabel.CLabel4("", m_Prod.Ref[2], m_Prod.Reference, m_Prod.Ref[0], "", "");
 
-                int offset = SoltiLabel.LabelManager.DrawLabel(g, stockLabel, pt);
+                SoltiLabel.LabelManager.DrawLabel(g, stockLabel, pt);
 
                 pt.X += SoltiLabel.CConfBC.m_X_STEP;
                 i++;

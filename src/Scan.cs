@@ -1,5 +1,4 @@
 using GsmLib;
-using SoltiLib;
 using System.Windows.Forms;
 
 namespace QUAROVIA
@@ -8,12 +7,10 @@ namespace QUAROVIA
     {
         public static void ScanKeyPress(LibGSM m_GSM, TextBox textBoxScan, Label labelCodeAurelia, Label labelSupplier)
         {
-            string clipText = textBoxScan.Text;
-
             m_GSM.ActiveConnection = 'A';
             m_GSM.Open();
 
-            CProduct p = m_GSM.GetProductByReference(clipText);
+            CProduct p = m_GSM.GetProductByReference(textBoxScan.Text);
 
             if (p == null)
             {

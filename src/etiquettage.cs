@@ -2,8 +2,6 @@ using GsmLib;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Printing;
-using System.Linq;
 
 namespace QUAROVIA
 {
@@ -24,9 +22,9 @@ namespace QUAROVIA
                 int res = m_GSM.NonQuery(query0);
                 String query1 = "SELECT id FROM t_commandes_aurelia WHERE ref_commande = '" + refSql + "'";
 
-                List<Object> L1 = m_GSM.ExecuteReader(query1);
+                List<Object> ids = m_GSM.ExecuteReader(query1);
 
-                if (L1.Count > 0)
+                if (ids.Count > 0)
                 {
                     String Date = SoltiLib.Tools.DateTimeSharpToSQLMy(DateTime.Now);
 
@@ -34,10 +32,10 @@ namespace QUAROVIA
                     // row.
                     Date = Date.Replace("00:00:00", "12:00:00");
 
-                    foreach (Object o2 in L1)
+                    foreach (Object id in ids)
                     {
 
-                        String query2 = "INSERT INTO t_historique (ref_commande, content, id_cmd, dates) VALUES ('" + refSql + "', 'Etiqueté le " + DateTime.Now.ToString() + "', " + o2?.ToString() + ", " + Date + ")";
+                        String query2 = "INSERT INTO t_historique (ref_commande, content, id_cmd, dates) VALUES ('" + refSql + "', 'Etiqueté le " + DateTime.Now.ToString() + "', " + id?.ToString() + ", " + Date + ")";
                         m_GSM.NonQuery(query2);
                     }
                 }
@@ -153,7 +151,7 @@ namespace QUAROVIA
 
             SoltiLabel.CLabel4 label = new SoltiLabel.CLabel4("", "", m_Barcode, "", "","");
 
-            int ret = SoltiLabel.LabelManager.DrawLabel(g, label, (PointF)point);
+            SoltiLabel.LabelManager.DrawLabel(g, label, point);
 
             // i and point are locals that restart at zero on every page, so each page draws only
             // one label.
