@@ -1,12 +1,8 @@
 using GsmLib;
-using Newtonsoft.Json;
-using RestSharp;
 using SoltiLib;
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Windows.Forms;
-using TextBox = System.Windows.Forms.TextBox;
 
 namespace QUAROVIA
 {
@@ -59,8 +55,7 @@ namespace QUAROVIA
             ss.ShowDialog();
             // Returns whatever the selection form reports, which is passed straight to the reorder
             // form.
-            List<string> ret = ss.GetStrings();
-            return ret;
+            return ss.GetStrings();
         }
         #endregion
         #region Tab Archive
@@ -97,9 +92,7 @@ namespace QUAROVIA
                     CAureliaOrder co = m_GSM.GetAureliaOrder(Tools.ConvToInt(dr.Cells[0].Value), true);
                     if (co != null)
                     {
-                        // co2 refers to the same object as co.
-                        CAureliaOrder co2 = co;
-                        int i = m_GSM.InsertOrderDordaLio(co2, false);
+                        int i = m_GSM.InsertOrderDordaLio(co, false);
                         if (i != 0)
                             m_GSM.Error();
                         string sq = "DELETE FROM t_archive WHERE ID = " + co.id.ToString();
@@ -223,8 +216,7 @@ namespace QUAROVIA
                 CAureliaOrder co = m_GSM.GetAureliaOrder(Tools.ConvToInt(id), true);
                 if (co != null)
                 {
-                    CAureliaOrder co2 = co;
-                    int i = m_GSM.InsertOrderDordaLio(co2, false);
+                    int i = m_GSM.InsertOrderDordaLio(co, false);
                     if (i != 0)
                         m_GSM.Error();
                     string sq2 = "DELETE FROM t_archive WHERE ID = " + co.id.ToString();
@@ -325,7 +317,7 @@ namespace QUAROVIA
             m_GSM.Close();
         }
 
-        private void buttonDPD_Click_1(object sender, EventArgs e)
+        private void buttonArticles_Click(object sender, EventArgs e)
         {
            F_Article fa = new F_Article();
             fa.Set(m_GSM);
@@ -363,18 +355,18 @@ namespace QUAROVIA
                     if (co != null)
                     {
                         string sq2 = "SELECT COUNT(ID) FROM t_commandes_aurelia WHERE ref_commande = '" + SqlText(co.ref_commande) + "'";
-                        object ty = m_GSM.GetValue(sq2);
+                        object lineCount = m_GSM.GetValue(sq2);
                         // A reference with only one row is skipped. Only references spread over
                         // several rows are loaded into the picking list.
-                        if (ty != null && ty.ToString() == "1")
+                        if (lineCount != null && lineCount.ToString() == "1")
                         {
                             continue;
                         }
                         string sq3 = "SELECT ID FROM t_picking_list WHERE ref_commande = '" + SqlText(co.ref_commande) + "' AND commande_items = '" + SqlText(co.commande_items) + "'";
-                        object ty2 = m_GSM.GetValue(sq3);
+                        object pickingId = m_GSM.GetValue(sq3);
                         // Skips a reference and items pair already in the picking list, so running
                         // the load again adds no duplicates.
-                        if (ty2 != null)
+                        if (pickingId != null)
                         {
                             continue;
                         }

@@ -34,7 +34,7 @@ namespace QUAROVIA
             this.buttonManual = new System.Windows.Forms.Button();
             this.buttonInProgress = new System.Windows.Forms.Button();
             this.buttonMoyenne = new System.Windows.Forms.Button();
-            this.buttonNotes = new System.Windows.Forms.Button();
+            this.buttonPartiellementDispo = new System.Windows.Forms.Button();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPageCmd = new System.Windows.Forms.TabPage();
             this.tabPagePrepare = new System.Windows.Forms.TabPage();
@@ -197,7 +197,7 @@ namespace QUAROVIA
             this.button2ExpeArchive = new System.Windows.Forms.Button();
             this.buttonGather = new System.Windows.Forms.Button();
             this.buttonBlocked = new System.Windows.Forms.Button();
-            this.buttonDPD = new System.Windows.Forms.Button();
+            this.buttonArticles = new System.Windows.Forms.Button();
             this.buttonOrderStatutPret = new System.Windows.Forms.Button();
             this.buttonLoadPicking = new System.Windows.Forms.Button();
             this.buttonImportFile = new System.Windows.Forms.Button();
@@ -298,12 +298,12 @@ namespace QUAROVIA
             this.tabPageCmd.Controls.Add(this.buttonCancelQtyReserved);
             this.tabPageCmd.Controls.Add(this.buttonLoadPicking);
             this.tabPageCmd.Controls.Add(this.buttonMoyenne);
-            this.tabPageCmd.Controls.Add(this.buttonDPD);
+            this.tabPageCmd.Controls.Add(this.buttonArticles);
             this.tabPageCmd.Controls.Add(this.buttonPrintMyCmd);
             this.tabPageCmd.Controls.Add(this.buttonPrintOrderImport);
             this.tabPageCmd.Controls.Add(this.buttonPrintComplete);
             this.tabPageCmd.Controls.Add(this.buttonManual);
-            this.tabPageCmd.Controls.Add(this.buttonNotes);
+            this.tabPageCmd.Controls.Add(this.buttonPartiellementDispo);
             this.tabPageCmd.Controls.Add(this.buttonBlocked);
             this.tabPageCmd.Controls.Add(this.buttonCancelCmd);
             this.tabPageCmd.Controls.Add(this.buttoSplitCmd);
@@ -568,16 +568,16 @@ namespace QUAROVIA
             this.buttonMoyenne.UseVisualStyleBackColor = true;
             this.buttonMoyenne.Click += new System.EventHandler(this.buttonMoyenne_Click);
             // 
-            // buttonDPD
+            // buttonArticles
             // 
-            this.buttonDPD.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonDPD.Location = new System.Drawing.Point(1000, 482);
-            this.buttonDPD.Name = "buttonDPD";
-            this.buttonDPD.Size = new System.Drawing.Size(168, 30);
-            this.buttonDPD.TabIndex = 24;
-            this.buttonDPD.Text = "Articles";
-            this.buttonDPD.UseVisualStyleBackColor = true;
-            this.buttonDPD.Click += new System.EventHandler(this.buttonDPD_Click_1);
+            this.buttonArticles.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonArticles.Location = new System.Drawing.Point(1000, 482);
+            this.buttonArticles.Name = "buttonArticles";
+            this.buttonArticles.Size = new System.Drawing.Size(168, 30);
+            this.buttonArticles.TabIndex = 24;
+            this.buttonArticles.Text = "Articles";
+            this.buttonArticles.UseVisualStyleBackColor = true;
+            this.buttonArticles.Click += new System.EventHandler(this.buttonArticles_Click);
             // 
             // buttonPrintMyCmd
             // 
@@ -623,16 +623,16 @@ namespace QUAROVIA
             this.buttonManual.UseVisualStyleBackColor = true;
             this.buttonManual.Click += new System.EventHandler(this.buttonManual_Click);
             // 
-            // buttonNotes
+            // buttonPartiellementDispo
             // 
-            this.buttonNotes.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonNotes.Location = new System.Drawing.Point(1176, 176);
-            this.buttonNotes.Name = "buttonNotes";
-            this.buttonNotes.Size = new System.Drawing.Size(168, 30);
-            this.buttonNotes.TabIndex = 29;
-            this.buttonNotes.Text = "Partiellement dispo";
-            this.buttonNotes.UseVisualStyleBackColor = true;
-            this.buttonNotes.Click += new System.EventHandler(this.buttonNotes_Click);
+            this.buttonPartiellementDispo.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonPartiellementDispo.Location = new System.Drawing.Point(1176, 176);
+            this.buttonPartiellementDispo.Name = "buttonPartiellementDispo";
+            this.buttonPartiellementDispo.Size = new System.Drawing.Size(168, 30);
+            this.buttonPartiellementDispo.TabIndex = 29;
+            this.buttonPartiellementDispo.Text = "Partiellement dispo";
+            this.buttonPartiellementDispo.UseVisualStyleBackColor = true;
+            this.buttonPartiellementDispo.Click += new System.EventHandler(this.buttonPartiellementDispo_Click);
             // 
             // buttonBlocked
             // 
@@ -1581,7 +1581,7 @@ namespace QUAROVIA
             this.buttonResetCmdSAV.TabIndex = 2;
             this.buttonResetCmdSAV.Text = "Réinitialiser";
             this.buttonResetCmdSAV.UseVisualStyleBackColor = true;
-            this.buttonResetCmdSAV.Click += new System.EventHandler(this.buttonValidRefCmdSAV_Click);
+            this.buttonResetCmdSAV.Click += new System.EventHandler(this.buttonResetCmdSAV_Click);
             // 
             // buttonRefreshNbAppelToday
             // 

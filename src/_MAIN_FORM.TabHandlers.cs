@@ -1,26 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Data;
 using System.Drawing;
-using System.Diagnostics;
-using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Windows.Forms;
-using System.Xml.XPath;
-using System.Security.Principal;
-using System.Security.Cryptography.X509Certificates;
-using System.Security.AccessControl;
-using System.Security.Policy;
-using System.Windows.Forms.VisualStyles;
-using Newtonsoft.Json;
-using Microsoft.VisualBasic;
 
 using SoltiLib;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
-using System.Runtime.InteropServices.ComTypes;
-using RestSharp;
 using WinSCP;
 
 namespace QUAROVIA
@@ -74,8 +57,7 @@ namespace QUAROVIA
                 // orders are skipped as well.
                 if (statut.Contains("Confirmé")) continue;
                 DateTime date = Tools.ConvToDate(r.Cells[2].Value.ToString());
-                bool b = SoltiDate.PassedBusinessDays(date, 2);
-                if (b)
+                if (SoltiDate.PassedBusinessDays(date, 2))
                 {
                     // The list is never cleared here, so a reference added on one run stays in the
                     // count on later runs. The Contains check only keeps the same reference from
@@ -193,14 +175,13 @@ namespace QUAROVIA
                 string query1 = "INSERT INTO t_historique (ref_commande, content, id_cmd, dates) VALUES ('" + EscapeSql(ref_cmd) + "', '" + statut + "', " + id + ", " + dates + ")";
 
                 string ref4 = r.Cells[4].Value.ToString();
-                string refNbr = r.Cells[7].Value.ToString();
+                string reservedQty = r.Cells[7].Value.ToString();
                 // Column 7 holds the reserved quantity. Stock is only decremented for lines that
                 // had something reserved, so a line with "0" changes neither reservation nor
                 // stock.
-                if(refNbr != "0")
+                if(reservedQty != "0")
                 {
-                    string query99 = "UPDATE t_commandes_aurelia SET quantite_reservee = 0 WHERE ID = " + id;
-                    m_GSM.NonQuery(query99);
+                    m_GSM.NonQuery("UPDATE t_commandes_aurelia SET quantite_reservee = 0 WHERE ID = " + id);
 
                     decimal nbr = Tools.ConvToDecimal3(r.Cells[5].Value);
 
@@ -290,7 +271,7 @@ namespace QUAROVIA
             }
         }
 
-        private void buttonNotes_Click(object sender, EventArgs e)
+        private void buttonPartiellementDispo_Click(object sender, EventArgs e)
         {
             if (dataGridView1.SelectedRows.Count == 0)
             {
@@ -601,7 +582,7 @@ namespace QUAROVIA
             AvisSuiviCmd.AddSav(m_GSM, textBoxRefCmdSav.Text, comboBoxSAV, textBoxRefCmdSav, panelRbSAV, buttonAddSAV, dataGridViewSAV, dataGridViewSavStatut, comboBoxInterlocuteurSAV, sqlDateOfDay, labelNbAppelToday, textBoxNoteSAV);
         }
 
-        private void buttonValidRefCmdSAV_Click(object sender, EventArgs e)
+        private void buttonResetCmdSAV_Click(object sender, EventArgs e)
         {
             AvisSuiviCmd.ResetCmd(textBoxRefCmdSav, textBoxNoteSAV, comboBoxSAV, panelRbSAV, buttonAddSAV, dataGridViewSavStatut, dataGridViewSAV, buttonEndSAV);
         }

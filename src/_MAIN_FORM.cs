@@ -1,15 +1,10 @@
 using GsmLib;
-using Newtonsoft.Json;
-using RestSharp;
 using SoltiLib;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
-using System.Linq;
-using System.Net.Http;
 using System.Text;
 using System.Windows.Forms;
 
@@ -42,7 +37,7 @@ namespace QUAROVIA
 		private Button buttonManual;
 		private Button buttonInProgress;
 		private Button buttonMoyenne;
-		private Button buttonNotes;
+		private Button buttonPartiellementDispo;
 		private TabControl tabControl1;
 		private TabPage tabPageCmd;
 		private TabPage tabPagePrepare;
@@ -205,16 +200,14 @@ namespace QUAROVIA
 		private Button button2ExpeArchive;
 		private Button buttonGather;
 		private Button buttonBlocked;
-		private Button buttonDPD;
+		private Button buttonArticles;
 		private Button buttonOrderStatutPret;
 		private Button buttonLoadPicking;
 		public LibGSM m_GSM = new LibGSM();
-		private string ERROR_FILE = @"Temp\log.txt";
 		public int m_LastIdClient;
 		public string m_RefCommande = "";
 		public bool m_BoolFilAlreadyImport = false;
 		List<string> listCmdRetard = new List<string>();
-		List<string> listCmdPasEnvoyer = new List<string>();
 		public string sqlDateOfDay = "";
 		private System.ComponentModel.IContainer components = null;
 
@@ -519,8 +512,7 @@ namespace QUAROVIA
 
 		private void textBoxSearchRefCommande_TextChanged(object sender, EventArgs e)
 		{
-			int lenght = textBoxSearchRefCommande.Text.Length;
-			if (lenght > 6)
+			if (textBoxSearchRefCommande.Text.Length > 6)
 			{
 				LoadData("SELECT * FROM t_commandes_aurelia WHERE ref_commande LIKE '%" + SqlEscape(textBoxSearchRefCommande.Text) + "%' ORDER BY ID");
 			}
@@ -603,7 +595,7 @@ namespace QUAROVIA
 			return err;
 		}
 
-		private void ImportExediteurFile()
+		private void ImportExpediteurFile()
 		{
 			// Lecture fichier
 			OpenFileDialog openFileDialog1 = new OpenFileDialog();
@@ -646,13 +638,13 @@ namespace QUAROVIA
 					}
 					index++;
 					string[] tab = line.Split(SEP);
-					string rerfCmd = tab[0];
+					string refCmd = tab[0];
 					string numero = tab[1];
 
-					string Req = "UPDATE t_commandes_aurelia SET statut = 'Envoyé le " + DateTime.Now.ToShortDateString() + "', suivi = '" + SqlEscape(numero) + "' WHERE ref_commande = '" + SqlEscape(rerfCmd) + "'";
+					string Req = "UPDATE t_commandes_aurelia SET statut = 'Envoyé le " + DateTime.Now.ToShortDateString() + "', suivi = '" + SqlEscape(numero) + "' WHERE ref_commande = '" + SqlEscape(refCmd) + "'";
 					err = m_GSM.NonQuery(Req);
 
-					Req = "SELECT id FROM t_commandes_aurelia WHERE ref_commande = '" + SqlEscape(rerfCmd) + "'";
+					Req = "SELECT id FROM t_commandes_aurelia WHERE ref_commande = '" + SqlEscape(refCmd) + "'";
 					List<object> lst = m_GSM.ExecuteReader(Req);
 					if (lst.Count > 0)
 					{
@@ -661,7 +653,7 @@ namespace QUAROVIA
 						foreach (object id in lst)
 						{
 							string request = "INSERT INTO t_historique (ref_commande, content, id_cmd, dates) " +
-								"VALUES ('" + SqlEscape(rerfCmd) + "', 'Envoyé le " + DateTime.Now.ToString() + "', " + id + ", " + sqlDate + ")";
+								"VALUES ('" + SqlEscape(refCmd) + "', 'Envoyé le " + DateTime.Now.ToString() + "', " + id + ", " + sqlDate + ")";
 
 							m_GSM.NonQuery(request);
 
@@ -671,8 +663,7 @@ namespace QUAROVIA
 								if (tmp.statut.Contains("Envoyé le") || tmp.statut.Contains("Confirmé manuellement le")
 									|| tmp.statut.Contains("Annulé le"))
 								{
-									CAureliaOrder AO = tmp;
-									err = m_GSM.InsertOrderDordaLio(AO, true);
+									err = m_GSM.InsertOrderDordaLio(tmp, true);
 									if (err != 0)
 										m_GSM.Error();
 
@@ -715,7 +706,7 @@ namespace QUAROVIA
 
 		private void buttonImportExpediteur_Click(object sender, EventArgs e)
 		{
-			ImportExediteurFile();
+			ImportExpediteurFile();
 			LoadData("SELECT * FROM t_commandes_aurelia");
 		}
 	}

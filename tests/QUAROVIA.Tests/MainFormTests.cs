@@ -157,7 +157,7 @@ namespace QUAROVIA.Tests
             _MAIN_FORM f = Form(gsm);
 
             Select(f, a);
-            Click(f, "buttonNotes_Click");
+            Click(f, "buttonPartiellementDispo_Click");
             Assert.Equal("Partiellement dispo le " + Today, Grid(f).Rows[0].Cells[8].Value);
             Assert.Equal(L("Partiellement dispo le " + Today), Read(gsm, "SELECT content FROM t_historique WHERE id_cmd = " + a));
 
