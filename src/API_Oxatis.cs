@@ -55,9 +55,9 @@ namespace QUAROVIA
 
         foreach (string orderId in orderIds)
         {
-          // PS2 stays true unless the shop already shows the order as validated. It decides
+          // orderToPrint stays true unless the shop already shows the order as validated. It decides
           // whether the first status written is "Importé" or "Prêt".
-          bool PS2 = true;
+          bool orderToPrint = true;
           IDataResult<IOrderEntity> order = GetOrderById(orderId);
 
           // Only orders with payment status code 40 are imported. Orders that could not be fetched
@@ -71,13 +71,10 @@ namespace QUAROVIA
               continue;
 
             if (order.Data.ProgressStateID == m_ProgressStateCommandeValide)
-              PS2 = false;
+              orderToPrint = false;
 
             string date_commande = order.Data.Date.ToString();
-            Dictionary<string, int> dictItemsWithQTY = new Dictionary<string, int>();
             IOrderDetailEntity[] orderItems = order.Data.OrderDetails;
-            string billingMail = order.Data.UserEmail;
-            string userOxId = order.Data.UserOxID.ToString();
             int client_id = ManageClient(order);
 
             // An order with no items is skipped only after its customer has been looked up or
@@ -85,10 +82,10 @@ namespace QUAROVIA
             if (orderItems.Length == 0)
               continue;
 
-            dictItemsWithQTY = FillDictItems(orderItems);
+            Dictionary<string, int> dictItemsWithQTY = FillDictItems(orderItems);
 
             foreach (KeyValuePair<string, int> oneItemInOrder in dictItemsWithQTY)
-              CreateAureliaOrder(oneItemInOrder, ref_commande, date_commande, client_id, PS2,f);
+              CreateAureliaOrder(oneItemInOrder, ref_commande, date_commande, client_id, orderToPrint,f);
 
             // The order is marked validated only after all its items are inserted, and never again
             // if it already had that state.
@@ -195,7 +192,7 @@ namespace QUAROVIA
     }
     /// <summary>
     /// Inserts one local order row for a single item code and its merged quantity, logs history,
-    /// then normalises the status. The returned value is the insert index.
+    /// then normalises the status. The returned value is 0 or the insert's error code.
     /// </summary>
     public static int CreateAureliaOrder(KeyValuePair<string, int> keyValuePair, string ref_commande, string date_commande, int idClient, bool orderToPrint, Form f)
     {
@@ -223,7 +220,7 @@ namespace QUAROVIA
 
       m_GSM.Open();
 
-      int index = m_GSM.InsertOrderDordaLio(AO);
+      int err = m_GSM.InsertOrderDordaLio(AO);
 
       // Stock is reserved or ordered per item only when automatic mode is enabled in the
       // configuration.
@@ -240,7 +237,7 @@ namespace QUAROVIA
       m_GSM.NonQuery(sql);
 
       m_GSM.Close();
-      return index;
+      return err;
     }
     public static void InsertHistorique(string ref_commande, string statut)
     {
@@ -309,7 +306,7 @@ namespace QUAROVIA
         contact.Nom = Order.Data.BillingLastName;
         contact.Prenom = Order.Data.BillingFirstName;
 
-        int index = m_GSM.InsertContact("t_clients", contact);
+        m_GSM.InsertContact("t_clients", contact);
         // The highest ID in t_clients after the insert is taken as the new contact's ID.
         int newId = m_GSM.GetMaxID("t_clients");
         m_GSM.Close();
@@ -413,7 +410,7 @@ namespace QUAROVIA
           // Publish and SendEmail are true, so the customer receives the comment below with the
           // tracking number inserted. #CUSTOMERNAME# and #ORDERID# are left for the shop to fill
           // in.
-          orderInfo.ProgressStateID = (int)m_ProgressStateCommandeExpedieDPD;
+          orderInfo.ProgressStateID = m_ProgressStateCommandeExpedieDPD;
           orderInfo.Publish = true;
           orderInfo.SendEmail = true;
           orderInfo.Comment = "Bonjour M #CUSTOMERNAME# <br><br>Votre commande N° #ORDERID# à été expédiée aujourd'hui avec DPD France. <br>Vous pouvez à tout moment suivre l’évolution de la livraison ou obtenir des informations complémentaires en utilisant le lien suivant : <br><br> http://www.dpd.fr    <br>Votre numéro de colis est le " + trackingNumber + "<br><br>Note: le lien de suivi ci - dessus peut être inaccessible le temps que votre colis soit pris en compte par la plateforme logistique. Nous vous invitons dans ce cas à patienter 12 heures avant de réessayer.<br><br>Nous vous remercions d'avoir choisi Dordalio.com.<br>Cordialement,<br>Votre Service Client Dordalio.com<br><br>Laissez nous un avis Google !<br>https://reviews.example/shop-review";
@@ -433,7 +430,7 @@ namespace QUAROVIA
         {
           orderInfo.OrderID = (int)orderId;
           orderInfo.OxId = orderId;
-          orderInfo.ProgressStateID = (int)m_ProgressStateCommandeExpedieColissimo;
+          orderInfo.ProgressStateID = m_ProgressStateCommandeExpedieColissimo;
           // Sets the shipped state silently: nothing is published and no email is sent.
           orderInfo.Publish = false;
           orderInfo.SendEmail = false;
@@ -453,7 +450,7 @@ namespace QUAROVIA
         {
           orderInfo.OrderID = (int)orderId;
           orderInfo.OxId = orderId;
-          orderInfo.ProgressStateID = (int)m_ProgressStateCommandeExpedieColissimo;
+          orderInfo.ProgressStateID = m_ProgressStateCommandeExpedieColissimo;
           orderInfo.Publish = true;
           orderInfo.SendEmail = true;
           orderInfo.Comment = "Bonjour M #CUSTOMERNAME# <br><br>Votre commande N° #ORDERID# a été expédiée aujourd'hui. <br> Votre numéro de colis est le " + trackingNumber + "<br>Vous pouvez à tout moment suivre l’évolution de la livraison ou obtenir des informations complémentaires en utilisant le lien suivant : <br><br>https://www.laposte.fr/particulier/outils/suivre-vos-envois<br><br>Note: le lien de suivi ci - dessus peut être inaccessible le temps que votre colis soit pris en compte par la plateforme logistique de Colissimo. Nous vous invitons dans ce cas à patienter 12 heures avant de réessayer.<br><br>Nous vous remercions d'avoir choisi Dordalio.com.<br>Cordialement,<br>Votre Service Client Dordalio.com.<br><br>Laissez nous un avis Google ! <br>https://reviews.example/shop-review";
@@ -473,7 +470,7 @@ namespace QUAROVIA
         {
           orderInfo.OrderID = (int)orderId;
           orderInfo.OxId = orderId;
-          orderInfo.ProgressStateID = (int)m_ProgressStateCommandeExpedieFranceExpress;
+          orderInfo.ProgressStateID = m_ProgressStateCommandeExpedieFranceExpress;
           orderInfo.Publish = true;
           orderInfo.SendEmail = true;
           orderInfo.Comment = "Bonjour M #CUSTOMERNAME# <br><br>Votre commande N° #ORDERID# a été expédiée aujourd'hui. <br>Vous pouvez à tout moment suivre l'évolution de la livraison ou obtenir des informations complémentaires en utilisant le lien suivant : <br><br>https://espace-client.geodis.com/services/destinataires/#/<br>-Identifiant : " + trackingNumber + "<br>- Saisir votre code postal<br><br>Note : le lien de suivi ci - dessus peut être inaccessible le temps que votre colis soit pris en compte par la plateforme logistique. Nous vous invitons dans ce cas à patienter 12 heures avant de réessayer.<br><br>Nous vous remercions d'avoir choisi Dordalio.com. <br>Cordialement, <br>Votre Service Client Dordalio.com<br><br>Laissez nous un avis Google ! <br>https://reviews.example/shop-review";
@@ -493,7 +490,7 @@ namespace QUAROVIA
         {
           orderInfo.OrderID = (int)orderId;
           orderInfo.OxId = orderId;
-          orderInfo.ProgressStateID = (int)m_ProgressStateCommandeExpedieGeodis;
+          orderInfo.ProgressStateID = m_ProgressStateCommandeExpedieGeodis;
           orderInfo.Publish = true;
           orderInfo.SendEmail = true;
           orderInfo.Comment = "Bonjour M #CUSTOMERNAME# <br><br>Votre commande N° #ORDERID# a été expédiée aujourd'hui avec GEODIS. <br>Vous pouvez à tout moment suivre l'évolution de la livraison ou obtenir des informations complémentaires en utilisant le lien suivant : <br><br>https://espace-client.geodis.com/services/destinataires/#/<br>-Identifiant : " + trackingNumber + "<br>- Saisir votre code postal<br><br>Note : le lien de suivi ci - dessus peut être inaccessible le temps que votre colis soit pris en compte par la plateforme logistique. Nous vous invitons dans ce cas à patienter 12 heures avant de réessayer.<br><br>Nous vous remercions d'avoir choisi Dordalio.com. <br>Cordialement, <br>Votre Service Client Dordalio.com<br><br>Laissez nous un avis Google ! <br>https://reviews.example/shop-review";

@@ -1,6 +1,3 @@
-using System.Windows.Forms;
-using SoltiLib;
-
 namespace QUAROVIA
 {
     public class AuCasOu

@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
 using GsmLib;
-using SoltiLib;
-using System.Threading;
-using RestSharp;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace QUAROVIA
 {

@@ -1,5 +1,4 @@
 using GsmLib;
-using SoltiLib;
 using System;
 using System.Windows.Forms;
 
@@ -31,7 +30,7 @@ namespace QUAROVIA
 
         private void textBoxRef_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)ConsoleKey.Enter)
                 buttonValid_Click(sender, e);
         }
 

@@ -1,8 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GsmLib;
-using SoltiLib;
 
 namespace QUAROVIA
 {

@@ -3,7 +3,6 @@ using Renci.SshNet;
 using SoltiLib;
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -84,8 +83,7 @@ namespace QUAROVIA
             int j = d[0].ConvToInt();
             int m = d[1].ConvToInt();
             int y = d[2].ConvToInt();
-            DateTime dt = new DateTime(y, m, j);
-            return dt;
+            return new DateTime(y, m, j);
         }
 
         public static void DeleteSendOrder1Month(LibGSM m_GSM)
@@ -156,8 +154,7 @@ namespace QUAROVIA
                 return;
             }
             DateTime dt = dateTimePickerReset.Value;
-            bool b = SoltiLib.Local.MyQuestion(form, $"Supprimer tout à partir du {dt.ToShortDateString()} ?");
-            if (!b) return;
+            if (!SoltiLib.Local.MyQuestion(form, $"Supprimer tout à partir du {dt.ToShortDateString()} ?")) return;
 
             m_GSM.Open();
             String sql = $"SELECT DISTINCT(ref_commande) FROM t_commandes_aurelia WHERE date_commande <= '{dt.ToString("yyyy-MM-dd")}'";
