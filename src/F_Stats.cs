@@ -43,14 +43,6 @@ namespace QUAROVIA {
             InitializeComponent();
         }
 
-        /// <summary>
-        /// Defini l'onglet actuellement selectionner
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e) {
-        }
-
         
         /// <summary>
         /// Chargement GSM
@@ -1280,7 +1272,6 @@ namespace QUAROVIA {
             this.tabControl1.SelectedIndex = 0;
             this.tabControl1.Size = new System.Drawing.Size(1196, 758);
             this.tabControl1.TabIndex = 0;
-            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
             // 
             // tabPageCA
             // 
